@@ -1,0 +1,680 @@
+#region Using directives
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+//
+using Infragistics.Win.UltraWinListView;
+using Infragistics.Win.UltraWinDock;
+using Infragistics.Win.UltraWinTree;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.Misc;
+using Infragistics.Win;
+
+#endregion
+
+namespace TreNotes
+{
+//
+// Main Window
+
+internal partial class MainForm
+{
+// 検査：ItemMenu更新
+private void BeforeItemContextMenu()
+{
+UltraTreeNode s;
+BasicItem g = null;
+StdItem e = null;
+string[] x;
+byte b;
+byte by;
+// A selected node whose Tag is a BasicItem is required; neither s nor g is checked.
+s = hMainTree.GetSelectedNode();
+g =(BasicItem)s.Tag;
+switch(g.Type)
+	{
+case ItemType.Root:
+	ResetItemMenu(false);
+	BarMgr.Tools["Child"].SharedProps.Enabled = true;
+	BarMgr.Tools["Rename"].SharedProps.Enabled = true;
+	if(CurFile.View == ViewType.All)
+		{
+		BarMgr.Tools["ApplyAttr"].SharedProps.Enabled = true;
+		BarMgr.Tools["OrderManual"].SharedProps.Enabled = true;
+		}
+	else
+		{
+		BarMgr.Tools["OrderBy"].SharedProps.Enabled = true;
+// Can only used with TrueView mode and not available in OtherView mode.
+		BarMgr.Tools["OrderManual"].SharedProps.Enabled = false;
+		// Configs.Orders is indexed by the sort value, so its order must match SortType's
+		// numbering.
+		BarMgr.Tools["Ascending"].SharedProps.Enabled = true;
+		BarMgr.Tools["Descending"].SharedProps.Enabled = true;
+		((StateButtonTool)BarMgr.Tools[Configs.Orders[(int)CurFile.OtherSort]]).InitializeChecked(true);
+		string h2;
+		if(CurFile.OtherSortAsc)
+			h2 = "Ascending";
+		else
+			h2 = "Descending";
+		((StateButtonTool)BarMgr.Tools[h2]).InitializeChecked(true);
+		}
+	break;
+case ItemType.Standard:
+	e =(StdItem)s.Tag;
+	// Priority is 1-based: priority 1 selects combo index 0.
+	ResetItemMenu(true);
+	((ComboBoxTool)BarMgr.Tools["Priority"]).SelectedIndex = e.Priority - 1;
+	Color c = StdColours.GetColourForDisplay(e.TextColour);
+	((PopupColorPickerTool)BarMgr.Tools["Colour"]).SelectedColor = c;
+	((StateButtonTool)BarMgr.Tools["SetShowIcon"]).InitializeChecked(e.ShowIcon);
+	((StateButtonTool)BarMgr.Tools["SetItalic"]).InitializeChecked(e.Italic);
+	((StateButtonTool)BarMgr.Tools["SetBold"]).InitializeChecked(e.Bold);
+	// Array order must match StatusType's values 0 to 2.
+	x = new string[3] {"StatNone", "StatCheckbox", "StatProgress"};
+	((StateButtonTool)BarMgr.Tools[x[(int)e.StatusType]]).InitializeChecked(true);
+// Display List[AttrListEx] option is disabled if the Parent Count is zero.
+	if(e.Count > 0)
+		b = 1;
+	else
+		b = 0;
+	BarMgr.Tools["ApplyAttr"].SharedProps.Enabled = (b != 0);
+// True view mode only
+	if(CurFile.View != ViewType.All)
+		{
+		// Outside All view these are forced off after ApplyAttr was set from the child count, so
+		// the count only matters in All view.
+		BarMgr.Tools["ApplyAttr"].SharedProps.Enabled = false;
+		BarMgr.Tools["OrderBy"].SharedProps.Enabled = false;
+		BarMgr.Tools["ItemCut"].SharedProps.Enabled = false;
+		BarMgr.Tools["ItemCopy"].SharedProps.Enabled = false;
+		BarMgr.Tools["ItemPaste"].SharedProps.Enabled = false;
+		}
+	// If the ViewNote pane does not exist, ImportNote keeps the enabled state from
+	// ResetItemMenu(true).
+	DockablePaneBase p = DockMgr.PaneFromKey("ViewNote");
+	if(p != null)
+		{
+		by = (p.Closed ? (byte)0 : (byte)1);
+		BarMgr.Tools["ImportNote"].SharedProps.Enabled = (by != 0);
+		}
+	break;
+case ItemType.ViewFolder:
+	ResetItemMenu(false);
+	BarMgr.Tools["Child"].SharedProps.Enabled = true;
+	break;
+	}
+// Runs after the switch, so in All view it overrides the Paste, OrderBy and direction states the
+// switch set for every item type.
+if(CurFile.View == ViewType.All)
+	{
+	// A null ClipItem disables Paste; otherwise the clip item decides whether it can go under this
+	// node.
+	bool bHasClipItem = ClipItem != null;
+	if(bHasClipItem)
+		bHasClipItem = ClipItem.CanPaste(s);
+// Paste option is enabled only when the clipboard item can be pasted here.
+	BarMgr.Tools["ItemPaste"].SharedProps.Enabled = bHasClipItem;
+// Sorting option is disabled when there is no items under the item selected.
+	if(g.Count > 0)
+		by = 1;
+	else
+		by = 0;
+	BarMgr.Tools["OrderBy"].SharedProps.Enabled = (by != 0);
+// Display selected order.
+	((StateButtonTool)BarMgr.Tools[Configs.Orders[(int)g.SortKey]]).InitializeChecked(true);
+	string xy;
+	if(g.Ascending)
+		xy = "Ascending";
+	else
+		xy = "Descending";
+	((StateButtonTool)BarMgr.Tools[xy]).InitializeChecked(true);
+	if(g.SortKey == (short)SortType.Manual)
+		{
+// Manual sort: disable direction.
+		BarMgr.Tools["Ascending"].SharedProps.Enabled = false;
+		BarMgr.Tools["Descending"].SharedProps.Enabled = false;
+		}
+	else
+		{
+		BarMgr.Tools["Ascending"].SharedProps.Enabled = true;
+		BarMgr.Tools["Descending"].SharedProps.Enabled = true;
+		}
+	}
+}
+
+// Enable or disable items in SubMenu.
+private void ResetItemMenu(bool bSet)
+{
+BarMgr.Tools["Sibling"].SharedProps.Enabled = bSet;
+BarMgr.Tools["Child"].SharedProps.Enabled = bSet;
+BarMgr.Tools["Modify"].SharedProps.Enabled = bSet;
+BarMgr.Tools["Rename"].SharedProps.Enabled = bSet;
+BarMgr.Tools["MakeCopy"].SharedProps.Enabled = bSet;
+BarMgr.Tools["ChgPos"].SharedProps.Enabled = bSet;
+BarMgr.Tools["ChgIcon"].SharedProps.Enabled = bSet;
+BarMgr.Tools["Priority"].SharedProps.Enabled = bSet;
+BarMgr.Tools["ItemSet"].SharedProps.Enabled = bSet;
+BarMgr.Tools["Colour"].SharedProps.Enabled = bSet;
+BarMgr.Tools["ApplyAttr"].SharedProps.Enabled = bSet;
+BarMgr.Tools["OrderBy"].SharedProps.Enabled = bSet;
+BarMgr.Tools["ItemCut"].SharedProps.Enabled = bSet;
+BarMgr.Tools["ItemCopy"].SharedProps.Enabled = bSet;
+BarMgr.Tools["ItemPaste"].SharedProps.Enabled = bSet;
+BarMgr.Tools["ItemDelete"].SharedProps.Enabled = bSet;
+BarMgr.Tools["ClearNote"].SharedProps.Enabled = bSet;
+BarMgr.Tools["ImportNote"].SharedProps.Enabled = bSet;
+BarMgr.Tools["ExportNote"].SharedProps.Enabled = bSet;
+}
+
+// View menu
+private void BeforeViewMenu()
+{
+string[] x;
+// Order must match ViewType's values.
+x = new string[4] {"ViewDefault", "ViewCategory", "ViewDue", "ViewPriority"};
+((StateButtonTool)BarMgr.Tools[x[(int)CurFile.View]]).InitializeChecked(true);
+((StateButtonTool)BarMgr.Tools["HideDone"]).InitializeChecked(CurFile.HideCompleted);
+((StateButtonTool)BarMgr.Tools["HideNoStat"]).InitializeChecked(CurFile.HideNoStatus);
+((StateButtonTool)BarMgr.Tools["HideCheck"]).InitializeChecked(CurFile.HideCheckBox);
+((StateButtonTool)BarMgr.Tools["HideProgress"]).InitializeChecked(CurFile.HideProgressBar);
+((StateButtonTool)BarMgr.Tools["ShowDue"]).InitializeChecked(CurFile.ShowDueDate);
+((StateButtonTool)BarMgr.Tools["ShowPriority"]).InitializeChecked(CurFile.ShowPriority);
+((StateButtonTool)BarMgr.Tools["ShowStatistics"]).InitializeChecked(CurFile.ShowStat);
+((StateButtonTool)BarMgr.Tools["ReadOnlyNotes"]).InitializeChecked(CurFile.ReadOnlyNotes);
+//
+byte x1 = 0;
+if(AppData.CurFile.View == ViewType.All)
+	x1 = 1;
+BarMgr.Tools["ShowStatistics"].SharedProps.Enabled = (x1 != 0);
+}
+//
+// 機能：ItemMenu非表示項目更新
+private void UpdateItemUI()
+{
+UltraTreeNode hSelect = null;
+bool bAllow = false;
+bool bNoRoot;	// ルートにててない
+UltraTreeNode hParent = null;	// 親
+StdItem hItem;
+BasicItem gItem =(BasicItem)null;
+// bNoToolClick stays true for the whole menu refresh and is cleared after it, so both calls,
+// including their checked-state and Priority changes, must stay inside this pair.
+bNoToolClick = true;
+BeforeItemContextMenu();
+BeforeLinksMenu();
+bNoToolClick = false;
+if(MainTree.SelectedNodes.Count > 0 && !bAllow)
+	{
+	hSelect = hMainTree.GetSelectedNode();
+	// Exact type test: a subclass of StdItem does not count, and a null Tag counts as not
+	// standard.
+	bNoRoot = false;
+	if(hSelect.Tag != null)
+		bNoRoot = (hSelect.Tag.GetType() == typeof(StdItem));
+	byte bNoRoot2;
+	if(bNoRoot == false)
+		bNoRoot2 = 0;
+	else
+		bNoRoot2 = 1;
+// リンクメニュー更新
+	BarMgr.Tools["FileLink"].SharedProps.Enabled = (bNoRoot2 != 0);
+	BarMgr.Tools["UrlLink"].SharedProps.Enabled = (bNoRoot2 != 0);
+	BarMgr.Tools["EmailLink"].SharedProps.Enabled = (bNoRoot2 != 0);
+	BarMgr.Tools["ItemLink"].SharedProps.Enabled = (bNoRoot2 != 0);
+	BarMgr.Tools["PhoneLink"].SharedProps.Enabled = (bNoRoot2 != 0);
+// （選択アイテムの必要かどうか検査は上より下のほうが早いが、
+// 選択アイテムが不必要な時は下で検査しないといけない）
+// 同胞がいない場合上下操作不可能
+	if(CurFile.View == ViewType.All &&
+		hSelect.Tag != null && hSelect.Tag.GetType() == typeof(StdItem))
+		{
+		hItem =(StdItem)hSelect.Tag;
+// 取りあえず親を取り出す。
+		gItem =(BasicItem)hItem.Parent;
+		// A StdItem node always has a parent node here. An only child is both first and last, so
+		// MoveUp and MoveDown are both disabled.
+		hParent = hSelect.Parent;
+// 先頭と最後か探し出す。
+		bool f = (object.ReferenceEquals(hParent.Nodes[0], hSelect));
+		bool bLast = (object.ReferenceEquals(hParent.Nodes[hParent.Nodes.Count - 1], hSelect));
+		if(gItem.SortKey == (short)SortType.Manual)
+			{
+			byte fd;
+			if(!f)
+				fd = 1;
+			else
+				fd = 0;
+			BarMgr.Tools["MoveUp"].SharedProps.Enabled = (fd != 0);
+			byte fd2;
+			if(!bLast)
+				fd2 = 1;
+			else
+				fd2 = 0;
+			BarMgr.Tools["MoveDown"].SharedProps.Enabled = (fd2 != 0);
+			// Level 1 items have no level above to move to.
+			byte xs;
+			if(hItem.Level != 1)
+				xs = 1;
+			else
+				xs = 0;
+			BarMgr.Tools["UpLevel"].SharedProps.Enabled = (xs != 0);
+			// DownLevel needs a previous sibling to become the new parent, so the first child
+			// cannot move down.
+			byte bLast2;
+			if(!f)
+				bLast2 = 1;
+			else
+				bLast2 = 0;
+// 先頭以外はOK
+			BarMgr.Tools["DownLevel"].SharedProps.Enabled = (bLast2 != 0);
+			}
+		else
+			{
+			BarMgr.Tools["MoveUp"].SharedProps.Enabled = false;
+			BarMgr.Tools["MoveDown"].SharedProps.Enabled = false;
+			byte de;
+			if(hItem.Level != 1)
+				de = 1;
+			else
+				de = 0;
+			BarMgr.Tools["UpLevel"].SharedProps.Enabled = (de != 0);
+			byte f2;
+			if(!f)
+				f2 = 1;
+			else
+				f2 = 0;
+// 先頭以外はOK
+			BarMgr.Tools["DownLevel"].SharedProps.Enabled = (f2 != 0);
+			}
+		}
+	else
+		bAllow = true;
+	}
+else
+	bAllow = true;
+// No selection, another view, or a non-standard item disables all four move tools.
+if(bAllow)
+	{
+	BarMgr.Tools["MoveUp"].SharedProps.Enabled = false;
+	BarMgr.Tools["MoveDown"].SharedProps.Enabled = false;
+	BarMgr.Tools["UpLevel"].SharedProps.Enabled = false;
+	BarMgr.Tools["DownLevel"].SharedProps.Enabled = false;
+	}
+}
+
+private void DisplayWindowTitle(string Name)
+{
+object[] args;
+AppRes res = null;
+StringBuilder st = null;
+res = null;
+args = null;
+st = new StringBuilder();
+res = new AppRes();
+args = new object[4];
+string s;
+if(Name == null)
+	s = res.GetString("Untitled");
+else
+	s = Name;
+args[0] = s;
+string t;
+if(CurFile.Modified)
+	t = "*";
+else
+	t = string.Empty;
+args[1] = t;
+string s2;
+if(CurFile.ReadOnly)
+	s2 = res.GetString("ReadOnly");
+else
+	s2 = string.Empty;
+args[2] = s2;
+args[3] = Application.SafeTopLevelCaptionFormat;
+// Name "plan", modified and writable gives "plan* - " followed by
+// Application.SafeTopLevelCaptionFormat as plain text.
+st.AppendFormat("{0}{1}{2} - {3}", args);
+Text = st.ToString();
+}
+
+private void AddToRecentList(string Filename)
+{
+ListTool recentMenu = null;
+int index;
+StringBuilder st2 = null;
+ListToolItem item = null;
+bNoToolClick = true;
+recentMenu =(ListTool)BarMgr.Tools["RecentList"];
+// Keys are full file names. An existing entry is moved to the top rather than added twice.
+index = recentMenu.ListToolItems.IndexOf(Filename);
+if(index != -1)
+	recentMenu.ListToolItems.RemoveAt(index);
+else
+	{
+	// Only a new name can grow the list, so dropping the last entry keeps it at MaxItemsToDisplay.
+	if(recentMenu.ListToolItems.Count >= recentMenu.MaxItemsToDisplay)
+		recentMenu.ListToolItems.RemoveAt(recentMenu.ListToolItems.Count - 1);
+	}
+recentMenu.ListToolItems.Insert(0, Filename, "&0  " + Filename, false);
+// Every label is renumbered from 1, replacing the "&0" given above. With "b" added to "a", the
+// labels become "&1  b" and "&2  a".
+index = 1;
+foreach(ListToolItem item_loopVariable in recentMenu.ListToolItems)
+	{
+	item = item_loopVariable;
+	st2 = new StringBuilder();
+	st2.AppendFormat("&{0}  {1}", index, item.Key);
+	item.Text = st2.ToString();
+	index = index + 1;
+	}
+bNoToolClick = false;
+}
+
+private void SaveToolbarLayout()
+{
+string fn = null;
+string sa;
+string sa2;
+ListTool recentMenu = null;
+ListToolItem item = null;
+System.IO.FileStream fs = null;
+StreamWriter sw = null;
+// The folder is created before either file is written.
+fn = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)
++ @"\TreNotes";
+DirectoryInfo di = new DirectoryInfo(fn);
+if(di.Exists == false)
+	di.Create();
+sa = fn + @"\ToolbarLayout.dat";
+try
+	{
+	// A failed layout save is ignored so the recent list is still written.
+	BarMgr.SaveAsBinary(sa, true);
+	}
+catch(System.Exception)
+	{
+	}
+// ----------
+sa2 = fn + @"\ToolExtra.dat";
+recentMenu = (ListTool )(BarMgr.Tools["RecentList"]);
+try
+	{
+	// Create truncates the old file. One key per line in UTF-16, which LoadToolbarLayout must read
+	// with the same encoding.
+	fs = new System.IO.FileStream(sa2, System.IO.FileMode.Create,
+		System.IO.FileAccess.Write, System.IO.FileShare.None);
+	sw = new StreamWriter(fs, new System.Text.UnicodeEncoding());
+	foreach(ListToolItem item_loopVariable in recentMenu.ListToolItems)
+		{
+		item = item_loopVariable;
+		sw.WriteLine(item.Key);
+		}
+	}
+catch(System.IO.IOException)
+	{
+	// 書き込めなかっただけ
+	}
+finally
+	{
+	if(sw != null)
+	sw.Close();
+	}
+}
+
+private bool LoadToolbarLayout()
+{
+bool loadToolbarLayout;
+string fn = null;
+string fn2;
+System.IO.FileStream fs = null;
+string LineS = null;
+StreamReader sr = null;
+int i;
+ListTool recentMenu = null;
+fn = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)
++ @"\TreNotes";
+fn2 = fn + @"\ToolbarLayout.dat";
+// True only when a layout was loaded, from the user file or the default file. An IOException
+// leaves the current layout and returns false.
+loadToolbarLayout = false;
+// 保存ファイルがある場合
+if(System.IO.File.Exists(fn2) == true)
+	{
+	try
+		{
+	// レイアウトの読み込み
+		BarMgr.LoadFromBinary(fn2);
+		// The Format toolbar is hidden after every load, whatever the saved layout says.
+		BarMgr.Toolbars["Format"].Visible = false;
+		loadToolbarLayout = true;
+		}
+	catch(System.IO.IOException)
+		{
+		// 読み込めなかっただけ
+		}
+	catch(System.Exception)
+		{
+		// Any other failure falls back to DefaultToolbar.dat beside the executable. An exception
+		// from this load is not caught.
+		fn2 = Path.Combine(Application.StartupPath, "DefaultToolbar.dat");
+		BarMgr.LoadFromBinary(fn2);
+		BarMgr.Toolbars["Format"].Visible = false;
+		loadToolbarLayout = true;
+		}
+	}
+// ----------
+fn2 = fn + @"\ToolExtra.dat";
+recentMenu =(ListTool)BarMgr.Tools["RecentList"];
+// Cleared first so loaded entries are not added twice. OpenOrCreate makes a missing file empty,
+// giving an empty list.
+recentMenu.ListToolItems.Clear();
+try
+	{
+	fs = new System.IO.FileStream(fn2, System.IO.FileMode.OpenOrCreate,
+		System.IO.FileAccess.Read, System.IO.FileShare.None);
+	sr = new StreamReader(fs, new System.Text.UnicodeEncoding());
+	i = 0;
+	while(true)
+		{
+		LineS = sr.ReadLine();
+		if(LineS == null)
+			break;
+		// Labels here are numbered from "&0".
+		recentMenu.ListToolItems.Add(LineS, "&" + Convert.ToString(i)+ "  " + LineS, false);
+		i = i + 1;
+		}
+	}
+catch(System.IO.IOException)
+	{
+	// 読み込めなかっただけ
+	}
+finally
+	{
+	if(sr != null)
+		sr.Close();
+	}
+return loadToolbarLayout;
+}
+
+// 機能：ツールメニュー処理
+private void OnToolsMenu(string Key)
+{
+Thread thOptionUpdate = null;
+byte temp;
+ApplyAttrExForm dlgApplyAttrEx = null;
+TemplatesForm dlgTemplates = null;
+OptionForm dlgOption = null;
+thOptionUpdate = null;
+dlgTemplates = null;
+dlgApplyAttrEx = null;
+if(string.CompareOrdinal(Key, "Options") == 0)
+	{
+	SaveNote();
+	AppData.Templates.Save(AppData.AppConf.TemplateFilename);
+	dlgOption = new OptionForm(AppData);
+	if(dlgOption.ShowDialog(this) == DialogResult.OK)
+		{
+		Cursor.Current = Cursors.WaitCursor;
+		AppConf.Save();
+		// OptionUpdateWork runs on a background STA thread alongside OnOptionUpdate on this
+		// thread. As a background thread it does not keep the process alive on exit.
+		thOptionUpdate = new Thread(new ThreadStart(OptionUpdateWork));
+		thOptionUpdate.IsBackground = true;
+		thOptionUpdate.ApartmentState = ApartmentState.STA;
+		thOptionUpdate.Start();
+		// The wait cursor is reset when OnOptionUpdate returns, not when the thread ends.
+		OnOptionUpdate();
+		Cursor.Current = Cursors.Default;
+		}
+	}
+else if(string.CompareOrdinal(Key, "ItemTemplates") == 0)
+	{
+	dlgTemplates = new TemplatesForm(AppData.Templates, AppData);
+	dlgTemplates.ShowDialog(this);
+	ItemDlg.UpdateTemplates();
+	}
+else if(string.CompareOrdinal(Key, "FindItem") == 0)
+	{
+// 見つけ子はモードレス
+	if(FindItemDlg == null)
+		{
+		// Only one instance; a second request activates it. As an owned form it stays above this
+		// window and minimises with it.
+		FindItemDlg = new FindForm(AppData);
+		FindItemDlg.Closed += FindItemDlgClosed;
+		FindItemDlg.FindAns.AfterSelect += FindItemSelect;
+		AddOwnedForm(FindItemDlg);
+		FindItemDlg.Show();
+		}
+	else
+		FindItemDlg.Activate();
+	}
+else if(string.CompareOrdinal(Key, "ApplyAttrEx") == 0)
+	{
+	dlgApplyAttrEx = new ApplyAttrExForm(AppData);
+	if(dlgApplyAttrEx.ShowDialog(this) == DialogResult.OK)
+		{
+		NavBar.RootLocation.ResetLocations(true);
+		DisplayView();
+		}
+	}
+else if(string.CompareOrdinal(Key, "TopMost") == 0)
+	{
+	if(TopMost == false)
+		temp = 1;
+	else
+		temp = 0;
+	TopMost =(temp != 0);
+	}
+else if(string.CompareOrdinal(Key, "Transparent") == 0)
+	{
+	if(AppData.AppConf.AppTransparent)
+		{
+		Opacity = 1.0;
+		AppData.AppConf.AppTransparent = false;
+		}
+	else
+		{
+		// Transparency is a percentage: 80 gives Opacity 0.8. The flag flips with the opacity so
+		// the next click reverses it.
+		Opacity = (double)(AppData.AppConf.Transparency) / 100.0;
+		AppData.AppConf.AppTransparent = true;
+		}
+	}
+else if(string.CompareOrdinal(Key, "FindFiles") == 0)
+	{
+// 見つけ子はモードレス
+	if(FindFilesDlg == null)
+		{
+		// Pending changes are settled only on first opening; if SaveChanges returns false the
+		// dialog is not shown.
+		if(SaveChanges() == false)
+			return;
+		FindFilesDlg = new FindFilesForm(AppData);
+		FindFilesDlg.Closed += FindFilesDlgClosed;
+		FindFilesDlg.FindAns.ItemDoubleClick += FindFilesItemDoubleClick;
+		AddOwnedForm(FindFilesDlg);
+		FindFilesDlg.Show();
+		}
+	else
+		FindFilesDlg.Activate();
+	}
+}
+
+// 機能：並び順切り替え
+private void OnOrderMenu(string Key)
+{
+if(string.CompareOrdinal(Key, "OrderName") == 0)
+	SetSortKey((int)SortType.Name);
+else if(string.CompareOrdinal(Key, "OrderPriority") == 0)
+	SetSortKey((int)SortType.Priority);
+else if(string.CompareOrdinal(Key, "OrderCategory") == 0)
+	SetSortKey((int)SortType.Category);
+else if(string.CompareOrdinal(Key, "OrderPercent") == 0)
+	SetSortKey((int)SortType.Progress);
+else if(string.CompareOrdinal(Key, "OrderDue") == 0)
+	SetSortKey((int)SortType.DueDate);
+else if(string.CompareOrdinal(Key, "OrderCreation") == 0)
+	SetSortKey((int)SortType.CreateTime);
+else if(string.CompareOrdinal(Key, "OrderManual") == 0)
+	SetSortKey((int)SortType.Manual);
+else if(string.CompareOrdinal(Key, "Ascending") == 0)
+	SetSortDir(true);
+else if(string.CompareOrdinal(Key, "Descending") == 0)
+	SetSortDir(false);
+}
+
+// 機能：並び順キー切り替え
+private void SetSortKey(int AType)
+{
+BasicItem g = null;
+UltraTreeNode hSlct = null;
+ViewDisplay s = null;
+ItemMgr hItem = null;
+s = null;
+hItem = null;
+// Focus picks the target: in All view the main tree sorts the selected item's children, and
+// otherwise the key becomes the file-wide OtherSort.
+if(MainTree.Focused)
+	{
+	if(CurFile.View == ViewType.All)
+		{
+		hSlct = hMainTree.GetSelectedNode();
+		g = (BasicItem)hSlct.Tag;
+		// Manual only stores the key and returns, leaving the current child order.
+		g.SortKey = (short)AType;
+// 手動は無ソート
+		if(AType == (int)SortType.Manual)
+			return;
+// 子の並びを変えて・・・
+		g.SortChildren(new ItemComparer(g.SortKey, g.Ascending));
+// 親両方を並べ直す
+		hItem = new ItemMgr(MainTree);
+		// Children are sorted in the item model first, then the tree nodes of the branch are
+		// reordered to match.
+		hItem.SortBranch(g, hSlct);
+		}
+	else
+		{
+		CurFile.OtherSort = (short)AType;
+		s = new ViewDisplay (AppData);
+		s.ViewSortItems(MainTree);
+		}
+	}
+else if(AltTree.Focused)
+	{
+	CurFile.OtherSort = (short)AType;
+	LoadAltView();
+	}
+// Reached even when neither tree has focus and nothing was changed.
+CurFile.Modified = true;
+}
+}
+}

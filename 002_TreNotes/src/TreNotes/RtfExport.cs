@@ -1,0 +1,415 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Collections;
+using System.Drawing;
+
+namespace TreNotes
+{
+	internal class RtfExport
+	{
+		public static string[] OtherSeps = new string[]{":","\\","/",",","|","-"};
+
+		/// <summary>
+		/// ExportViewSeparator selects the indent unit per level: 0 gives no indent, 1 gives a tab,
+		/// and n≥2 gives n−1 spaces. For example, 4 gives three spaces.
+		/// </summary>
+		private string GetViewSeparator()
+		{
+			string Result = null;
+			int SepCount;
+			SepCount = AppData.AppConf.ExportViewSeparator;
+			Result = string.Empty;
+			switch(SepCount)
+			{
+				case 0:
+					break;
+				case 1:
+					Result = "\t";
+					break;
+				default:
+					Result = Result.PadRight(SepCount-1);
+					break;
+			}
+			return Result;
+		}
+
+		public string GetOtherSeparatorStr(string Name)
+		{
+			string Result = null;
+			// The setting indexes OtherSeps directly, so it must lie between 0 and 5.
+			Result = Name+OtherSeps[AppData.AppConf.ExportOtherSeparator];
+			return Result;
+		}
+		/// <summary>
+		/// Writes each item as a path of ancestor names joined by the chosen separator, then its
+		/// note or the localized "None" text. Nested items extend the path. For example, with ":"
+		/// the path is Root:A:B.
+		/// </summary>
+		private bool DoBranchNote(BasicItem Parent,string ParentName)
+		{
+			bool Result;
+			StdItem AItem = null;
+			string NoteName = null;
+			MemoryStream ANote;
+			string strNoNote;
+			string MemNote = null;
+			RichTextBoxStreamType Stype;
+			IEnumerator tempEnumerator;
+			AppRes Loader = null;
+
+			ANote = null;
+			tempEnumerator = Parent.GetEnumerator();
+			Loader = new AppRes();
+			strNoNote = Loader.GetString("None");
+			while(tempEnumerator.MoveNext())
+			{
+				AItem = (StdItem)tempEnumerator.Current;
+				// Font and colour are reset before each item so that formatting left by a previous
+				// note's RTF does not carry over.
+				Doc.SelectionFont = Doc.Font;
+				Color tempColor2 = Color.Black;
+				Doc.SelectionColor = tempColor2;
+				NoteName = this.GetOtherSeparatorStr(ParentName);
+				NoteName = NoteName+AItem.Name;
+				Doc.SelectedText = NoteName;
+				Doc.SelectedText = "\n";
+				if(AItem.GetNoteSize()>0)
+				{
+					ANote = AppData.CurFile.ConvertNoteForEdit(AItem.GetNote());
+					if(ANote!=null)
+					{
+						if(AppData.CurFile.NoteType == NoteTypes.Plain)
+						{
+							Stype = RichTextBoxStreamType.UnicodePlainText;
+						}
+						else
+						{
+							Stype = RichTextBoxStreamType.RichText;
+						}
+						MemNote = NoteConv.StreamToRtfText(ANote,Stype);
+						Doc.SelectedRtf = MemNote;
+					}
+				}
+				else
+				{
+					Doc.SelectedText = strNoNote;
+					Doc.SelectedText = "\n";
+				}
+				Doc.SelectedText="\n";
+				if(AItem.Count>0)
+				{
+					if(!this.DoBranchNote(AItem,NoteName))
+					{
+						Result = false;
+						return Result;
+					}
+				}
+			}
+			Result = true;
+			return Result;
+		}
+
+		private CommonData AppData;
+		private RtfConverter NoteConv;
+		RichTextBox Doc;
+		
+
+		public RtfExport(CommonData ComData)
+		{
+			AppData = ComData;
+		}
+
+		/// <summary>
+		/// Depth starts at 1 for the root's children; each level adds one indent unit in WriteItem.
+		/// </summary>
+		private void ProcessBranch(BasicItem Parent,int iLevel)
+		{
+			BasicItem AItem = null;
+			IEnumerator tempEnumerator;
+			tempEnumerator = Parent.GetEnumerator();
+			while(tempEnumerator.MoveNext())
+			{
+				AItem = (BasicItem)tempEnumerator.Current;
+				WriteItem(AItem,iLevel);
+				if(AItem.Count>0)
+				{
+					ProcessBranch(AItem,iLevel+1);
+				}
+			}
+		}
+		private void WriteItem(BasicItem AItem,int iLevel)
+		{
+			StdItem TreItem = null;
+			Font MetaFont = null;
+			FontStyle CurStyle;
+			IEnumerator LinkEnum = null;
+			StringBuilder sbOut;
+			int i;
+			string NoteName = null;
+			string sLevel = null;
+			sLevel = GetViewSeparator();
+			sbOut = new StringBuilder();
+			i = 0;
+			// Zero-length separators are skipped, because appending them would add nothing.
+			while(i<iLevel && sLevel.Length>0)
+			{
+				sbOut.Append(sLevel);
+				i = i+1;
+			}
+			StdItem tempLinkItem = null;
+			MemoryStream MemNote;
+			RichTextBoxStreamType Stype;
+			switch(AItem.Type)
+			{
+				case ItemType.Folder: 
+					Doc.SelectionFont = Doc.Font;
+					Color tempColor = Color.Black;
+					Doc.SelectionColor = tempColor;
+					sbOut.Append(AItem.Name);
+					Doc.SelectedText = sbOut.ToString();
+					Doc.SelectedText = "\n";
+					break;
+				case ItemType.Standard: 
+					Doc.SelectionFont = Doc.Font;
+					Color tempColor2 = Color.Black;
+					Doc.SelectionColor = tempColor2;
+					Doc.SelectedText = sbOut.ToString();
+					TreItem = (StdItem)AItem;
+					if(TreItem.TextColour!=BasicItem.DefaultColour)
+					{
+						Doc.SelectionColor = TreItem.TextColour;
+					}
+					// Finished items, those with Progress 100, may be shown in grey and struck
+					// through, depending on two separate settings. The grey overrides the item's
+					// own colour.
+					if(TreItem.Progress==100 && AppData.AppConf.UseGrayColour)
+					{
+                        Doc.SelectionColor = System.Drawing.SystemColors.GrayText;
+					}
+					CurStyle = FontStyle.Regular;
+					if(TreItem.Italic)
+					{
+						CurStyle = CurStyle | FontStyle.Italic;
+					}
+					if(TreItem.Progress == 100 && !AppData.AppConf.UseNormFont)
+					{
+						CurStyle = CurStyle | FontStyle.Strikeout;
+					}
+					try
+					{
+						MetaFont = new Font(Doc.Font,CurStyle);
+						Doc.SelectionFont = MetaFont;
+						Doc.SelectedText = TreItem.Name;
+						// Resets the font after the name so that the newline and any later text
+						// are not styled.
+						Doc.SelectionFont = Doc.Font;
+						Doc.SelectedText = "\n";
+					}
+					finally
+					{
+						if(MetaFont!=null)
+						{
+							MetaFont.Dispose();
+						}
+					}
+					if(this.mIncludeLinks)
+					{
+						try
+						{
+							MetaFont = new Font(Doc.Font,FontStyle.Underline);
+							Doc.SelectionFont = MetaFont;
+							if(TreItem.HasLinks())
+							{
+								LinkEnum = TreItem.GetLinkEnumerator();
+								while(LinkEnum.MoveNext())
+								{
+									// Links are either StdItem objects, which are written by name
+									// unless deleted, or plain strings, which are written as they
+									// are. Both are shown blue and underlined.
+									if(LinkEnum.Current.GetType()==typeof(StdItem))
+									{
+										tempLinkItem = (StdItem)LinkEnum.Current;
+										if(!tempLinkItem.IsDeleted())
+										{
+											Doc.SelectionFont = MetaFont;
+                                            Doc.SelectionColor = System.Drawing.Color.Blue;
+                                            
+											
+											Doc.SelectedText = tempLinkItem.Name;
+											Doc.SelectedText = "\n";
+										}
+									}
+									else
+									{
+										NoteName = (string)LinkEnum.Current;
+										Doc.SelectionFont = MetaFont;
+										Doc.SelectionColor = System.Drawing.Color.Blue;
+										Doc.SelectedText = NoteName;
+										Doc.SelectedText = "\n";
+									}
+								}
+							}
+						}
+						finally
+						{
+							if(MetaFont!=null)
+							{
+								MetaFont.Dispose();
+							}
+						}
+					}
+					if(mIncludeNotes && TreItem.GetNoteSize()>0)
+					{
+						MemNote = AppData.CurFile.ConvertNoteForEdit(TreItem.GetNote());
+						if(MemNote!=null)
+						{
+							if(AppData.CurFile.NoteType == NoteTypes.Plain)
+							{
+								Stype = RichTextBoxStreamType.UnicodePlainText;
+							}
+							else
+							{
+								Stype = RichTextBoxStreamType.RichText;
+							}
+							NoteName = NoteConv.StreamToRtfText(MemNote,Stype);
+							Doc.SelectedRtf = NoteName;
+							Doc.SelectedText = "\n";
+						}
+					}
+					break;
+			}
+		}
+		private bool mIncludeLinks;
+
+		public bool IncludeLinks
+		{
+			get
+			{ 
+				bool Result = mIncludeLinks;
+				return Result;
+			}
+			set
+			{ 
+				mIncludeLinks = value;
+			}
+		}
+		
+
+		private bool mIncludeNotes;
+
+		
+		public bool IncludeNotes
+		{
+			get
+			{ 
+				bool Result = mIncludeNotes;
+				return Result;
+			}
+			set
+			{ 
+				mIncludeNotes = value;
+			}
+		}
+		
+
+		public bool ToRtf(string Filename,BasicItem Root,ViewType GrpType)
+		{
+			bool Result;
+			BasicItem NewRoot = null;
+			NewRoot = TextExport.GenerateView(Root,GrpType);
+			Result = this.ToRtf(Filename,NewRoot);
+			return Result;
+		}
+		/// <summary>
+		/// A hidden RichTextBox serves as the document builder. Its handle is created so that the
+		/// default note font can be set before any text is inserted. The root is written at depth 0
+		/// and its descendants from depth 1.
+		/// </summary>
+		public bool ToRtf(string Filename,BasicItem Root)
+		{
+			bool Result;
+			RichTextSupport.RichTextControl Controller = null;
+            
+			Doc = new RichTextBox();
+            Controller = new RichTextSupport.RichTextControl(this.Doc.Handle);
+            
+            Controller.SetControlFont(AppData.AppConf.NoteDefFontName,AppData.AppConf.NoteDefFontSize);
+
+			NoteConv = new RtfConverter();
+			WriteItem(Root,0);
+			ProcessBranch(Root,1);
+
+			try
+			{
+				try
+				{
+					Doc.SaveFile(Filename,RichTextBoxStreamType.RichText);
+				}
+				catch(IOException FileErr)
+				{
+					MessageBox.Show(FileErr.Message,Application.SafeTopLevelCaptionFormat,MessageBoxButtons.OK,MessageBoxIcon.Error);
+					Result = false;
+					return Result;
+				}
+			}
+			finally
+			{
+				if(NoteConv!=null)
+				{
+					NoteConv.Dispose();
+				}
+				if(Doc!=null)
+				{
+					Doc.Dispose();
+				}
+			}
+			Result = true;
+			return Result;
+		}
+
+		private Font mDefFont;
+
+		/// <summary>
+		/// Uses mDefFont as the base font; nothing shown here sets it.
+		/// </summary>
+		public bool ExportViewNotes(string Filename,BasicItem Root)
+		{
+			bool Result;
+			
+			Doc = new RichTextBox();
+			Doc.Font = mDefFont;
+			NoteConv = new RtfConverter();
+			
+			DoBranchNote(Root,Root.Name);
+
+			try
+			{
+				try
+				{
+					Doc.SaveFile(Filename,RichTextBoxStreamType.RichText);
+				}
+				catch(IOException FileErr)
+				{
+					MessageBox.Show(FileErr.Message,Application.SafeTopLevelCaptionFormat,MessageBoxButtons.OK,MessageBoxIcon.Error);
+					Result = false;
+					return Result;
+				}
+			}
+			finally
+			{
+				if(NoteConv!=null)
+				{
+					NoteConv.Dispose();
+				}
+				if(Doc!=null)
+				{
+					Doc.Dispose();
+				}
+			}
+			Result = true;
+			return Result;
+		}
+	}
+}
