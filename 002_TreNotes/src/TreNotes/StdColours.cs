@@ -124,16 +124,13 @@ namespace TreNotes
 
             try
             {
-                // Create an image that will use the value of the system tray icon
-                TempBitmap = new Bitmap(SystemInformation.SmallIconSize.Width,
-                    SystemInformation.SmallIconSize.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                // The library draws the swatch: small icon size, dark grey border, colour inside
+                TempBitmap = ColourBitmapUtilities.CreateColourBitmap(CurColour);
 
                 TempGraphics = Graphics.FromImage(TempBitmap);
 
-                // fill the cell wtih given colour ensuring rect dimensions are inside bitmap
+                // the cell inside the border, where the auto colour's 'A' goes
                 OuterRect = new Rectangle(0, 0, TempBitmap.Size.Width - 1, TempBitmap.Size.Height - 1);
-
-                TempGraphics.DrawRectangle(Pens.DarkGray, OuterRect);
 
                 // Same size as outer, but inside the border
                 OuterRect.Inflate(-1, -1);
@@ -141,10 +138,6 @@ namespace TreNotes
                 // Make this inner slightly greater in case we get antialising
                 OuterRect.Width += 1;
                 OuterRect.Height += 1;
-
-                TheBrush = new SolidBrush(CurColour);
-                TempGraphics.FillRectangle(TheBrush, OuterRect);
-                if (TheBrush != null) TheBrush.Dispose();
 
                 if (ColourVal == unchecked((int)0xff000000))
                 {
