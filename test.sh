@@ -4,5 +4,5 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build TreNotes.sln -nologo -v quiet
 export MONO_IOMAP=all
-runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/nunit.consolerunner/3.16.3/tools/nunit3-console.exe"
-xvfb-run -a mono "$runner" --noresult --inprocess tests/TreNotes.Tests/bin/Debug/TreNotes.Tests.dll "$@"
+cd tests/TreNotes.Tests/bin/Debug
+xvfb-run -a mono nunit3-console.exe --noresult --inprocess TreNotes.Tests.dll "$@"
