@@ -181,6 +181,24 @@ class Module1
 		return result;
 	}
 
+	internal const uint WM_SETICON = 0x0080;
+	internal const uint ICON_SMALL = 0;
+
+	internal static unsafe int SendMessage(IntPtr hWnd, uint Msg, uint wParam, int lParam)
+	{
+		return SendMessage((HWND__*)hWnd.ToPointer(), Msg, wParam, lParam);
+	}
+
+	internal static unsafe int RegisterHotKey(IntPtr hWnd, int id, uint modifiers, uint virtualKey)
+	{
+		return RegisterHotKey((HWND__*)hWnd.ToPointer(), id, modifiers, virtualKey);
+	}
+
+	internal static unsafe int UnregisterHotKey(IntPtr hWnd, int id)
+	{
+		return UnregisterHotKey((HWND__*)hWnd.ToPointer(), id);
+	}
+
 	[STAThread]
 	internal static unsafe int Main(string[] args)
 	{
@@ -323,4 +341,25 @@ class Module1
 
 		return 0;
 	}
+}
+
+// The windows.h window handle shape, used only through pointers.
+[StructLayout(LayoutKind.Sequential)]
+struct HWND__
+{
+	public int unused;
+}
+
+// Byte 0 holds whether this object opened the clipboard (see Module1.ClipboardOpen).
+[StructLayout(LayoutKind.Sequential)]
+struct CClipboard
+{
+	public byte opened;
+}
+
+// The rich edit text modes sent with EM_SETTEXTMODE.
+enum tagTextMode
+{
+	TM_PLAINTEXT = 1,
+	TM_RICHTEXT = 2
 }

@@ -427,7 +427,7 @@ namespace TreNotes
             RootNode.BringIntoView();
 
             // Populate the priority list box.
-            for (Idx = 1; Idx <= Module1.MAXPRIORITY; Idx++)
+            for (Idx = 1; Idx <= Globals.MaxPriority; Idx++)
             {
                 int i = Idx;
 				PriorityCombo.Items.Add(i.ToString());

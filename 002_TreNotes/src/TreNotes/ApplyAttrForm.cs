@@ -693,7 +693,7 @@ namespace TreNotes
 			// Priority
 			if (AttrPriority.Checked == true)
 			{
-				// The combo holds "1" to PriorityMax in order, so the index plus one is the
+				// The combo holds "1" to MaxPriority in order, so the index plus one is the
 				// priority. For example, index 9 gives priority 10.
 				AttrObj.Priority = (short)(PriorityCombo.SelectedIndex + 1);
 				}
@@ -845,7 +845,7 @@ namespace TreNotes
 			IEnumerator loopEnumerator;
 
 			// Populate Priority
-			for (i = 1; i <= Globals.PriorityMax; i++)
+			for (i = 1; i <= Globals.MaxPriority; i++)
 			{
 				int j = i;
 				this.PriorityCombo.Items.Add(j.ToString());

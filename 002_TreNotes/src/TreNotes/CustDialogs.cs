@@ -97,8 +97,8 @@ namespace TreNotes
             InitializeComponent();
 
             // Rich Ink can be chosen only when the ink control has loaded and the app runs in
-            // Classroom_Teacher mode. A preselected Rich Ink stays checked even when disabled.
-            RichInk.Enabled = AppData.InkCtrlLoaded && AppData.AppConf.FeatureMode == ConfModes.Classroom_Teacher;
+            // Full mode. A preselected Rich Ink stays checked even when disabled.
+            RichInk.Enabled = AppData.InkCtrlLoaded && AppData.AppConf.FeatureMode == FeatureModes.Full;
             switch (AType)
             {
                 case (short)NoteTypes.PlainText:

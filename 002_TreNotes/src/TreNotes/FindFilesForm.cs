@@ -470,9 +470,9 @@ namespace TreNotes
             //Fill combo boxes with data.
 
             PriorityBox.Items.Add(anyString);
-            // Priorities run from 1 to Module1.bw inclusive, which keeps the index equal to the
+            // Priorities run from 1 to MaxPriority inclusive, which keeps the index equal to the
             // value.
-            for (int i = 1; i <= Module1.bw; i += 1)
+            for (int i = 1; i <= Globals.MaxPriority; i += 1)
 	            PriorityBox.Items.Add(Convert.ToString(i));
 
             CateBox.Items.Add(anyString);
@@ -669,7 +669,7 @@ namespace TreNotes
                 if (df.Password != null)
                     result = DataFile.LoadResult.AuthenticationFailed;
 
-                if (result == DataFile.LoadResult.OK)
+                if (result == DataFile.LoadResult.Success)
                 {
                     Stack<BasicItem> stack = new Stack<BasicItem>();
                     // One criteria object is shared by every file, so the note type must be reset

@@ -72,4 +72,18 @@ namespace TreNotes
      CheckBox,
      ProgressBar
    }
+
+   internal static class Globals
+   {
+      public const int MaxPriority = 20;
+      public const int TimeTypeCount = 5;
+   }
+
+   /// <summary>
+   /// Encoding names for the XML export, indexed by Configs.XmlEncoding; 0 is the default, UTF-8.
+   /// </summary>
+   internal static class XmlEncoding
+   {
+      public static readonly string[] Types = { "utf-8", "utf-16", "iso-8859-1", "shift_jis", "euc-jp" };
+   }
 }

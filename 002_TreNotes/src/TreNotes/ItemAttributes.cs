@@ -179,7 +179,7 @@ namespace TreNotes
       if (iVersion >= 552) // TaskTimeType
       {
         mTimeType = Reader.ReadInt16();
-        if ((mTimeType < 0) || (mTimeType >= Module1.STV_NOTE_TIMETYPECOUNT))
+        if ((mTimeType < 0) || (mTimeType >= Globals.TimeTypeCount))
           mTimeType = 0;
       }
 
@@ -254,9 +254,9 @@ namespace TreNotes
       mCategory = BinaryHelper.RestoreString(Reader);
 
       mPriority = Reader.ReadInt16();
-      // Priorities outside 1 to STV_NOTE_MAXPRIORITIES reset to 10, the same default the other
+      // Priorities outside 1 to MaxPriority reset to 10, the same default the other
       // constructors use.
-      if ((mPriority < 1) || (mPriority > Module1.STV_NOTE_MAXPRIORITIES))
+      if ((mPriority < 1) || (mPriority > Globals.MaxPriority))
         mPriority = 10;
 
       mDueDate = BinaryHelper.ReadSystemTime(Reader);
@@ -709,7 +709,7 @@ namespace TreNotes
       if (iVersion >= 552) // TaskTimeType
       {
         mTimeType = Reader.ReadInt16();
-        if ((mTimeType < 0) || (mTimeType >= Module1.STV_NOTE_TIMETYPECOUNT))
+        if ((mTimeType < 0) || (mTimeType >= Globals.TimeTypeCount))
           mTimeType = 0;
       }
 
@@ -779,7 +779,7 @@ namespace TreNotes
       mCategory = BinaryHelper.RestoreString(Reader);
 
       mPriority = Reader.ReadInt16();
-      if ((mPriority < 1) || (mPriority > Module1.STV_NOTE_MAXPRIORITIES))
+      if ((mPriority < 1) || (mPriority > Globals.MaxPriority))
         mPriority = 10;
 
       mDueDate = BinaryHelper.ReadSystemTime(Reader);

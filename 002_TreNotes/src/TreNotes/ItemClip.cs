@@ -79,6 +79,21 @@ namespace TreNotes
 			PrevNode.BringIntoView();
 		}
 
+		public void Copy(UltraTree Ctrl)
+		{
+			try
+			{
+				// As for Cut, only the name goes to the system clipboard; the tree stays as it is.
+				Clipboard.SetDataObject(((StdItem)ClipNode.Tag).Name, true);
+			}
+			catch(System.Runtime.InteropServices.ExternalException)
+			{
+
+			}
+
+			bCutAction = false;
+		}
+
 		public void Paste(UltraTree Ctrl, ViewDisplay Disp)
 		{
 			BasicItem PItem = null;

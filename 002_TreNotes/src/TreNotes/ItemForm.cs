@@ -761,7 +761,7 @@ namespace TreNotes
 			this.PercentBox.MinValue = 0;
 			this.PercentBox.MaxValue = 100;
 			this.PercentBox.Value = 0;
-			for (int i = 1; i <= Module1.cf; i++)
+			for (int i = 1; i <= Globals.MaxPriority; i++)
 			{
 				this.PriorityBox.Items.Add(Convert.ToString(i));
 			}

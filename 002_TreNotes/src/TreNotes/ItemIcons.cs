@@ -170,7 +170,6 @@ namespace TreNotes
                     iSize = new Size(SmallIconSize, SmallIconSize);
                     SmallIcon = new Icon(ReqIcon, iSize);
                     break;
-                case ListStyles.Details:
                 default:
                     iSize = new Size(IconSize, IconSize);
                     SmallIcon = new Icon(ReqIcon, iSize);

@@ -14,9 +14,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTree;
-using FindReplace;
 using RichTextSupport;
-using FormHeader;
 
 namespace TreNotes
 {
@@ -257,8 +255,8 @@ namespace TreNotes
 				
 				iMode = AppData.AppConf.FeatureMode;
 
-				// Freeware and single-user modes always create plain-text files without asking.
-				if (iMode == FeatureModes.Freeware || iMode == FeatureModes.OneUser)
+				// Standard-only and AnTreNotes-only modes always create plain-text files without asking.
+				if (iMode == FeatureModes.StandardOnly || iMode == FeatureModes.AnTreNotesOnly)
 				{
 					CreateNewFile(NoteTypes.PlainText);
 				}
@@ -300,7 +298,7 @@ namespace TreNotes
 							TextExport doc = new TextExport(AppData, save.FileName, save.FilterIndex == 2, true);
 							switch (CurFile.View) 
 							{
-								case ViewType.Structure:
+								case ViewType.DefaultView:
 									doc.ExportView(CurFile.Root);
 									break;
 								default:
@@ -314,7 +312,7 @@ namespace TreNotes
 							RtfExport doc = new RtfExport(AppData);
 							switch (CurFile.View) 
 							{
-								case ViewType.Structure:
+								case ViewType.DefaultView:
 									doc.ToRtf(save.FileName, CurFile.Root);
 									break;
 								default:
@@ -453,7 +451,7 @@ namespace TreNotes
 				
 						iMode = AppData.AppConf.FeatureMode;
 
-						if (iMode == FeatureModes.Freeware || iMode == FeatureModes.OneUser)
+						if (iMode == FeatureModes.StandardOnly || iMode == FeatureModes.AnTreNotesOnly)
 							iNoteType = NoteTypes.PlainText;
 						else
 						{
@@ -555,7 +553,7 @@ namespace TreNotes
 				
 						iMode = AppData.AppConf.FeatureMode;
 
-						if (iMode == FeatureModes.Freeware || iMode == FeatureModes.OneUser)
+						if (iMode == FeatureModes.StandardOnly || iMode == FeatureModes.AnTreNotesOnly)
 							iNoteType = NoteTypes.PlainText;
 						else
 						{

@@ -64,7 +64,7 @@ namespace TreNotes
 				ItemDlg.Setup(item, 0, item);
 				if (ItemDlg.ShowDialog(this) == DialogResult.Cancel) return;
 
-				UpdateItem(item, curNode.Key, UpdateTypes.DefaultUpdate);
+				UpdateItem(item, curNode.Key, UpdateTypes.ViewUpdate);
 				NavBar.NavigateTo(item.GetFullUniquePath(), false, false);
 				LoadNote();
 				CurFile.Modified = true;
@@ -201,7 +201,7 @@ namespace TreNotes
                         
 				// A sorted level reorders its children after the insert, so the refresh below must
 				// come after the sort.
-				if (grandpa.Parent.SortKey != ItemComparer.SortKeys.Unsorted)
+				if (grandpa.Parent.SortKey != SortType.SortManual)
 					grandpa.Parent.SortChildren(new ItemComparer(grandpa.Parent.SortKey,
 						grandpa.Parent.Ascending));
 
@@ -239,7 +239,7 @@ namespace TreNotes
 				parent2.Add(item);    
 					
 				//Auto sort
-				if (parent2.SortKey != ItemComparer.SortKeys.Unsorted)
+				if (parent2.SortKey != SortType.SortManual)
 					parent2.SortChildren(new ItemComparer(parent2.SortKey,
 						parent2.Ascending));
 						
@@ -337,14 +337,14 @@ namespace TreNotes
 				item.Delete();
 				parent = node.Parent;
 				parent.Nodes.Remove(node);
-				if (AppData.CurFile.View == ViewTypes.OutlineView)
+				if (AppData.CurFile.View == ViewType.DefaultView)
 				{
 					// In outline view each ancestor's display is refreshed after a child is
 					// removed. The walk stops at the first non-standard item or at the top.
 					while (data != null)
 					{
 						if (data.Type != ItemType.Standard) break;
-						UpdateItem((StdItem)data, parent.Key, UpdateTypes.DefaultUpdate);
+						UpdateItem((StdItem)data, parent.Key, UpdateTypes.ViewUpdate);
 						data = data.Parent;
 					}
 				}
@@ -453,14 +453,14 @@ namespace TreNotes
 				node = hMainTree.GetSelectedNode();
 				item = (StdItem)node.Tag;
 				AppRes Res = new AppRes();
-				SaveFile.DefaultExt = ((CurFile.NoteType == NoteTypes.Plain) ? "txt" : "rtf");
+				SaveFile.DefaultExt = ((CurFile.NoteType == NoteTypes.PlainText) ? "txt" : "rtf");
 				string initPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				if (CurFile.FileName != null)
 				{
 					initPath = Path.GetDirectoryName(CurFile.FileName);
 				}
 				SaveFile.InitialDirectory = initPath;
-				string inStr = ((CurFile.NoteType == NoteTypes.Plain)? "TNoteExpFilter" : "NoteExpFilter"); 
+				string inStr = ((CurFile.NoteType == NoteTypes.PlainText)? "TNoteExpFilter" : "NoteExpFilter"); 
 				string inFilter = Res.GetString(inStr);
 				
 				UltraDockManager dm = DockMgr;
@@ -485,7 +485,7 @@ namespace TreNotes
 				{
 					fltIdx = 4;
 				}
-				else if (CurFile.NoteType == NoteTypes.Plain) 
+				else if (CurFile.NoteType == NoteTypes.PlainText) 
 				{
 					fltIdx++;
 				}
@@ -531,19 +531,19 @@ namespace TreNotes
 			{
 				OpenFileDialog OpenFile = new OpenFileDialog();
 				AppRes Res = new AppRes();
-				OpenFile.DefaultExt = ((AppData.CurFile.NoteType == NoteTypes.Plain)? "txt": "rtf");
+				OpenFile.DefaultExt = ((AppData.CurFile.NoteType == NoteTypes.PlainText)? "txt": "rtf");
 				string initPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				if (CurFile.FileName != null)
 				{
 					initPath = Path.GetDirectoryName(CurFile.FileName);
 				}
 				OpenFile.InitialDirectory = initPath;
-				string inStr = ((CurFile.NoteType == NoteTypes.Plain) ? "TNoteExpFilter" : "NoteExpFilter"); 
+				string inStr = ((CurFile.NoteType == NoteTypes.PlainText) ? "TNoteExpFilter" : "NoteExpFilter"); 
 				OpenFile.Filter = Res.GetString(inStr);
 				if (OpenFile.ShowDialog(this) == DialogResult.Cancel) return;
 				int fltIdx = OpenFile.FilterIndex;
 				// Same index shift as in export. Import has no case 4.
-				if (CurFile.NoteType == NoteTypes.Plain) fltIdx++;
+				if (CurFile.NoteType == NoteTypes.PlainText) fltIdx++;
 				try
 				{
 					switch (fltIdx)
@@ -577,7 +577,7 @@ namespace TreNotes
 				node = hMainTree.GetSelectedNode();
 				item = (StdItem)node.Tag;
 				item.StatusType = StatusDisplayType.None;
-				UpdateItem(item, node.Key, UpdateTypes.DefaultUpdate);
+				UpdateItem(item, node.Key, UpdateTypes.ViewUpdate);
 				NavBar.NavigateTo(item.GetFullUniquePath(), false, false);
 				CurFile.Modified = true;
 			}
@@ -590,7 +590,7 @@ namespace TreNotes
 				node = hMainTree.GetSelectedNode();
 				item = (StdItem)node.Tag;
 				item.StatusType = StatusDisplayType.CheckBox;
-				UpdateItem(item, node.Key, UpdateTypes.DefaultUpdate);
+				UpdateItem(item, node.Key, UpdateTypes.ViewUpdate);
 				NavBar.NavigateTo(item.GetFullUniquePath(), false, false);
 				CurFile.Modified = true;
 			}
@@ -603,7 +603,7 @@ namespace TreNotes
 				node = hMainTree.GetSelectedNode();
 				item = (StdItem)node.Tag;
 				item.StatusType = StatusDisplayType.ProgressBar;
-				UpdateItem(item, node.Key, UpdateTypes.DefaultUpdate);
+				UpdateItem(item, node.Key, UpdateTypes.ViewUpdate);
 				NavBar.NavigateTo(item.GetFullUniquePath(), false, false);
 				CurFile.Modified = true;
 			}
@@ -673,9 +673,9 @@ namespace TreNotes
 			item = (BasicItem)node.Tag;
 			switch (item.Type)
 			{
-				case ItemType.Plain:
+				case ItemType.ItemFolder:
 				case ItemType.ViewFolder:
-					// Plain and view-folder items have no note, so the box is emptied and locked.
+					// Folder and view-folder items have no note, so the box is emptied and locked.
 					ClearNoteBox();
 					NoteBox.ReadOnly = true;
 					break;
@@ -687,7 +687,7 @@ namespace TreNotes
 						msNoteBuf = CurFile.ConvertNoteForEdit(stditem.GetNote());
 						if (msNoteBuf != null)
 						{
-							RichTextBoxStreamType StreamType = ((CurFile.NoteType == NoteTypes.Plain) ?
+							RichTextBoxStreamType StreamType = ((CurFile.NoteType == NoteTypes.PlainText) ?
 								RichTextBoxStreamType.UnicodePlainText : RichTextBoxStreamType.RichText);
 							NoteBox.LoadFile(msNoteBuf, StreamType);
 						}
@@ -704,7 +704,7 @@ namespace TreNotes
 					IntPtr hNoteBox = NoteBox.Handle;
 					// EM_SETZOOM takes a numerator and a denominator. With 100 as the denominator,
 					// a table entry of 150 gives 150/100, which is 1.5 times the normal size.
-					RichTextBoxHelper.SendMessage((void*)hNoteBox, RichTextBoxHelper.EM_SETZOOM,
+					Win32.SendMessage(hNoteBox, 0x04E1,
 						(uint)Configs.ZoomFactors[(int)AppData.AppConf.NoteZoom], 100);
 					break;
 			}
@@ -739,7 +739,7 @@ namespace TreNotes
 			msNoteBuf = new MemoryStream();
 			try
 			{
-				RichTextBoxStreamType StreamType = ((CurFile.NoteType == NoteTypes.Plain)?
+				RichTextBoxStreamType StreamType = ((CurFile.NoteType == NoteTypes.PlainText)?
 					RichTextBoxStreamType.UnicodePlainText : RichTextBoxStreamType.RichText);
 				NoteBox.SaveFile(msNoteBuf, StreamType);
 			}

@@ -592,7 +592,7 @@ namespace TreNotes {
             switch (Key) {
             // Highlight Text
             case "Highlight":
-                NoteSup.ToogleHighlight();
+                NoteSup.ToggleHighlight();
                 break;
 
             // Undo
@@ -749,7 +749,7 @@ namespace TreNotes {
             hView = new ViewDisplay(AppData);
 			
             // Normal view adds the item in place, other views re-sort the tree
-            if (CurFile.View == ViewTypes.NORMAL) {
+            if (CurFile.View == ViewType.DefaultView) {
                 hMgr = new ItemMgr(MainTree);
                 hMgr.AddItem(hView, iLevel, hItem, NewItem);
             } else {
@@ -822,7 +822,7 @@ namespace TreNotes {
                 NavBar.RootLocation.ResetLocations(true);
 
                 // Normal view updates the item in place, other views re-sort the tree
-                if (CurFile.View == ViewTypes.NORMAL) {
+                if (CurFile.View == ViewType.DefaultView) {
                     hMgr = new ItemMgr(MainTree);
 
                     // Update display

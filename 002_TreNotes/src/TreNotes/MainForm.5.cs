@@ -716,7 +716,7 @@ namespace TreNotes
 
 				ViewDisplay List = new ViewDisplay(AppData);
 				if (Item.GetType() == typeof(StdItem))
-					UpdateItem((StdItem)Item, ANode.Key, UpdateTypes.DefaultUpdate);
+					UpdateItem((StdItem)Item, ANode.Key, UpdateTypes.ViewUpdate);
 				else
 					List.UpdateFolderItem(MainTree, ANode);
 
@@ -813,7 +813,7 @@ namespace TreNotes
 				obj1 = e.Data.GetData(DataFormats.Text);
 				try
 				{
-					if (this.AppData.CurFile.NoteType == NoteTypes.Plain)
+					if (this.AppData.CurFile.NoteType == NoteTypes.PlainText)
 					{
 						this.NoteBox.SelectedText = obj1.ToString();
 					}

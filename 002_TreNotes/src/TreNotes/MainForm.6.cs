@@ -103,13 +103,13 @@ namespace TreNotes {
             // Reload needs a file name, which a file that has never been saved may not have.
             BarMgr.Tools["Reload"].SharedProps.Enabled = CurFile.FileName != null;
             // Import and ExportItems are offered only in the default view.
-            if (CurFile.View == ViewModes.vmDefault) {
+            if (CurFile.View == ViewType.DefaultView) {
                 BarMgr.Tools["Import"].SharedProps.Enabled = true;
             }
             else {
                 BarMgr.Tools["Import"].SharedProps.Enabled = false;
             }
-            if (CurFile.View == ViewModes.vmDefault) {
+            if (CurFile.View == ViewType.DefaultView) {
                 BarMgr.Tools["ExportItems"].SharedProps.Enabled = true;
             }
             else {

@@ -742,7 +742,7 @@ namespace TreNotes
                 string Text;
                 Text = ((ComboBoxTool)BarMgr.Tools["Priority"]).Text;
                 Std.Priority = Convert.ToInt16(Text);
-                UpdateItem(Std, Sel.Key, UpdateTypes.DefaultUpdate);
+                UpdateItem(Std, Sel.Key, UpdateTypes.ViewUpdate);
 
                 // update as its related to the backlink
                 NavBar.NavigateTo(Std.GetFullUniquePath(), false, false);
@@ -917,7 +917,7 @@ namespace TreNotes
         private void MainTree_SelectionDragStart(object sender, EventArgs e)
         {
             // allow drag and drop
-            if (AppData.CurFile.View == ViewingType.Main)
+            if (AppData.CurFile.View == ViewType.DefaultView)
             {
                 MainTree.DoDragDrop(MainTree.SelectedNodes, DragDropEffects.Move);
             }

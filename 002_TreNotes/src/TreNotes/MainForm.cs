@@ -8,14 +8,7 @@ namespace TreNotes
     using System.Drawing;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using EnumWinSupport;
     using RichTextSupport;
-    using CharacterExtensions;
-    using AppSpecificExtensions;
-    using AppNameBar;
-    using CP.Windows.Forms;
-    using CP.IO;
-    using CP.Windows;
     using Microsoft.VisualBasic;
     using Infragistics.Shared;
     using Infragistics.Win;
@@ -270,7 +263,7 @@ namespace TreNotes
         private void ToggleTreeLines()
         {
             // Lines are drawn only in tree view, whatever the setting.
-            if (CurFile.View == FileViews.Tree)
+            if (CurFile.View == ViewType.DefaultView)
                 MainTree.ShowLines = AppData.AppConf.ShowTreeLines;
             else
                 MainTree.ShowLines = false;
@@ -425,10 +418,6 @@ namespace TreNotes
             // at 150%.
             Win32.SendMessage(NoteBox.Handle, EM_SETZOOM, (uint)Configs.ZoomFactors[AppData.AppConf.NoteZoom], 100);
             LoadNote();
-
-            // The old timer is disposed before replacing it, so two timers never run at once.
-            if (TimedSave != null)
-                TimedSave.Dispose();
 
             // A time of 0 turns timed saving off.
             if (AppData.AppConf.TimedSaveTime > 0)

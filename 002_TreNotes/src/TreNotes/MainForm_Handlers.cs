@@ -39,11 +39,11 @@ s = hMainTree.GetSelectedNode();
 g =(BasicItem)s.Tag;
 switch(g.Type)
 	{
-case ItemType.Root:
+case ItemType.ItemFolder:
 	ResetItemMenu(false);
 	BarMgr.Tools["Child"].SharedProps.Enabled = true;
 	BarMgr.Tools["Rename"].SharedProps.Enabled = true;
-	if(CurFile.View == ViewType.All)
+	if(CurFile.View == ViewType.DefaultView)
 		{
 		BarMgr.Tools["ApplyAttr"].SharedProps.Enabled = true;
 		BarMgr.Tools["OrderManual"].SharedProps.Enabled = true;
@@ -86,7 +86,7 @@ case ItemType.Standard:
 		b = 0;
 	BarMgr.Tools["ApplyAttr"].SharedProps.Enabled = (b != 0);
 // True view mode only
-	if(CurFile.View != ViewType.All)
+	if(CurFile.View != ViewType.DefaultView)
 		{
 		// Outside All view these are forced off after ApplyAttr was set from the child count, so
 		// the count only matters in All view.
@@ -112,7 +112,7 @@ case ItemType.ViewFolder:
 	}
 // Runs after the switch, so in All view it overrides the Paste, OrderBy and direction states the
 // switch set for every item type.
-if(CurFile.View == ViewType.All)
+if(CurFile.View == ViewType.DefaultView)
 	{
 	// A null ClipItem disables Paste; otherwise the clip item decides whether it can go under this
 	// node.
@@ -135,7 +135,7 @@ if(CurFile.View == ViewType.All)
 	else
 		xy = "Descending";
 	((StateButtonTool)BarMgr.Tools[xy]).InitializeChecked(true);
-	if(g.SortKey == (short)SortType.Manual)
+	if(g.SortKey == (short)SortType.SortManual)
 		{
 // Manual sort: disable direction.
 		BarMgr.Tools["Ascending"].SharedProps.Enabled = false;
@@ -190,7 +190,7 @@ x = new string[4] {"ViewDefault", "ViewCategory", "ViewDue", "ViewPriority"};
 ((StateButtonTool)BarMgr.Tools["ReadOnlyNotes"]).InitializeChecked(CurFile.ReadOnlyNotes);
 //
 byte x1 = 0;
-if(AppData.CurFile.View == ViewType.All)
+if(AppData.CurFile.View == ViewType.DefaultView)
 	x1 = 1;
 BarMgr.Tools["ShowStatistics"].SharedProps.Enabled = (x1 != 0);
 }
@@ -232,7 +232,7 @@ if(MainTree.SelectedNodes.Count > 0 && !bAllow)
 // （選択アイテムの必要かどうか検査は上より下のほうが早いが、
 // 選択アイテムが不必要な時は下で検査しないといけない）
 // 同胞がいない場合上下操作不可能
-	if(CurFile.View == ViewType.All &&
+	if(CurFile.View == ViewType.DefaultView &&
 		hSelect.Tag != null && hSelect.Tag.GetType() == typeof(StdItem))
 		{
 		hItem =(StdItem)hSelect.Tag;
@@ -244,7 +244,7 @@ if(MainTree.SelectedNodes.Count > 0 && !bAllow)
 // 先頭と最後か探し出す。
 		bool f = (object.ReferenceEquals(hParent.Nodes[0], hSelect));
 		bool bLast = (object.ReferenceEquals(hParent.Nodes[hParent.Nodes.Count - 1], hSelect));
-		if(gItem.SortKey == (short)SortType.Manual)
+		if(gItem.SortKey == (short)SortType.SortManual)
 			{
 			byte fd;
 			if(!f)
@@ -612,19 +612,19 @@ else if(string.CompareOrdinal(Key, "FindFiles") == 0)
 private void OnOrderMenu(string Key)
 {
 if(string.CompareOrdinal(Key, "OrderName") == 0)
-	SetSortKey((int)SortType.Name);
+	SetSortKey((int)SortType.SortName);
 else if(string.CompareOrdinal(Key, "OrderPriority") == 0)
-	SetSortKey((int)SortType.Priority);
+	SetSortKey((int)SortType.SortPriority);
 else if(string.CompareOrdinal(Key, "OrderCategory") == 0)
-	SetSortKey((int)SortType.Category);
+	SetSortKey((int)SortType.SortCategory);
 else if(string.CompareOrdinal(Key, "OrderPercent") == 0)
-	SetSortKey((int)SortType.Progress);
+	SetSortKey((int)SortType.SortProgress);
 else if(string.CompareOrdinal(Key, "OrderDue") == 0)
-	SetSortKey((int)SortType.DueDate);
+	SetSortKey((int)SortType.SortDueDate);
 else if(string.CompareOrdinal(Key, "OrderCreation") == 0)
-	SetSortKey((int)SortType.CreateTime);
+	SetSortKey((int)SortType.SortCreatedDate);
 else if(string.CompareOrdinal(Key, "OrderManual") == 0)
-	SetSortKey((int)SortType.Manual);
+	SetSortKey((int)SortType.SortManual);
 else if(string.CompareOrdinal(Key, "Ascending") == 0)
 	SetSortDir(true);
 else if(string.CompareOrdinal(Key, "Descending") == 0)
@@ -644,14 +644,14 @@ hItem = null;
 // otherwise the key becomes the file-wide OtherSort.
 if(MainTree.Focused)
 	{
-	if(CurFile.View == ViewType.All)
+	if(CurFile.View == ViewType.DefaultView)
 		{
 		hSlct = hMainTree.GetSelectedNode();
 		g = (BasicItem)hSlct.Tag;
 		// Manual only stores the key and returns, leaving the current child order.
 		g.SortKey = (short)AType;
 // 手動は無ソート
-		if(AType == (int)SortType.Manual)
+		if(AType == (int)SortType.SortManual)
 			return;
 // 子の並びを変えて・・・
 		g.SortChildren(new ItemComparer(g.SortKey, g.Ascending));

@@ -94,7 +94,7 @@ namespace TreNotes
 						break;
 					case LinkItem.LinkTypes.URL: ItemIcon = AppData.Icons.GetWebIcon();
 						break;
-					case LinkItem.LinkTypes.HTMLHelp: ItemIcon = AppData.Icons.GetMobileIcon(); 
+					case LinkItem.LinkTypes.Phone: ItemIcon = AppData.Icons.GetMobileIcon(); 
 						break;
 				}
 				sItemName = LinkObj.Name;				

@@ -22,7 +22,7 @@ namespace TreNotes
 			IntPtr iIcon = DlgIcon.GetHicon();
 
             // WM_SETICON with ICON_SMALL replaces only the title bar icon of the preview window.
-            Module1.SendMessage(this.Handle.ToInt32(), Module1.WM_SETICON, Module1.ICON_SMALL, iIcon.ToInt32());
+            Module1.SendMessage(this.Handle, Module1.WM_SETICON, Module1.ICON_SMALL, iIcon.ToInt32());
 		}
 	}
 

@@ -38,7 +38,7 @@ namespace TreNotes
 			LocHandle = Ctrl.Handle;
 			// EM_FORMATRANGE with a zero lParam frees the formatting information the control
 			// cached while printing.
-			Module1.SendMessage(LocHandle.ToInt32(), EM_FORMATRANGE, 0, 0);
+			Module1.SendMessage(LocHandle, EM_FORMATRANGE, 0, 0);
 		}
 	}
 

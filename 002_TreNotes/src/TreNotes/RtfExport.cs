@@ -80,7 +80,7 @@ namespace TreNotes
 					ANote = AppData.CurFile.ConvertNoteForEdit(AItem.GetNote());
 					if(ANote!=null)
 					{
-						if(AppData.CurFile.NoteType == NoteTypes.Plain)
+						if(AppData.CurFile.NoteType == NoteTypes.PlainText)
 						{
 							Stype = RichTextBoxStreamType.UnicodePlainText;
 						}
@@ -163,7 +163,7 @@ namespace TreNotes
 			RichTextBoxStreamType Stype;
 			switch(AItem.Type)
 			{
-				case ItemType.Folder: 
+				case ItemType.ItemFolder: 
 					Doc.SelectionFont = Doc.Font;
 					Color tempColor = Color.Black;
 					Doc.SelectionColor = tempColor;
@@ -265,7 +265,7 @@ namespace TreNotes
 						MemNote = AppData.CurFile.ConvertNoteForEdit(TreItem.GetNote());
 						if(MemNote!=null)
 						{
-							if(AppData.CurFile.NoteType == NoteTypes.Plain)
+							if(AppData.CurFile.NoteType == NoteTypes.PlainText)
 							{
 								Stype = RichTextBoxStreamType.UnicodePlainText;
 							}

@@ -550,7 +550,7 @@ namespace TreNotes
             MemoryStream mem = null;
 
             // Both toolbars start hidden, so only the one for this note kind is ever shown.
-            if (Template.NoteType == NoteKind.PlainNote)
+            if (Template.NoteType == NoteTypes.PlainText)
             {
                 BarMgr.Toolbars["PlainToolbar"].Visible = true;
                 BarMgr.SetContextMenuUltra(NoteBox, "PlainEdit");
@@ -562,7 +562,7 @@ namespace TreNotes
             }
 
             tagTextMode TxtMode;
-            if (Template.NoteType == NoteKind.PlainNote)
+            if (Template.NoteType == NoteTypes.PlainText)
                 TxtMode = tagTextMode.TM_PLAINTEXT;
             else
                 TxtMode = tagTextMode.TM_RICHTEXT;
@@ -578,7 +578,7 @@ namespace TreNotes
                 if (mem != null)
                 {
                     RichTextBoxStreamType Rtf;
-                    if (Template.NoteType == NoteKind.PlainNote)
+                    if (Template.NoteType == NoteTypes.PlainText)
                         Rtf = RichTextBoxStreamType.UnicodePlainText;
                     else
                         Rtf = RichTextBoxStreamType.RichText;
@@ -603,7 +603,7 @@ namespace TreNotes
             RichTextBoxStreamType Rtf;
             // Uses the same stream type as the load, so a plain note stays plain text and a rich
             // note stays RTF.
-            if (Template.NoteType == NoteKind.PlainNote)
+            if (Template.NoteType == NoteTypes.PlainText)
                 Rtf = RichTextBoxStreamType.UnicodePlainText;
             else
                 Rtf = RichTextBoxStreamType.RichText;

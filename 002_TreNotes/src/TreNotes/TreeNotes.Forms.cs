@@ -8,9 +8,6 @@ using System.Threading;
 using System.Drawing;
 using System.Runtime.Serialization.Formatters.Binary;
 
-using JR.Utils.GUI.Forms;
-using UiSupport;
-
 namespace TreNotes
 {
     internal class FoundItem

@@ -186,7 +186,7 @@ namespace TreNotes
                     item = (BasicItem)r.Current;
                     switch (item.Type)
                     {
-                        case ItemType.Folder:
+                        case ItemType.ItemFolder:
                             DisplayFolder(Ctrl, item, retVal, bShowChildren);
                             break;
                         case ItemType.Standard:
@@ -337,7 +337,7 @@ namespace TreNotes
             Item = null;
             parentNode = null;
             newNode = null;
-            BranchStats stats = null;
+            BranchStats stats = default(BranchStats);
             Bitmap b2Free = null;
             Bitmap b3Free = null;
             if (ANode == null)
@@ -462,7 +462,7 @@ namespace TreNotes
                             ANode.Override.NodeAppearance.ForeColor = Item.TextColour;
                             // In the Windows list style the selection is painted in the item's own
                             // colour, with a contrasting text colour so it stays readable.
-                            if (this.AppData.AppConf.ListStyle == TreeListStyle.Windows)
+                            if (this.AppData.AppConf.ListStyle == ListStyles.Windows7)
                             {
                                 ANode.Override.SelectedNodeAppearance.BackColor = ANode.Override.NodeAppearance.ForeColor;
                                 Color contrastColour;
@@ -626,7 +626,7 @@ namespace TreNotes
                 if (item.TextColour != BasicItem.DefaultColour)
                 {
                     itemNode.Override.NodeAppearance.ForeColor = item.TextColour;
-                    if (this.AppData.AppConf.ListStyle == TreeListStyle.Windows)
+                    if (this.AppData.AppConf.ListStyle == ListStyles.Windows7)
                     {
                         itemNode.Override.SelectedNodeAppearance.BackColor = itemNode.Override.NodeAppearance.ForeColor;
                         Color contrastColour;
@@ -715,7 +715,7 @@ namespace TreNotes
                         itm = (BasicItem)r.Current;
                         switch (itm.Type)
                         {
-                            case ItemType.Folder:
+                            case ItemType.ItemFolder:
                                 DisplayFolder(Ctrl, itm, itemNode, bShowChildren);
                                 break;
                             case ItemType.Standard:
@@ -895,7 +895,7 @@ namespace TreNotes
                     if (item.TextColour != BasicItem.DefaultColour)
                     {
                         ANode.Override.NodeAppearance.ForeColor = item.TextColour;
-                        if (this.AppData.AppConf.ListStyle == TreeListStyle.Windows)
+                        if (this.AppData.AppConf.ListStyle == ListStyles.Windows7)
                         {
                             ANode.Override.SelectedNodeAppearance.BackColor = ANode.Override.NodeAppearance.ForeColor;
                             Color contrastColour;

@@ -40,7 +40,7 @@ namespace TreNotes
 						// Plain-text notes are read as Unicode plain text and other notes as rich
 						// text. The converted text goes into CDATA so that markup inside the note
 						// is not parsed as XML.
-						if(AppData.CurFile.NoteType == NoteTypes.Plain)
+						if(AppData.CurFile.NoteType == NoteTypes.PlainText)
 						{
 							StreamType = RichTextBoxStreamType.UnicodePlainText;
 						}
