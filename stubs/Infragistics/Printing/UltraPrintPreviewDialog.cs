@@ -10,5 +10,7 @@ namespace Infragistics.Win.Printing
         {
             StartPosition = FormStartPosition.Manual;
         }
+
+        public Infragistics.Win.UltraWinToolbars.ToolbarStyle Style { get; set; }
     }
 }
