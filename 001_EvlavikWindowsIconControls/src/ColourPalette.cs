@@ -67,18 +67,24 @@ namespace Evlavik.Windows.IconControls {
 
         private Rectangle TopButtonBounds {
             get {
-                return new Rectangle( Gap , Gap , Width - 2 * Gap , mTopButton == TopButtonTypes.None ? 0 : SwatchSize.Height + Gap );
+                return new Rectangle( Gap , Gap , Width - 2 * Gap , SwatchSize.Height + Gap );
+            }
+        }
+
+        private int SwatchesTop {
+            get {
+                return mTopButton == TopButtonTypes.None ? Gap : TopButtonBounds.Bottom + Gap;
             }
         }
 
         private Rectangle SwatchBounds( int index ) {
             return new Rectangle( new Point( Gap + ( index % Columns ) * ( SwatchSize.Width + Gap ) ,
-                TopButtonBounds.Bottom + Gap + ( index / Columns ) * ( SwatchSize.Height + Gap ) ) , SwatchSize );
+                SwatchesTop + ( index / Columns ) * ( SwatchSize.Height + Gap ) ) , SwatchSize );
         }
 
         private void FitHeight() {
             int rows = ( mColours.Count + Columns - 1 ) / Columns;
-            Height = TopButtonBounds.Bottom + Gap + rows * ( SwatchSize.Height + Gap );
+            Height = SwatchesTop + rows * ( SwatchSize.Height + Gap );
             Invalidate();
         }
 
@@ -110,7 +116,7 @@ namespace Evlavik.Windows.IconControls {
             if( e.Button != MouseButtons.Left ) {
                 return;
             }
-            if( TopButtonBounds.Contains( e.Location ) ) {
+            if( mTopButton != TopButtonTypes.None && TopButtonBounds.Contains( e.Location ) ) {
                 Pick( -1 );
             }
             for( int i = 0 ; i < mColours.Count ; i++ ) {
