@@ -669,7 +669,7 @@ namespace TreNotes
                 if (df.Password != null)
                     result = DataFile.LoadResult.AuthenticationFailed;
 
-                if (result == DataFile.LoadResult.OK)
+                if (result == DataFile.LoadResult.Success)
                 {
                     Stack<BasicItem> stack = new Stack<BasicItem>();
                     // One criteria object is shared by every file, so the note type must be reset

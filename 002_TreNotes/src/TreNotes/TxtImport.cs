@@ -139,7 +139,7 @@ namespace TreNotes
 					}
 				}
 
-				AFile = new DataFile(Path.ChangeExtension(Filename,".tnx"),NoteType,Root);
+				AFile = new DataFile(Path.ChangeExtension(Filename,".tnx"),Root,NoteType);
 				AFile.Save();
 			}
 			catch(IOException IOErr)
