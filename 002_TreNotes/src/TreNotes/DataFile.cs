@@ -120,7 +120,7 @@ namespace TreNotes
 
         /// <summary>
         /// With a password stored, CheckPassword is raised and a handler that does not pass it
-        /// fails the load; with no handler the load goes on. Reads no more than it must to answer.
+        /// fails the load; with no handler the load goes on.
         /// </summary>
         public LoadResult Load()
         {
@@ -128,17 +128,17 @@ namespace TreNotes
                 return LoadResult.FileNotFound;
             try
             {
-                FileStream Stream;
+                FileStream TheFile;
                 try
                 {
-                    Stream = new FileStream(mFileName, FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
+                    TheFile = new FileStream(mFileName, FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    Stream = new FileStream(mFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                    TheFile = new FileStream(mFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     ReadOnly = true;
                 }
-                using (BinaryReader Reader = new BinaryReader(Stream, new UnicodeEncoding()))
+                using (BinaryReader Reader = new BinaryReader(TheFile, new UnicodeEncoding()))
                 {
                     int iVersion = Reader.ReadInt32();
                     if (iVersion > AppVersions.DataVersion)
@@ -243,8 +243,8 @@ namespace TreNotes
             }
 
             List<BasicItem> Items = NumberItems();
-            MemoryStream Stream = new MemoryStream();
-            BinaryWriter Writer = new BinaryWriter(Stream, new UnicodeEncoding());
+            MemoryStream Buffer = new MemoryStream();
+            BinaryWriter Writer = new BinaryWriter(Buffer, new UnicodeEncoding());
             Writer.Write(SaveVersion);
             Writer.Write((short)mNoteType);
             Writer.Write(Password == null ? 0 : Password.Length);
@@ -286,7 +286,7 @@ namespace TreNotes
 
             try
             {
-                File.WriteAllBytes(mFileName, Stream.ToArray());
+                File.WriteAllBytes(mFileName, Buffer.ToArray());
                 mWriteTime = File.GetLastWriteTimeUtc(mFileName);
             }
             catch (Exception Ex) when (Ex is IOException || Ex is UnauthorizedAccessException)
@@ -391,9 +391,9 @@ namespace TreNotes
             return ConvertNoteForEdit(mNoteType, Note);
         }
 
-        public byte[] ConvertNoteForSave(MemoryStream Stream)
+        public byte[] ConvertNoteForSave(MemoryStream NoteStream)
         {
-            return ConvertNoteForSave(mNoteType, Stream);
+            return ConvertNoteForSave(mNoteType, NoteStream);
         }
 
         /// <summary>
@@ -408,11 +408,11 @@ namespace TreNotes
         /// <summary>
         /// Takes the bytes of the editor's stream, which may already be closed.
         /// </summary>
-        public static byte[] ConvertNoteForSave(NoteTypes NoteType, MemoryStream Stream)
+        public static byte[] ConvertNoteForSave(NoteTypes NoteType, MemoryStream NoteStream)
         {
             if (NoteType == NoteTypes.RichInk)
                 throw new NotSupportedException();
-            return Stream.ToArray();
+            return NoteStream.ToArray();
         }
 
         /// <summary>
