@@ -14,6 +14,8 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.Misc;
+using Infragistics.Win.Misc.UltraWinNavigationBar;
+using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win;
 
 #endregion
@@ -675,6 +677,398 @@ else if(AltTree.Focused)
 	}
 // Reached even when neither tree has focus and nothing was changed.
 CurFile.Modified = true;
+}
+
+// Rich-text Edit menu: the plain-text tools, and the formatting tools with the styles of the
+// selection checked.
+private void BeforeEditMenu()
+{
+Font f = NoteBox.SelectionFont;
+BeforePlainEditMenu();
+BarMgr.Tools["Format"].SharedProps.Enabled = true;
+BarMgr.Tools["Bold"].SharedProps.Enabled = true;
+BarMgr.Tools["Italic"].SharedProps.Enabled = true;
+BarMgr.Tools["Underline"].SharedProps.Enabled = true;
+BarMgr.Tools["Strikethrough"].SharedProps.Enabled = true;
+BarMgr.Tools["Highlight"].SharedProps.Enabled = true;
+BarMgr.Tools["Bullet"].SharedProps.Enabled = true;
+// A selection of several fonts has no SelectionFont and shows no style.
+((StateButtonTool)BarMgr.Tools["Bold"]).InitializeChecked(f != null && f.Bold);
+((StateButtonTool)BarMgr.Tools["Italic"]).InitializeChecked(f != null && f.Italic);
+((StateButtonTool)BarMgr.Tools["Underline"]).InitializeChecked(f != null && f.Underline);
+((StateButtonTool)BarMgr.Tools["Strikethrough"]).InitializeChecked(f != null && f.Strikeout);
+}
+
+// Selects the main tree node of an item; false when the item has no node there (hidden or in
+// another view).
+private bool SelectItem(BasicItem Item)
+{
+UltraTreeNode n = MainTree.GetNodeByKey(Convert.ToString(Item.GetHashCode()));
+if(n == null)
+	return false;
+hMainTree.SelectNode(n);
+return true;
+}
+
+// 機能：リンクを開く
+private unsafe void FollowLink(UltraTreeNode LinkNode)
+{
+LinkItem l = (LinkItem)LinkNode.Tag;
+UltraTreeNode back;
+try
+	{
+	switch(l.Type)
+		{
+	case LinkItem.LinkTypes.Item:
+		back = hMainTree.GetSelectedNode();
+		// Selecting the target clears the back link, so it is set afterwards: BackLink then
+		// returns to the item the link was followed from.
+		if(SelectItem(l.ItemLink))
+			{
+			LinkBackNode = back;
+			BarMgr.Tools["BackLink"].SharedProps.Enabled = true;
+			}
+		break;
+	case LinkItem.LinkTypes.Phone:
+		// The number follows the "ph:" prefix.
+		fixed(char* num = l.Link.Substring(3), name = l.Name)
+			Module1.tapiRequestMakeCallW(num, null, name, null);
+		break;
+	default:
+		// Files, web pages and mail addresses open in the program the system has for them.
+		System.Diagnostics.Process.Start(l.Link);
+		break;
+		}
+	}
+catch(Exception ex)
+	{
+	MessageBox.Show(ex.Message, Application.SafeTopLevelCaptionFormat,
+		MessageBoxButtons.OK, MessageBoxIcon.Warning);
+	}
+}
+
+private void LinkView_AfterSelect(object sender, SelectEventArgs e)
+{
+BeforeLinksMenu();
+}
+
+// A click on a link opens it.
+private void LinkView_MouseClick(object sender, MouseEventArgs e)
+{
+UltraTreeNode n = LinkView.GetNodeFromPoint(e.X, e.Y);
+if(e.Button == MouseButtons.Left && n != null)
+	FollowLink(n);
+}
+
+private void LinkView_KeyUp(object sender, KeyEventArgs e)
+{
+if(LinkView.SelectedNodes.Count == 0)
+	return;
+if(e.KeyCode == Keys.Enter)
+	FollowLink(LinkView.SelectedNodes[0]);
+else if(e.KeyCode == Keys.Delete)
+	OnLinksMenu("DeleteLink");
+}
+
+// ナビバー：子の場所はアイテムの子から作る
+private void NavBar_InitializeLocations(object sender, InitializeLocationsEventArgs e)
+{
+UltraNavigationBarLocation loc;
+foreach(BasicItem Item in (BasicItem)e.ParentLocation.Tag)
+	{
+	// Keys are the items' hash codes, as in GetFullUniquePath; "\" separates keys in a path.
+	loc = e.ParentLocation.Locations.Add(Item.GetHashCode().ToString(), Item.GetHashCode().ToString());
+	loc.DisplayText = Item.Name.Replace("\\", "/");
+	loc.Tag = Item;
+	loc.Settings.Appearance.Image = AppData.Icons.GetSmallIcon(Convert.ToString(Item.Icon));
+	}
+}
+
+private void NavBar_SelectedLocationChanged(object sender, SelectedLocationChangedEventArgs e)
+{
+SelectItem((BasicItem)e.SelectedLocation.Tag);
+}
+
+// The path of a location is made of hash codes, which mean nothing to type.
+private void NavBar_EnteringEditMode(object sender, EnteringEditModeEventArgs e)
+{
+e.Cancel = true;
+}
+
+private void NoteBox_SelectionChanged(object sender, EventArgs e)
+{
+UpdateNoteUI();
+}
+
+private void NoteBox_KeyUp(object sender, KeyEventArgs e)
+{
+UpdateNoteUI();
+}
+
+private void NoteBox_LinkClicked(object sender, LinkClickedEventArgs e)
+{
+try
+	{
+	System.Diagnostics.Process.Start(e.LinkText);
+	}
+catch(Exception ex)
+	{
+	MessageBox.Show(ex.Message, Application.SafeTopLevelCaptionFormat,
+		MessageBoxButtons.OK, MessageBoxIcon.Warning);
+	}
+}
+
+// The Format toolbar is shown only while a rich-text note has the focus.
+private void NoteBox_Enter(object sender, EventArgs e)
+{
+BarMgr.Toolbars["Format"].Visible = (CurFile.NoteType != NoteTypes.PlainText);
+UpdateNoteUI();
+}
+
+private void NoteBox_Leave(object sender, EventArgs e)
+{
+BarMgr.Toolbars["Format"].Visible = false;
+}
+
+// Pressing the left button on the selected text drags it; NoteBox_DragDrop moves or copies it
+// when it is dropped in the note.
+private void NoteBox_MouseDown(object sender, MouseEventArgs e)
+{
+int i;
+if(e.Button != MouseButtons.Left || NoteBox.SelectionLength == 0)
+	return;
+i = NoteBox.GetCharIndexFromPosition(e.Location);
+if(i < NoteBox.SelectionStart || i >= NoteBox.SelectionStart + NoteBox.SelectionLength)
+	return;
+mDragStart = NoteBox.SelectionStart;
+mDragLen = NoteBox.SelectionLength;
+if(CurFile.NoteType == NoteTypes.PlainText)
+	NoteBox.DoDragDrop(NoteBox.SelectedText, DragDropEffects.Copy | DragDropEffects.Move);
+else
+	NoteBox.DoDragDrop(NoteBox.SelectedRtf, DragDropEffects.Copy | DragDropEffects.Move);
+mDragStart = -1;
+mDragLen = 0;
+}
+
+// 履歴：クリックしたアイテムを選択
+private void HistoryView_Click(object sender, EventArgs e)
+{
+if(HistoryView.SelectedNodes.Count > 0)
+	SelectItem((BasicItem)HistoryView.SelectedNodes[0].Tag);
+}
+
+private void HistoryView_KeyUp(object sender, KeyEventArgs e)
+{
+if(e.KeyCode == Keys.Enter)
+	HistoryView_Click(sender, e);
+}
+
+private void HistoryView_MouseDown(object sender, MouseEventArgs e)
+{
+if(e.Button == MouseButtons.Right)
+	((PopupMenuTool)BarMgr.Tools["History"]).ShowPopup(Control.MousePosition);
+}
+
+private void AltViewTab_SelectedTabChanged(object sender, SelectedTabChangedEventArgs e)
+{
+LoadAltView();
+}
+
+// Right button: the AltTree menu; left button on a progress bar: the percentages, as in the main
+// tree.
+private void AltTree_MouseDown(object sender, MouseEventArgs e)
+{
+UltraTreeNode n = AltTree.GetNodeFromPoint(e.X, e.Y);
+StdItem Item;
+int x;
+if(n == null)
+	return;
+if(e.Button == MouseButtons.Right)
+	{
+	n.Selected = true;
+	AltTree.ActiveNode = n;
+	((PopupMenuTool)BarMgr.Tools["AltTree"]).ShowPopup(Control.MousePosition);
+	return;
+	}
+Item = n.Tag as StdItem;
+if(e.Button != MouseButtons.Left || Item == null || Item.AutoStatus ||
+	Item.StatusType != StatusDisplayType.ProgressBar)
+	return;
+x = n.Level * AltTree.Indent;
+if(e.X >= x && e.X <= x + AltTree.LeftImagesSize.Width)
+	{
+	ActiveTree = AltTree;
+	((PopupMenuTool)BarMgr.Tools["Progress"]).ShowPopup(
+		AltTree.PointToScreen(new Point(x, n.Bounds.Y + AltTree.LeftImagesSize.Height)));
+	}
+}
+
+private void AltTree_KeyUp(object sender, KeyEventArgs e)
+{
+if(e.KeyCode == Keys.Enter)
+	AltTree_DoubleClick(sender, e);
+}
+
+private void AltTree_SizeChanged(object sender, EventArgs e)
+{
+ViewDisplay.RecalcMultilineNodes(AltTree, AltTree.Nodes.GetEnumerator());
+}
+
+// The item goes to the main tree, whose branch view then shows its children.
+private void AltTree_DoubleClick(object sender, EventArgs e)
+{
+if(AltTree.SelectedNodes.Count > 0 && AltTree.SelectedNodes[0].Tag is StdItem)
+	SelectItem((BasicItem)AltTree.SelectedNodes[0].Tag);
+}
+
+// As MainTree_AfterCheck: checked is done (100%), unchecked not started.
+private void AltTree_AfterCheck(object sender, NodeEventArgs e)
+{
+StdItem Item = (StdItem)e.TreeNode.Tag;
+if(e.TreeNode.CheckedState == CheckState.Checked)
+	Item.Progress = 100;
+else
+	Item.Progress = 0;
+UpdateItem(Item, e.TreeNode.Key, UpdateTypes.ProgressUpdate);
+}
+
+private void DockMgr_AfterSplitterDrag(object sender, PanesEventArgs e)
+{
+ViewDisplay.RecalcMultilineNodes(MainTree, MainTree.Nodes.GetEnumerator());
+ViewDisplay.RecalcMultilineNodes(AltTree, AltTree.Nodes.GetEnumerator());
+}
+
+// 時間保存：名前のある変更済みファイルを一定時間ごとに保存
+private void NoteTrackTimer_Tick(object sender, EventArgs e)
+{
+if(TimedSave == null)
+	return;
+TimedSave.Update();
+if(TimedSave.TimeReached())
+	{
+	if(CurFile.Modified && CurFile.FileName != null)
+		OnSave();
+	TimedSave.Reset();
+	}
+}
+
+// The footer link of the backup reminder is "Options".
+private void BackupAlert_DesktopAlertLinkClicked(object sender, DesktopAlertLinkClickedEventArgs e)
+{
+OnToolsMenu("Options");
+}
+
+// Closing the reminder stops it for the rest of the day.
+private void BackupAlert_DesktopAlertClosed(object sender, DesktopAlertClosedEventArgs e)
+{
+AppData.AppConf.LastBackupClose = DateTime.Today;
+}
+
+// Enter opens the item as a double click does; the menu key shows the item menu at the item.
+private void MainTree_KeyDown(object sender, KeyEventArgs e)
+{
+if(e.KeyCode == Keys.Enter)
+	MainTree_DoubleClick(sender, e);
+}
+
+private void MainTree_KeyUp(object sender, KeyEventArgs e)
+{
+UltraTreeNode n = hMainTree.GetSelectedNode();
+if(e.KeyCode == Keys.Apps && n != null)
+	((PopupMenuTool)BarMgr.Tools["ItemContext"]).ShowPopup(
+		MainTree.PointToScreen(new Point(n.Bounds.Left, n.Bounds.Bottom)));
+}
+
+// 機能：ドラッグ中のアイテムの落とし先を示す
+private void MainTree_DragOver(object sender, DragEventArgs e)
+{
+SelectedNodesCollection Src = e.Data.GetData(typeof(SelectedNodesCollection)) as SelectedNodesCollection;
+Point pt = MainTree.PointToClient(new Point(e.X, e.Y));
+UltraTreeNode n = MainTree.GetNodeFromPoint(pt.X, pt.Y);
+// An item (never the root) goes anywhere but on or under itself.
+if(Src == null || n == null || IsChildNode(Src[0], n))
+	TreeFilter.ClearDropHighlight();
+else
+	TreeFilter.SetDropHighlightNode(n, pt);
+if(TreeFilter.DropHighlightNode == null)
+	e.Effect = DragDropEffects.None;
+else
+	e.Effect = DragDropEffects.Move;
+}
+
+// 機能：ドロップしたアイテムを移動（移動ツールと同じく項目とノードを動かす）
+private void MainTree_DragDrop(object sender, DragEventArgs e)
+{
+UltraTreeNode node = hMainTree.GetSelectedNode();
+UltraTreeNode target = TreeFilter.DropHighlightNode;
+NodeDropLinePositions pos = TreeFilter.DropLinePosition;
+UltraTreeNode parent;
+UltraTreeNode oldParent;
+BasicItem item;
+BasicItem data;
+ItemMgr mgr = new ItemMgr(MainTree);
+ViewDisplay vd = new ViewDisplay(AppData);
+TreeFilter.ClearDropHighlight();
+if(target == null)
+	return;
+// On a node: its last child. Below an open node or the root: its first child. Otherwise above
+// or below the node, among its siblings.
+if(pos == NodeDropLinePositions.OnNode ||
+	(pos == NodeDropLinePositions.BelowNode && (target.Parent == null || (target.Expanded && target.HasNodes))))
+	parent = target;
+else
+	parent = target.Parent;
+item = (BasicItem)node.Tag;
+data = (BasicItem)parent.Tag;
+oldParent = node.Parent;
+item.Parent.Remove(item);
+if(parent != target)
+	data.Insert(data.IndexOf((BasicItem)target.Tag) + ((pos == NodeDropLinePositions.BelowNode) ? 1 : 0), item);
+else if(pos == NodeDropLinePositions.OnNode)
+	data.Add(item);
+else
+	data.Insert(0, item);
+if(data.SortKey != SortType.SortManual)
+	data.SortChildren(new ItemComparer(data.SortKey, data.Ascending));
+// The node goes under its new parent node; UpdateItem puts it in its item's place there.
+node.Reposition(parent.Nodes);
+parent.Expanded = true;
+mgr.UpdateItem(vd, ((BasicItem)oldParent.Tag).Parent, oldParent, ItemMgr.SelectionModes.NoSelectionUpdate);
+mgr.UpdateItem(vd, data, node, ItemMgr.SelectionModes.UpdateSelection);
+CurFile.Modified = true;
+UpdateItemUI();
+}
+
+private void MainTree_DragLeave(object sender, EventArgs e)
+{
+TreeFilter.ClearDropHighlight();
+}
+
+// Escape ends the drag without a drop.
+private void MainTree_QueryContinueDrag(object sender, QueryContinueDragEventArgs e)
+{
+if(e.EscapePressed)
+	{
+	e.Action = DragAction.Cancel;
+	TreeFilter.ClearDropHighlight();
+	}
+}
+
+// A .tnx file dropped on the window is opened.
+private void MainForm_DragOver(object sender, DragEventArgs e)
+{
+string[] f = e.Data.GetData(DataFormats.FileDrop) as string[];
+if(f != null && string.Compare(Path.GetExtension(f[0]), ".tnx", true) == 0)
+	e.Effect = DragDropEffects.Copy;
+else
+	e.Effect = DragDropEffects.None;
+}
+
+private void MainForm_DragDrop(object sender, DragEventArgs e)
+{
+string[] f = (string[])e.Data.GetData(DataFormats.FileDrop);
+if(SaveChanges())
+	LoadFile(f[0]);
 }
 }
 }

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Infragistics.Win.UltraWinToolbars;
 
 #endregion Using Directives
 
@@ -639,6 +640,63 @@ namespace TreNotes
             // ClearBtn also carries DialogResult.OK, so the dialog closes as accepted with an
             // empty note. OKBtn_Click does not run, so text typed in the box is discarded.
             Template.SetNote(0, null);
+        }
+
+        /// <summary>
+        /// Enables the tools from the state of the box and checks the styles of the selection.
+        /// </summary>
+        private void UpdateUI()
+        {
+            Font SelFont = NoteBox.SelectionFont;
+            bool bSel = (NoteBox.SelectionLength > 0);
+            bool bText = (NoteBox.TextLength > 0);
+
+            BarMgr.Tools["Undo"].SharedProps.Enabled = NoteBox.CanUndo;
+            BarMgr.Tools["Redo"].SharedProps.Enabled = NoteBox.CanRedo;
+            BarMgr.Tools["Cut"].SharedProps.Enabled = bSel;
+            BarMgr.Tools["Copy"].SharedProps.Enabled = bSel;
+            BarMgr.Tools["Delete"].SharedProps.Enabled = bSel;
+            BarMgr.Tools["Paste"].SharedProps.Enabled = NoteBox.CanPaste(DataFormats.GetFormat(DataFormats.Text)) ||
+                NoteBox.CanPaste(DataFormats.GetFormat(DataFormats.UnicodeText));
+            BarMgr.Tools["SelectAll"].SharedProps.Enabled = bText;
+            BarMgr.Tools["ClearAll"].SharedProps.Enabled = bText;
+
+            // Setting Checked raises ToolClick, which the flag keeps from acting. A selection of
+            // several fonts has no SelectionFont and shows no style.
+            bNoToolClick = true;
+            ((StateButtonTool)BarMgr.Tools["Bold"]).Checked = (SelFont != null && SelFont.Bold);
+            ((StateButtonTool)BarMgr.Tools["Italic"]).Checked = (SelFont != null && SelFont.Italic);
+            ((StateButtonTool)BarMgr.Tools["Underline"]).Checked = (SelFont != null && SelFont.Underline);
+            ((StateButtonTool)BarMgr.Tools["Strikethrough"]).Checked = (SelFont != null && SelFont.Strikeout);
+            bNoToolClick = false;
+        }
+
+        /// <summary>
+        /// Runs the tool named by Key on the box; the formatting tools are on the rich toolbar only.
+        /// </summary>
+        private void OnToolClick(string Key)
+        {
+            RichTextSupport.RichTextControl Ctrl = new RichTextSupport.RichTextControl(NoteBox.Handle);
+
+            switch (Key)
+            {
+                case "Undo": NoteBox.Undo(); break;
+                case "Redo": NoteBox.Redo(); break;
+                case "Cut": NoteBox.Cut(); break;
+                case "Copy": NoteBox.Copy(); break;
+                case "Paste": NoteBox.Paste(); break;
+                case "Delete": NoteBox.SelectedText = string.Empty; break;
+                case "SelectAll": NoteBox.SelectAll(); break;
+                case "ClearAll": NoteBox.Clear(); break;
+                case "Format": Ctrl.ChooseFontDialog(Handle); break;
+                case "Bold": Ctrl.ToggleBold(); break;
+                case "Italic": Ctrl.ToggleItalic(); break;
+                case "Underline": Ctrl.ToggleUnderline(); break;
+                case "Strikethrough": Ctrl.ToggleStrikeout(); break;
+                case "Highlight": Ctrl.ToggleHighlight(); break;
+                case "Bullet": Ctrl.ToggleBullet(); break;
+            }
+            UpdateUI();
         }
     }  
 }
