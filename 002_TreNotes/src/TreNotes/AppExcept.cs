@@ -10,9 +10,10 @@ namespace TreNotes
 	class AppExcept
 	{
       /// <summary>
-      /// Formats as major.minor(2 digits).build(4 digits).private, e.g. 2.03.0041.1.
+      /// Formats as major.minor(2 digits).build(4 digits).private, e.g. 2.03.0041.1. SplashForm and
+      /// AboutForm show it too.
       /// </summary>
-      private string GetAppVersion()
+      internal static string GetAppVersion()
       {
          StringBuilder SB;
 

@@ -351,16 +351,9 @@ namespace TreNotes
 
 		private void ChgPwdForm_Load(object sender, System.EventArgs e)
 		{
-			// Win32Windows platforms get a different masking character from all other platforms.
-			if ((System.Environment.OSVersion.Platform == System.PlatformID.Win32Windows)) {
-				this.PwdBox.PasswordChar = (Convert.ToChar(149));
-				this.NewPwdBox.PasswordChar = (Convert.ToChar(149));
-				this.NewPwdBox1.PasswordChar = (Convert.ToChar(149));
-			} else {
-				this.PwdBox.PasswordChar = (Convert.ToChar(9679));
-				this.NewPwdBox.PasswordChar = (Convert.ToChar(9679));
-				this.NewPwdBox1.PasswordChar = (Convert.ToChar(9679));
-			}
+			this.PwdBox.PasswordChar = PwdChar;
+			this.NewPwdBox.PasswordChar = PwdChar;
+			this.NewPwdBox1.PasswordChar = PwdChar;
 			// CurPwd must be assigned before the form loads; null or empty means no password
 			// exists, so no current one is asked for.
 			if (this.CurPwd == null || this.CurPwd.Length == 0) {
@@ -376,11 +369,8 @@ namespace TreNotes
 			MR = new AppRes();
 			// The current password is checked only when its box is enabled, which is the case only
 			// when CurPwd holds a hash and bNew was false.
-			if (this.PwdBox.Enabled && !DataFile.ComparePasswordHash(this.CurPwd, DataFile.GetPasswordHash(this.PwdBox.Text))) {
-				MessageBox.Show(MR.GetString("BadPwd"), Application.SafeTopLevelCaptionFormat, MessageBoxButtons.OK, MessageBoxIcon.Error);
-				this.PwdBox.Focus();
+			if (this.PwdBox.Enabled && !CheckPwd(this.CurPwd, this.PwdBox))
 				return;
-			}
 			// Two empty boxes match, so an empty new password is accepted.
 			if ((string.Compare(this.NewPwdBox.Text, this.NewPwdBox1.Text) != 0)) {
 				MessageBox.Show(MR.GetString("BadNewPwd"), Application.SafeTopLevelCaptionFormat, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -394,6 +384,28 @@ namespace TreNotes
 			this.NewPwdBox1.Clear();
 			this.DialogResult = DialogResult.OK;
 			this.Close();
+		}
+
+		/// <summary>
+		/// The masking character of password boxes, here and in LoginForm: Win32Windows platforms
+		/// get a different one from all other platforms.
+		/// </summary>
+		internal static char PwdChar
+		{
+			get { return Convert.ToChar(System.Environment.OSVersion.Platform == System.PlatformID.Win32Windows ? 149 : 9679); }
+		}
+
+		/// <summary>
+		/// True when Box holds the password whose hash is Pwd; otherwise shows "BadPwd" and puts
+		/// the focus back in Box.
+		/// </summary>
+		internal static bool CheckPwd(byte[] Pwd, TextBox Box)
+		{
+			if (DataFile.ComparePasswordHash(Pwd, DataFile.GetPasswordHash(Box.Text)))
+				return true;
+			MessageBox.Show(new AppRes().GetString("BadPwd"), Application.SafeTopLevelCaptionFormat, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			Box.Focus();
+			return false;
 		}
 	}
 
