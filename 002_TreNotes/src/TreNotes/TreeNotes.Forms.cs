@@ -19,21 +19,61 @@ namespace TreNotes
     }
 
     /// <summary>
-    /// Search settings plus a result list guarded by locking on the list itself.
+    /// A result list filled on a search's worker thread and read on the UI thread, guarded by
+    /// locking on the list itself.
     /// </summary>
-    internal class FileFind
+    internal class FoundList<T>
+    {
+        private List<T>  mFoundItems;
+
+        public FoundList()
+        {
+            mFoundItems = new List<T>();
+        }
+
+        public void AddFoundItem(T AItem)
+        {
+            Monitor.Enter(mFoundItems);
+            try
+            {
+                mFoundItems.Add(AItem);
+            }
+            finally
+            {
+                Monitor.Exit(mFoundItems);
+            }
+        }
+        /// <summary>
+        /// Acquires the lock on the result list and returns while still holding it, so the caller
+        /// must call ReleaseFoundItems on the same thread once done reading, or AddFoundItem
+        /// blocks.
+        /// </summary>
+        public List<T> GetFoundItems()
+        {
+            Monitor.Enter(mFoundItems);
+            return mFoundItems;
+        }
+
+        /// <summary>
+        /// Releases the lock taken by GetFoundItems; Monitor.Exit throws if this thread does not
+        /// hold it.
+        /// </summary>
+        public void ReleaseFoundItems()
+        {
+            Monitor.Exit(mFoundItems);
+        }
+    }
+
+    /// <summary>
+    /// Search settings plus a result list of the matches in files.
+    /// </summary>
+    internal class FileFind : FoundList<FoundItem>
     {
         private string      mFolder;
         private bool        mRecursive;
-        private List<FoundItem>  mFoundItems;
 
         private string        mCurrentFile;
         private ItemFind      mCriteria;
-
-        public FileFind()
-        {
-            mFoundItems = new List<FoundItem>();
-        }
 
         public string Folder{ get { return mFolder; }  set { mFolder = value; }}
         public bool Recursive { get { return mRecursive; } set { mRecursive=value;} }
@@ -49,40 +89,12 @@ namespace TreNotes
         /// </summary>
         public void AddFoundItem(StdItem AItem)
         {
-            FoundItem il = null;    
-            Monitor.Enter(mFoundItems);
-            try
-            {
-                il                  = new FoundItem();
-                il.Filename         = mCurrentFile;
-                il.IconIndex        = AItem.Icon;
-                il.Name             = AItem.Name;
-                il.FileID           = AItem.FileID;
-                mFoundItems.Add(il);
-            }
-            finally
-            {
-                Monitor.Exit(mFoundItems);
-            }
-        }
-        /// <summary>
-        /// Acquires the lock on the result list and returns while still holding it, so the caller
-        /// must call ReleaseFoundItems on the same thread once done reading, or AddFoundItem
-        /// blocks.
-        /// </summary>
-        public List<FoundItem> GetFoundItems()
-        {
-            Monitor.Enter(mFoundItems);
-            return mFoundItems;
-        }
-
-        /// <summary>
-        /// Releases the lock taken by GetFoundItems; Monitor.Exit throws if this thread does not
-        /// hold it.
-        /// </summary>
-        public void ReleaseFoundItems()
-        {
-            Monitor.Exit(mFoundItems);
+            FoundItem il        = new FoundItem();
+            il.Filename         = mCurrentFile;
+            il.IconIndex        = AItem.Icon;
+            il.Name             = AItem.Name;
+            il.FileID           = AItem.FileID;
+            AddFoundItem(il);
         }
     }
 }
