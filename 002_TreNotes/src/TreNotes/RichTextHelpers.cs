@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using System.Security.Permissions;
 using System.Drawing.Printing;
@@ -28,6 +29,54 @@ namespace TreNotes
 		{
 			// Truncates toward zero: 1440 gives 100, 20 gives 1.
 			return (int)((double)x / 14.4d);
+		}
+
+		//print (or with measureOnly only lay out) the characters from charFrom up to charTo into the
+		//margins of the page; returns the first character that did not fit
+		public static int FormatRange(RichTextBox Ctrl, bool measureOnly, PrintPageEventArgs e, int charFrom, int charTo)
+		{
+			// Mono's rich edit does not answer EM_FORMATRANGE, so each paragraph is drawn with the font
+			// and colour of its first character, word-wrapped to the margin width. A paragraph that
+			// does not fit is continued on the next page from the first line that did not fit.
+			string Text = Ctrl.Text;
+			int SelStart = Ctrl.SelectionStart;
+			int SelLength = Ctrl.SelectedText.Length; // Mono's SelectionLength counts a line break twice
+			RectangleF Area = e.MarginBounds;
+			StringFormat Format = new StringFormat(StringFormatFlags.LineLimit);
+			int Pos = charFrom;
+
+			while (Pos < charTo && Area.Height > 0)
+			{
+				int End = Text.IndexOf('\n', Pos, charTo - Pos);
+				string Para = Text.Substring(Pos, ((End < 0) ? charTo : End) - Pos);
+				int Fitted, Lines;
+
+				Ctrl.Select(Pos, 1);
+				SizeF Used = e.Graphics.MeasureString((Para.Length == 0) ? " " : Para, Ctrl.SelectionFont,
+					Area.Size, Format, out Fitted, out Lines);
+				if (Lines == 0)
+				{
+					break;
+				}
+				Fitted = Math.Min(Fitted, Para.Length);
+				if (!measureOnly)
+				{
+					using (Brush TextBrush = new SolidBrush(Ctrl.SelectionColor))
+					{
+						e.Graphics.DrawString(Para.Substring(0, Fitted), Ctrl.SelectionFont, TextBrush, Area, Format);
+					}
+				}
+				Area.Y += Used.Height;
+				Area.Height -= Used.Height;
+				Pos += Fitted;
+				if (Fitted < Para.Length)
+				{
+					break;
+				}
+				Pos++;
+			}
+			Ctrl.Select(SelStart, SelLength);
+			return Math.Min(Pos, charTo);
 		}
 
 		//end formatting range
