@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Text;
 using NUnit.Framework;
@@ -15,7 +17,13 @@ namespace TreNotes.Tests
             MemoryStream stream = new MemoryStream();
             BinaryWriter writer = new BinaryWriter(stream, new UnicodeEncoding());
             foreach (BasicItem item in items)
-                item.Store(writer, version);
+            {
+                // StdItem.Store hides BasicItem.Store, and writes the base record first.
+                if (item is StdItem)
+                    ((StdItem)item).Store(writer, version);
+                else
+                    item.Store(writer, version);
+            }
             writer.Flush();
             return stream.ToArray();
         }
@@ -26,29 +34,44 @@ namespace TreNotes.Tests
         }
 
         [Test]
-        public void FolderTreeKeepsNamesLevelsAndFlags()
+        public void ItemTreeKeepsNamesLevelsFlagsColourDatesAndNote()
         {
-            ViewFolderItem root = new ViewFolderItem(1, "Root");
-            ViewFolderItem child = new ViewFolderItem(2, "Child ä");
-            ViewFolderItem grandChild = new ViewFolderItem(3, "Grand child");
+            FolderItem root = new FolderItem("Root");
+            StdItem child = new StdItem(830, "Child ä");
+            StdItem grandChild = new StdItem(831, "Grand child");
             root.Add(child);
             child.Add(grandChild);
             child.Expanded = true;
             child.Ascending = false;
             child.SortKey = SortType.SortPriority;
+            child.Bold = true;
+            child.TextColour = Color.FromArgb(255, 10, 20, 30);
+            child.DueDate = new DateTime(2026, 5, 4);
+            child.CreatedTime = new DateTime(2025, 1, 2, 3, 4, 5);
+            byte[] note = Encoding.Unicode.GetBytes("a note");
+            child.SetNote(note.Length, note);
 
             BinaryReader reader = Reader(StoreAll(new BasicItem[] { root, child, grandChild }, AppVersions.DataVersion));
-            List<ViewFolderItem> back = new List<ViewFolderItem>();
-            for (int i = 0; i < 3; i++)
-                back.Add(new ViewFolderItem(reader, AppVersions.DataVersion));
+            FolderItem rootBack = new FolderItem(reader, AppVersions.DataVersion);
+            List<StdItem> back = new List<StdItem>();
+            for (int i = 0; i < 2; i++)
+            {
+                StdItem item = new StdItem();
+                item.Restore(reader, AppVersions.DataVersion);
+                back.Add(item);
+            }
 
-            Assert.AreEqual(new[] { "Root", "Child ä", "Grand child" }, back.ConvertAll(b => b.Name).ToArray());
-            Assert.AreEqual(new[] { 0, 1, 2 }, back.ConvertAll(b => b.Level).ToArray());
-            Assert.IsTrue(back[1].Expanded);
-            Assert.IsFalse(back[1].Ascending);
-            Assert.AreEqual(SortType.SortPriority, back[1].SortKey);
-            Assert.IsFalse(back[0].Expanded);
-            Assert.AreEqual(SortType.SortManual, back[0].SortKey);
+            Assert.AreEqual("Root", rootBack.Name);
+            Assert.AreEqual(new[] { "Child ä", "Grand child" }, back.ConvertAll(b => b.Name).ToArray());
+            Assert.AreEqual(new[] { 1, 2 }, back.ConvertAll(b => b.Level).ToArray());
+            Assert.IsTrue(back[0].Expanded && back[0].Bold);
+            Assert.IsFalse(back[0].Ascending || back[0].Italic || back[1].Bold);
+            Assert.AreEqual(SortType.SortPriority, back[0].SortKey);
+            Assert.AreEqual(child.TextColour.ToArgb(), back[0].TextColour.ToArgb());
+            Assert.AreEqual(child.DueDate, back[0].DueDate);
+            Assert.AreEqual(child.CreatedTime, back[0].CreatedTime);
+            Assert.AreEqual(DateTime.MinValue, back[1].DueDate);
+            Assert.AreEqual(note, back[0].GetNote());
             Assert.AreEqual(reader.BaseStream.Length, reader.BaseStream.Position);
         }
 
