@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text;
+using System.Windows.Forms;
 using NUnit.Framework;
 
 namespace TreNotes.Tests
@@ -97,8 +98,11 @@ namespace TreNotes.Tests
             Assert.AreEqual(created.AddSeconds(1), backNested.CreatedTime);
             Assert.AreEqual(3, backNested.Priority);
             Assert.AreEqual(note, backNested.GetNote());
-            MemoryStream edit = back.ConvertNoteForEdit(backNested.GetNote());
-            Assert.AreEqual(note, back.ConvertNoteForSave(edit));
+            // The note pane's box shows the note's text.
+            RichTextBox box = new RichTextBox();
+            box.LoadFile(back.ConvertNoteForEdit(backNested.GetNote()), noteType == NoteTypes.PlainText ?
+                RichTextBoxStreamType.UnicodePlainText : RichTextBoxStreamType.RichText);
+            Assert.AreEqual(noteType == NoteTypes.PlainText ? "Plain note ä" : "Rich note", box.Text.TrimEnd('\n'));
 
             StdItem backSecond = Child(back.Root, 1);
             Assert.AreEqual(2, backSecond.GetLinkCount());

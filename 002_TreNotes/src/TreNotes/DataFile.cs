@@ -397,12 +397,30 @@ namespace TreNotes
         }
 
         /// <summary>
-        /// Plain notes are stored as UTF-16 text and rich notes as RTF, both loaded as they are; ink
-        /// notes need the ink component, which is not available, so they give null.
+        /// Plain notes are stored as UTF-16 text and rich notes as RTF; ink notes need the ink
+        /// component, which is not available, so they give null. Mono's RichTextBox.LoadFile reads
+        /// every stream type but PlainText as RTF, UnicodePlainText too, so a plain note is handed
+        /// to the editor as RTF of its text, less the line break Mono's SaveFile puts after the
+        /// last line.
         /// </summary>
         public static MemoryStream ConvertNoteForEdit(NoteTypes NoteType, byte[] Note)
         {
-            return NoteType == NoteTypes.RichInk ? null : new MemoryStream(Note);
+            if (NoteType != NoteTypes.PlainText)
+                return NoteType == NoteTypes.RichInk ? null : new MemoryStream(Note);
+            string Text = Encoding.Unicode.GetString(Note);
+            StringBuilder Rtf = new StringBuilder(@"{\rtf1\ansi ");
+            foreach (char c in Text.EndsWith("\n") ? Text.Remove(Text.Length - 1) : Text)
+            {
+                if (c == '\\' || c == '{' || c == '}')
+                    Rtf.Append('\\').Append(c);
+                else if (c == '\n' || c == '\t')
+                    Rtf.Append((c == '\n') ? @"\par " : @"\tab ");
+                else if (c > 127)
+                    Rtf.Append(@"\u").Append((short)c).Append('?');
+                else if (c != '\r')
+                    Rtf.Append(c);
+            }
+            return new MemoryStream(Encoding.ASCII.GetBytes(Rtf.Append('}').ToString()));
         }
 
         /// <summary>

@@ -180,7 +180,8 @@ namespace TreNotes
 
         public static string GetTemplateFile()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.Templates) + "\\TreNotes.ttp";
+            // The folder is always there on Windows; elsewhere it may have to be made.
+            return Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Templates)).FullName + "\\TreNotes.ttp";
         }
 
         /// <summary>

@@ -610,7 +610,8 @@ namespace TreNotes
             {
                 ViewDisplay.RecalcMultilineNodes(MainTree, MainTree.Nodes.GetEnumerator());
 
-                sel = hMainTree.GetSelectedNode();
+                // The tree is resized while the form is laid out, before hMainTree exists.
+                sel = (MainTree.SelectedNodes.Count > 0) ? MainTree.SelectedNodes[0] : null;
 
                 if (sel != null)
                 {
