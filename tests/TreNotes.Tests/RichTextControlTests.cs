@@ -1,10 +1,13 @@
+using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using NUnit.Framework;
 using RichTextSupport;
 
 namespace TreNotes.Tests
 {
-    // The note editor's Bold and Bullet commands act on the selection of the note box.
+    // The note editor's Bold and Bullet commands act on the selection of the note box; a note is
+    // printed page by page.
     [TestFixture]
     public class RichTextControlTests
     {
@@ -50,6 +53,21 @@ namespace TreNotes.Tests
 
                 ctrl.ToggleBullet();
                 Assert.AreEqual(new[] { "one", "two", "three" }, box.Lines);
+            }
+        }
+
+        [Test, Timeout(60000)]
+        public void LongNotePrintsOnSeveralPagesAndEnds()
+        {
+            using (RichTextBox box = new RichTextBox())
+            {
+                box.CreateControl();
+                box.Text = string.Join("\n", Enumerable.Range(1, 200).Select(i => "Line " + i));
+                RichTextPrintDoc doc = new RichTextPrintDoc(box);
+                PreviewPrintController pages = new PreviewPrintController();
+                doc.PrintController = pages;
+                doc.Print();
+                Assert.Greater(pages.GetPreviewPageInfo().Length, 1);
             }
         }
     }

@@ -308,6 +308,8 @@ namespace TreNotes
         {
             // call the base class first
             base.OnEndPrint(e);
+            // the notes were printed through FormatRange
+            RichTextHelpers.EndFormatRange(Ctrl);
 
             IDisposable FontObj = null;
             FontObj = PrFont;
