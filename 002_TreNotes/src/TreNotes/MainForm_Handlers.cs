@@ -710,10 +710,9 @@ hMainTree.SelectNode(n);
 return true;
 }
 
-// 機能：リンクを開く
-private unsafe void FollowLink(UltraTreeNode LinkNode)
+// Opens a link by its type.
+private unsafe void FollowLink(LinkItem l)
 {
-LinkItem l = (LinkItem)LinkNode.Tag;
 UltraTreeNode back;
 try
 	{
@@ -757,7 +756,7 @@ private void LinkView_MouseClick(object sender, MouseEventArgs e)
 {
 UltraTreeNode n = LinkView.GetNodeFromPoint(e.X, e.Y);
 if(e.Button == MouseButtons.Left && n != null)
-	FollowLink(n);
+	FollowLink((LinkItem)n.Tag);
 }
 
 private void LinkView_KeyUp(object sender, KeyEventArgs e)
@@ -765,12 +764,12 @@ private void LinkView_KeyUp(object sender, KeyEventArgs e)
 if(LinkView.SelectedNodes.Count == 0)
 	return;
 if(e.KeyCode == Keys.Enter)
-	FollowLink(LinkView.SelectedNodes[0]);
+	FollowLink((LinkItem)LinkView.SelectedNodes[0].Tag);
 else if(e.KeyCode == Keys.Delete)
 	OnLinksMenu("DeleteLink");
 }
 
-// ナビバー：子の場所はアイテムの子から作る
+// The child locations of a location are its item's children.
 private void NavBar_InitializeLocations(object sender, InitializeLocationsEventArgs e)
 {
 UltraNavigationBarLocation loc;
@@ -805,17 +804,12 @@ private void NoteBox_KeyUp(object sender, KeyEventArgs e)
 UpdateNoteUI();
 }
 
+// A web or mail address in the note opens as such a link does.
 private void NoteBox_LinkClicked(object sender, LinkClickedEventArgs e)
 {
-try
-	{
-	System.Diagnostics.Process.Start(e.LinkText);
-	}
-catch(Exception ex)
-	{
-	MessageBox.Show(ex.Message, Application.SafeTopLevelCaptionFormat,
-		MessageBoxButtons.OK, MessageBoxIcon.Warning);
-	}
+LinkItem l = new LinkItem();
+l.Link = e.LinkText;
+FollowLink(l);
 }
 
 // The Format toolbar is shown only while a rich-text note has the focus.
@@ -850,7 +844,7 @@ mDragStart = -1;
 mDragLen = 0;
 }
 
-// 履歴：クリックしたアイテムを選択
+// The history item clicked is selected in the tree.
 private void HistoryView_Click(object sender, EventArgs e)
 {
 if(HistoryView.SelectedNodes.Count > 0)
@@ -938,7 +932,7 @@ ViewDisplay.RecalcMultilineNodes(MainTree, MainTree.Nodes.GetEnumerator());
 ViewDisplay.RecalcMultilineNodes(AltTree, AltTree.Nodes.GetEnumerator());
 }
 
-// 時間保存：名前のある変更済みファイルを一定時間ごとに保存
+// Timed save: a modified file that has a name is saved when the time set in the options is up.
 private void NoteTrackTimer_Tick(object sender, EventArgs e)
 {
 if(TimedSave == null)
@@ -979,7 +973,7 @@ if(e.KeyCode == Keys.Apps && n != null)
 		MainTree.PointToScreen(new Point(n.Bounds.Left, n.Bounds.Bottom)));
 }
 
-// 機能：ドラッグ中のアイテムの落とし先を示す
+// Shows where the dragged item would be dropped.
 private void MainTree_DragOver(object sender, DragEventArgs e)
 {
 SelectedNodesCollection Src = e.Data.GetData(typeof(SelectedNodesCollection)) as SelectedNodesCollection;
@@ -996,7 +990,7 @@ else
 	e.Effect = DragDropEffects.Move;
 }
 
-// 機能：ドロップしたアイテムを移動（移動ツールと同じく項目とノードを動かす）
+// Moves the dropped item, its data and its node, as the Move tools do.
 private void MainTree_DragDrop(object sender, DragEventArgs e)
 {
 UltraTreeNode node = hMainTree.GetSelectedNode();
