@@ -34,13 +34,13 @@ namespace TreNotes.Tests
             Directory.CreateDirectory(mDir);
             Configs conf = new Configs();
             conf.Load();
-            mForm = new MainForm(new IntPtr(Process.GetCurrentProcess().Id), conf);
-            mForm.Show();
-            Application.DoEvents();
             mTimer = new Timer();
             mTimer.Interval = 100;
             mTimer.Tick += AnswerDialog;
             mTimer.Start();
+            mForm = new MainForm(new IntPtr(Process.GetCurrentProcess().Id), conf);
+            mForm.Show();
+            Application.DoEvents();
         }
 
         [TearDown]
