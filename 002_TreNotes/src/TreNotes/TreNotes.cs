@@ -262,17 +262,13 @@ namespace TreNotes
 			mPrintingOptions.ShowIcon = Convert.ToBoolean(hTreeNotes.GetValue("PrintIcon", 1));
 			mPrintingOptions.ShowDueDate = Convert.ToBoolean(hTreeNotes.GetValue("PrintDue", 0));
 
-            // page info; with no printer installed the page settings throw on every read, so
-            // they are neither read nor written (Save does the same).
-			if (mPageInfo.PrinterSettings.IsValid)
-				{
-				mPageInfo.Landscape = Convert.ToBoolean(hTreeNotes.GetValue("PageLandscape", (mPageInfo.Landscape == true) ? 1 : 0));
+            // page info
+            mPageInfo.Landscape = Convert.ToBoolean(hTreeNotes.GetValue("PageLandscape", (mPageInfo.Landscape == true) ? 1 : 0));
 
-				mPageInfo.Margins.Left = Convert.ToInt32(hTreeNotes.GetValue("PageMarginLeft", mPageInfo.Margins.Left));
-				mPageInfo.Margins.Top = Convert.ToInt32(hTreeNotes.GetValue("PageMarginTop", mPageInfo.Margins.Top));
-				mPageInfo.Margins.Right = Convert.ToInt32(hTreeNotes.GetValue("PageMarginRight", mPageInfo.Margins.Right));
-				mPageInfo.Margins.Bottom = Convert.ToInt32(hTreeNotes.GetValue("PageMarginBottom", mPageInfo.Margins.Bottom));
-				}
+			mPageInfo.Margins.Left = Convert.ToInt32(hTreeNotes.GetValue("PageMarginLeft", mPageInfo.Margins.Left));
+			mPageInfo.Margins.Top = Convert.ToInt32(hTreeNotes.GetValue("PageMarginTop", mPageInfo.Margins.Top));
+			mPageInfo.Margins.Right = Convert.ToInt32(hTreeNotes.GetValue("PageMarginRight", mPageInfo.Margins.Right));
+			mPageInfo.Margins.Bottom = Convert.ToInt32(hTreeNotes.GetValue("PageMarginBottom", mPageInfo.Margins.Bottom));
 
 			// Closing releases the handle. The values have already been copied into fields.
 			hTreeNotes.Close();
@@ -355,15 +351,12 @@ namespace TreNotes
 			hTreeNotes.SetValue("PrintIcon", (mPrintingOptions.ShowIcon) ? 1 : 0);
 			hTreeNotes.SetValue("PrintDue", (mPrintingOptions.ShowDueDate) ? 1 : 0);
 
-			if (mPageInfo.PrinterSettings.IsValid)
-				{
-				hTreeNotes.SetValue("PageLandscape", (mPageInfo.Landscape) ? 1 : 0);
+			hTreeNotes.SetValue("PageLandscape", (mPageInfo.Landscape) ? 1 : 0);
 
-				hTreeNotes.SetValue("PageMarginLeft", mPageInfo.Margins.Left);
-				hTreeNotes.SetValue("PageMarginTop", mPageInfo.Margins.Top);
-				hTreeNotes.SetValue("PageMarginRight", mPageInfo.Margins.Right);
-				hTreeNotes.SetValue("PageMarginBottom", mPageInfo.Margins.Bottom);
-				}
+			hTreeNotes.SetValue("PageMarginLeft", mPageInfo.Margins.Left);
+			hTreeNotes.SetValue("PageMarginTop", mPageInfo.Margins.Top);
+			hTreeNotes.SetValue("PageMarginRight", mPageInfo.Margins.Right);
+			hTreeNotes.SetValue("PageMarginBottom", mPageInfo.Margins.Bottom);
 
 			// Values written with SetValue are kept even if a later SetValue throws. Save is not
 			// all-or-nothing.
