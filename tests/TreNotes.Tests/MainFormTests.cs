@@ -320,6 +320,80 @@ namespace TreNotes.Tests
             Assert.IsFalse(OnPage(pages[0], "Third item", font));
         }
 
+        [Test]
+        public void PrintWithFocusOutsideTreeAndNotePrintsTheItems()
+        {
+            AddItem("Child", "First item");
+            Get<UltraTree>("LinkView").Focus();
+            PreviewPrintController recorder = new PreviewPrintController();
+            Answer(Ok);
+            Answer(delegate(Form dialog)
+            {
+                // The print dialog's document printed to page images.
+                PrintDialog print = Field<PrintDialog>(dialog, "owner");
+                print.Document.PrintController = recorder;
+                Raise(Field<Button>(print, "accept_button"), "OnClick", EventArgs.Empty);
+            });
+            Click("Print");
+            PreviewPageInfo[] pages = recorder.GetPreviewPageInfo();
+            Assert.AreEqual(1, pages.Length);
+            Assert.IsTrue(OnPage((Bitmap)pages[0].Image, "First item", new Font("Tahoma", Get<Configs>("AppConf").PrintingOptions.FontSize)));
+        }
+
+        [Test]
+        public void CancelledSaveAsKeepsTheChange()
+        {
+            AddItem("Child", "Unsaved");
+            Answer(dialog => dialog.Close());
+            Assert.IsFalse((bool)typeof(MainForm).GetMethod("SaveChanges", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mForm, null));
+            Answer(dialog => dialog.Close());
+            Click("CloseFile");
+            Assert.IsNotNull(Node("Unsaved"));
+            Assert.IsTrue(Get<DataFile>("CurFile").Modified);
+        }
+
+        [Test]
+        public void PasswordSetThenFileOpenedAfterWrongPassword()
+        {
+            AddItem("Child", "Locked item");
+            Answer(delegate(Form dialog)
+            {
+                Field<TextBox>(dialog, "NewPwdBox").Text = "secret";
+                Field<TextBox>(dialog, "NewPwdBox1").Text = "secret";
+                Ok(dialog);
+            });
+            Click("Password");
+            string path = Path.Combine(mDir, "locked.tnx");
+            SaveAs(path);
+            Click("CloseFile");
+
+            Answer(FileName(path, 1));
+            Answer(delegate(Form dialog)
+            {
+                // Typed after this tick, so that the BadPwd message is answered in its own loop.
+                dialog.BeginInvoke((MethodInvoker)delegate
+                {
+                    TextBox box = Field<TextBox>(dialog, "PwdBox");
+                    box.Text = "wrong";
+                    Ok(dialog);
+                    box.Text = "secret";
+                    Ok(dialog);
+                });
+            });
+            Answer(dialog => dialog.Close());
+            Click("OpenFile");
+            Assert.IsNotNull(Node("Locked item"));
+            // A closed dialog left to its finalizer would end the process here.
+            mSeen.Clear();
+            for (int i = 0; i < 2; i++)
+            {
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
+            Application.DoEvents();
+            Assert.IsNotNull(Node("Locked item"));
+        }
+
         // True when text, drawn in font, is somewhere on page: each of its dark pixels dark there.
         static bool OnPage(Bitmap page, string text, Font font)
         {

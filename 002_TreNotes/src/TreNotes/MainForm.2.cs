@@ -63,16 +63,17 @@ namespace TreNotes
 					LoadFile(l.SelectedItem.Key);
 			}
 			else if (string.CompareOrdinal(Key, "Password") == 0) {
-				ChgPwdForm f = new ChgPwdForm(false);
-				// The dialog is given the stored password value of the file.
-				f.CurPwd = CurFile.Password;
-				if ( f.ShowDialog( this ) == System.Windows.Forms.DialogResult.Cancel )
-					return;
+				using (ChgPwdForm f = new ChgPwdForm(false)) {
+					// The dialog is given the stored password value of the file.
+					f.CurPwd = CurFile.Password;
+					if ( f.ShowDialog( this ) == System.Windows.Forms.DialogResult.Cancel )
+						return;
 
-				// Only the hash of the new password is stored, and the change counts as an unsaved
-				// modification.
-				CurFile.Password = DataFile.GetPasswordHash(f.NewPwd);
-				CurFile.Modified = true;
+					// Only the hash of the new password is stored, and the change counts as an unsaved
+					// modification.
+					CurFile.Password = DataFile.GetPasswordHash(f.NewPwd);
+					CurFile.Modified = true;
+				}
 			}
 			else if (string.CompareOrdinal(Key, "PrintPreview") == 0 ) {
 				SaveNote();
@@ -149,7 +150,7 @@ namespace TreNotes
 				bool bModified = CurFile.Modified;
 
 				PrintDocument doc = null;
-				if (this.MainTree.Focused)
+				if (!NoteBox.Focused)
 				{
 					PrintOptionForm dlg = new PrintOptionForm(AppData);
 					if (dlg.ShowDialog(this) == System.Windows.Forms.DialogResult.Cancel)
@@ -163,7 +164,7 @@ namespace TreNotes
 					doc = new PrintListDoc(AppData, NoteBox, node);
 					bUseList = true;
 				}
-				else if (NoteBox.Focused)
+				else
 					doc = new RichTextPrintDoc(NoteBox);
 				doc.DefaultPageSettings = AppConf.PageInfo;
 				try {

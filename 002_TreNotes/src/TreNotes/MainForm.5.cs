@@ -470,26 +470,26 @@ namespace TreNotes
 
 		private void OnCheckPassword(object sender, CheckPasswordEventArgs e)
 		{
-			LoginForm frm;
+			using (LoginForm frm = new LoginForm())
+			{
+				frm.Pwd = e.Password;
 
-			frm = new LoginForm();
-			frm.Pwd = e.Password;
-
-			// CheckPassed is set only on OK. Any other result leaves it unchanged.
-			if(frm.ShowDialog(this) == DialogResult.OK)
-				e.CheckPassed = true;
+				// CheckPassed is set only on OK. Any other result leaves it unchanged.
+				if(frm.ShowDialog(this) == DialogResult.OK)
+					e.CheckPassed = true;
+			}
 		}
 
 		private void OnPromptPassword(object sender, PromptPasswordEventArgs e)
 		{
-			LoginForm frm;
+			using (LoginForm frm = new LoginForm())
+			{
+				frm.DispSaveMsg();
 
-			frm = new LoginForm();
-			frm.DispSaveMsg();
-
-			// e.Password is set only on OK. Otherwise it keeps its incoming value.
-			if(frm.ShowDialog(this) == DialogResult.OK)
-				e.Password = frm.PwdStr;
+				// e.Password is set only on OK. Otherwise it keeps its incoming value.
+				if(frm.ShowDialog(this) == DialogResult.OK)
+					e.Password = frm.PwdStr;
+			}
 		}
 
 		private void ModifiedChanged(object sender, EventArgs e)
@@ -876,6 +876,7 @@ namespace TreNotes
 				if (AppConf.AutoSave)
 				{
 					this.OnSave();
+					bRet = !CurFile.Modified;
 				}
 				else
 				{
@@ -892,12 +893,15 @@ namespace TreNotes
 					dr = MessageBox.Show(Msg.ToString(), Application.SafeTopLevelCaptionFormat, 
 						MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 				
-					// Only Cancel returns false. No discards the changes, and AutoSave saves
-					// without asking.
+					// Cancel, or a save that did not happen, returns false. No discards the changes,
+					// and AutoSave saves without asking.
 					if (dr == DialogResult.Cancel)
 						bRet = false;
 					else if(dr == DialogResult.Yes)
+					{
 						this.OnSave();			
+						bRet = !CurFile.Modified;
+					}
 				}
 			}
 			return bRet;

@@ -37,10 +37,12 @@ namespace TreNotes
 		{
 			// Mono's rich edit does not answer EM_FORMATRANGE, so each paragraph is drawn with the font
 			// and colour of its first character, word-wrapped to the margin width. A paragraph that
-			// does not fit is continued on the next page from the first line that did not fit.
+			// does not fit is continued on the next page from the first line that did not fit. The
+			// fonts and colours are read from a hidden copy, so the box's selection and its handlers
+			// are left alone.
 			string Text = Ctrl.Text;
-			int SelStart = Ctrl.SelectionStart;
-			int SelLength = Ctrl.SelectedText.Length; // Mono's SelectionLength counts a line break twice
+			RichTextBox Copy = new RichTextBox();
+			Copy.Rtf = Ctrl.Rtf;
 			RectangleF Area = e.MarginBounds;
 			StringFormat Format = new StringFormat(StringFormatFlags.LineLimit);
 			int Pos = charFrom;
@@ -51,8 +53,8 @@ namespace TreNotes
 				string Para = Text.Substring(Pos, ((End < 0) ? charTo : End) - Pos);
 				int Fitted, Lines;
 
-				Ctrl.Select(Pos, 1);
-				SizeF Used = e.Graphics.MeasureString((Para.Length == 0) ? " " : Para, Ctrl.SelectionFont,
+				Copy.Select(Pos, 1);
+				SizeF Used = e.Graphics.MeasureString((Para.Length == 0) ? " " : Para, Copy.SelectionFont,
 					Area.Size, Format, out Fitted, out Lines);
 				if (Lines == 0)
 				{
@@ -61,9 +63,9 @@ namespace TreNotes
 				Fitted = Math.Min(Fitted, Para.Length);
 				if (!measureOnly)
 				{
-					using (Brush TextBrush = new SolidBrush(Ctrl.SelectionColor))
+					using (Brush TextBrush = new SolidBrush(Copy.SelectionColor))
 					{
-						e.Graphics.DrawString(Para.Substring(0, Fitted), Ctrl.SelectionFont, TextBrush, Area, Format);
+						e.Graphics.DrawString(Para.Substring(0, Fitted), Copy.SelectionFont, TextBrush, Area, Format);
 					}
 				}
 				Area.Y += Used.Height;
@@ -75,7 +77,7 @@ namespace TreNotes
 				}
 				Pos++;
 			}
-			Ctrl.Select(SelStart, SelLength);
+			Copy.Dispose();
 			return Math.Min(Pos, charTo);
 		}
 

@@ -335,12 +335,14 @@ namespace Infragistics.Win.UltraWinTree
         }
 
         /// <summary>
-        /// A left click on the column before a node with children expands or collapses it; anywhere
-        /// else on the row it selects the node (and toggles its check box when on it), before the
-        /// MouseDown handlers run.
+        /// A left click takes the focus. On the column before a node with children it expands or
+        /// collapses it; anywhere else on the row it selects the node (and toggles its check box
+        /// when on it), before the MouseDown handlers run.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Left)
+                Focus();
             UltraTreeNode node = GetNodeFromPoint(e.X, e.Y);
             if (node != null && e.Button == MouseButtons.Left)
             {
