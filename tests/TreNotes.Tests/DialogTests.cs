@@ -87,6 +87,7 @@ namespace TreNotes.Tests
             conf.Load();
             int old = conf.NavHistorySize;
             int wanted = old == 25 ? 26 : 25;
+            bool oldBold = conf.Bold;
             CommonData data = new CommonData();
             data.AppConf = conf;
             data.Icons = new ItemIcons();
@@ -96,6 +97,7 @@ namespace TreNotes.Tests
             try
             {
                 Field<NumericUpDown>(form, "HistoryBox").Value = wanted;
+                Field<CheckBox>(form, "BoldBox").Checked = !oldBold;
                 Click(Field<Button>(form, "OKBtn"));
                 Assert.AreEqual(wanted, conf.NavHistorySize);
 
@@ -103,11 +105,13 @@ namespace TreNotes.Tests
                 Configs back = new Configs();
                 back.Load();
                 Assert.AreEqual(wanted, back.NavHistorySize);
+                Assert.AreEqual(!oldBold, back.Bold);
             }
             finally
             {
                 form.Close();
                 conf.NavHistorySize = old;
+                conf.Bold = oldBold;
                 conf.Save();
             }
         }

@@ -346,5 +346,90 @@ namespace TreNotes.Tests
                         return true;
             return false;
         }
+
+        [Test]
+        public void CompleteGroupsInNumericOrderBothWays()
+        {
+            string tool = "Child";
+            foreach (int percent in new[] { 40, 100, 20 })
+            {
+                Answer(delegate(Form dialog)
+                {
+                    Field<ComboBox>(dialog, "NameBox").Text = percent + " done";
+                    Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(dialog, "PercentBox").Value = percent;
+                    Ok(dialog);
+                });
+                Click(tool);
+                tool = "Sibling";
+            }
+            UltraTree alt = Get<UltraTree>("AltTree");
+            Get<UltraTree>("MainTree").Nodes[0].Selected = true;
+            Infragistics.Win.UltraWinTabControl.UltraTabStripControl tabs = Get<Infragistics.Win.UltraWinTabControl.UltraTabStripControl>("AltViewTab");
+            tabs.SelectedTab = tabs.Tabs[3];
+            alt.Focus();
+            // A right click on the branch view opens its menu, which offers the order.
+            Rectangle bounds = alt.Nodes[0].Bounds;
+            Raise(alt, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 2, bounds.Y + 2, 0));
+            Click("Ascending");
+            Assert.AreEqual(new[] { "20%", "40%", "100%" }, new[] { alt.Nodes[0].Text, alt.Nodes[1].Text, alt.Nodes[2].Text });
+            Click("Descending");
+            Assert.AreEqual(new[] { "100%", "40%", "20%" }, new[] { alt.Nodes[0].Text, alt.Nodes[1].Text, alt.Nodes[2].Text });
+        }
+
+        [Test]
+        public void DeleteAfterExportKeptThroughSaveAndReopen()
+        {
+            AddItem("Child", "Kept");
+            AddItem("Sibling", "Exported");
+            AddItem("Child", "Inside");
+            Select("Exported");
+            string path = Path.Combine(mDir, "items.tnx");
+            SaveAs(path);
+            Answer(delegate(Form dialog)
+            {
+                Field<Infragistics.Win.UltraWinEditors.UltraOptionSet>(dialog, "ExportOpts").CheckedIndex = 2;
+                Field<CheckBox>(dialog, "DelAfter").Checked = true;
+                Ok(dialog);
+            });
+            Answer(FileName(Path.Combine(mDir, "out.tnx"), 1));
+            Click("ExportItems");
+            Assert.IsTrue(Get<DataFile>("CurFile").Modified);
+            Click("SaveFile");
+            Click("CloseFile");
+            Open(path);
+            Assert.IsNotNull(Node("Kept"));
+            Assert.IsNull(Node("Exported"));
+            Assert.IsNull(Node("Inside"));
+        }
+
+        // Tools > Options with the timed save minutes typed, then OK.
+        void SetTimedSave(int minutes)
+        {
+            Answer(delegate(Form dialog)
+            {
+                Field<NumericUpDown>(dialog, "TimedSaveBox").Value = minutes;
+                Ok(dialog);
+            });
+            Click("Options");
+        }
+
+        [Test]
+        public void TimedSaveSetToZeroAfterMinutesIsOff()
+        {
+            Configs conf = Get<Configs>("AppConf");
+            short old = conf.TimedSaveTime;
+            try
+            {
+                SetTimedSave(1);
+                Assert.IsNotNull(Get<TimedCheck>("TimedSave"));
+                SetTimedSave(0);
+                Assert.IsNull(Get<TimedCheck>("TimedSave"));
+            }
+            finally
+            {
+                conf.TimedSaveTime = old;
+                conf.Save();
+            }
+        }
     }
 }

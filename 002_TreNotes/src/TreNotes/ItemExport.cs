@@ -303,6 +303,7 @@ namespace TreNotes
 					// The item is detached from its parent before Delete is called on it.
 					xItem.Remove(AItem);
 					AItem.Delete();
+					mAppData.CurFile.Modified = true;
 				}
 			}
 

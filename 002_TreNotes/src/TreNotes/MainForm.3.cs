@@ -558,14 +558,15 @@ namespace TreNotes
 							NoteBox.LoadFile(OpenFile.FileName, RichTextBoxStreamType.UnicodePlainText);
 							break;
 					}
+					NoteBox.Modified = true;
 				}
 				catch (IOException ex)
 				{
 					MessageBox.Show(ex.Message, Application.SafeTopLevelCaptionFormat,
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
-			    // Imported text lands in the note box and is marked modified, so it is stored on
-			    // the next SaveNote.
+			    // Imported text lands in the note box, which is marked modified after the load, so
+			    // it is stored on the next SaveNote.
 			    NoteBox.Focus();
 			}
 

@@ -100,7 +100,7 @@ namespace TreNotes
 			// The tree font is the configured size plus 8 points, so a FontSize of 2 gives a 10 pt
 			// font.
 			ft = new Font("Microsoft Sans Serif", Convert.ToSingle(AppConf.FontSize + 8), 
-				System.Drawing.FontStyle.Regular);
+				AppConf.Bold ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
 			MainTree.Font = ft;
             AltTree.Font = ft;
 

@@ -399,10 +399,6 @@ namespace TreNotes
                 HistoryView.BeginUpdate();
                 // make sure the user can see only the number of items
                 // they've asked for
-                if (HistoryView.Nodes.Count > 0)
-                    HistoryView.Nodes.RemoveAt(0);
-                // The oldest entry at index 0 is dropped first, then the tail is trimmed to the
-                // limit. For example, 12 entries with a limit of 10 drop to 11, then to 10.
                 while (HistoryView.Nodes.Count > AppData.AppConf.NavHistorySize)
                     HistoryView.Nodes.RemoveAt(AppData.AppConf.NavHistorySize);
             }
@@ -426,6 +422,8 @@ namespace TreNotes
                 TimeSpan dt = new TimeSpan(0, AppData.AppConf.TimedSaveTime, 0);
                 TimedSave = new TimedCheck(dt);
             }
+            else
+                TimedSave = null;
 
             //restore modified flag
             AppData.CurFile.Modified = bModified;

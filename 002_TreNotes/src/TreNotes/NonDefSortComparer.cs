@@ -9,8 +9,8 @@ using System.Security.Permissions;
 namespace TreNotes
 {
     /// <summary>
-    /// Orders top-level group nodes by key, reversed when bDir is false. Due date and priority keys
-    /// are numeric strings, and others compare as text.
+    /// Orders top-level group nodes by key, reversed when bDir is false. Due date, priority and
+    /// progress keys are numeric strings, and others compare as text.
     /// </summary>
     class NonDefSortComparer : IComparer
     {
@@ -66,6 +66,7 @@ namespace TreNotes
                     break;
 
                 case ViewType.PriorityView:
+                case ViewType.ProgressView:
                     int PriorityInt1 = Convert.ToInt32(TreeNode1.Key);
                     int PriorityInt2 = Convert.ToInt32(TreeNode2.Key);
 

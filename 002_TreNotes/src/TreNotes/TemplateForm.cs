@@ -318,13 +318,14 @@ namespace TreNotes
 		{
 			AppRes LocRes = null;
 			
-            // The error is set but never cleared here, so it stays shown after a name is typed,
-            // and validation is not cancelled.
+            // The error is cleared once a name is typed, and validation is not cancelled.
             if (NameBox.TextLength == 0)
 			{
                 LocRes = new AppRes();
                 EditErr.SetError(NameBox, LocRes.GetString("NoName"));
 			}
+            else
+                EditErr.SetError(NameBox, string.Empty);
 		}
 
 		private void NoteTypeBox_ValueChanged(object sender, System.EventArgs e)

@@ -169,11 +169,12 @@ namespace TreNotes
 			hTreeNotes = Registry.CurrentUser.CreateSubKey("Software\\TreNotes");
 
 			// With no Flags value, find ignores case and export keeps items, while the normal-font
-			// bit is off. Any value that is present replaces all three defaults.
+			// and bold bits are off. Any value that is present replaces all four defaults.
 			iFlags = Convert.ToInt32(hTreeNotes.GetValue("Flags", FindIgnoreCase | ExportNoDelete));
 			mUseNormFont = ((iFlags & UseNormalFont) == UseNormalFont) ? true : false;
 			mFindCaseInsensitive = ((iFlags & FindIgnoreCase) == FindIgnoreCase) ? true : false;
 			mNoDeleteAfterExport = ((iFlags & ExportNoDelete) == ExportNoDelete) ? true : false;
+			mBold = ((iFlags & BoldFont) == BoldFont) ? true : false;
 			mFontSize = Convert.ToInt16(hTreeNotes.GetValue("FontSize", 1));
 
 			// PrgColour is removed on every load. Only ProgressColour is read and written.
@@ -282,9 +283,11 @@ namespace TreNotes
 			// Short settings are written as 32-bit values. Convert.ToInt16 on Load throws if a
 			// stored value falls outside the short range.
 			hTreeNotes.SetValue("FontSize", Convert.ToInt32(mFontSize));
-			// Save always clears the bold bit, and Load never reads it, so Bold lasts only for the
-			// current session. Other bits that Load read into iFlags are written back unchanged.
-			iFlags &= ~BoldFont;
+			// Bits that Load read into iFlags and no setting holds are written back unchanged.
+			if (mBold)
+				iFlags |= BoldFont;
+			else
+				iFlags &= ~BoldFont;
 
 			if (mUseNormFont)
 				iFlags |= UseNormalFont;
