@@ -2,7 +2,6 @@
 // of radio buttons, one per item.
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
 
@@ -108,15 +107,12 @@ namespace Infragistics.Win.UltraWinEditors
                 mCheckedIndex = -1;
             while (Controls.Count > 0)
                 Controls[0].Dispose();
-            Point location = Point.Empty;
             for (int i = 0; i < mItems.Count; i++)
             {
                 RadioButton button = new RadioButton();
                 button.Text = mItems[i].ToString();
                 button.UseMnemonic = bUseMnemonics;
                 button.Checked = i == mCheckedIndex;
-                button.Location = location;
-                button.Size = button.PreferredSize;
                 int index = i;
                 button.CheckedChanged += delegate
                 {
@@ -124,11 +120,22 @@ namespace Infragistics.Win.UltraWinEditors
                         CheckedIndex = index;
                 };
                 Controls.Add(button);
-                if (mItemSpacingHorizontal > 0)
-                    location.X += button.Width + mItemSpacingHorizontal;
-                else
-                    location.Y += button.Height + mItemSpacingVertical;
             }
+        }
+
+        /// <summary>Gives each button an equal share of the client area, less the spacing between them.</summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            int count = Controls.Count;
+            bool inRow = mItemSpacingHorizontal > 0;
+            int spacing = inRow ? mItemSpacingHorizontal : mItemSpacingVertical;
+            int share = ((inRow ? ClientSize.Width : ClientSize.Height) - (count - 1) * spacing) / Math.Max(1, count);
+            for (int i = 0; i < count; i++)
+                if (inRow)
+                    Controls[i].SetBounds(i * (share + spacing), 0, share, ClientSize.Height);
+                else
+                    Controls[i].SetBounds(0, i * (share + spacing), ClientSize.Width, share);
         }
     }
 }

@@ -2,6 +2,7 @@
 // document that prints a header and a footer on every page and leaves the body to its subclass.
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 
 namespace Infragistics.Win.Printing
@@ -29,7 +30,12 @@ namespace Infragistics.Win.Printing
             using (StringFormat format = new StringFormat())
             {
                 format.Alignment = alignment;
-                graphics.DrawString(text, font, Brushes.Black, bounds, format);
+                // Mono's printer Graphics clip text in a small layout rectangle to nothing and place it at
+                // its point in points, whatever the page unit, but take a translation in page units.
+                GraphicsState state = graphics.Save();
+                graphics.TranslateTransform(alignment == StringAlignment.Near ? bounds.Left : bounds.Right, bounds.Top);
+                graphics.DrawString(text, font, Brushes.Black, 0, 0, format);
+                graphics.Restore(state);
             }
         }
     }

@@ -273,9 +273,10 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal override void AddItems(ToolStripItemCollection items, bool inMenu)
         {
-            // Once shown, the control leaves the form for the menu, so it is looked up only once.
+            // The control is taken off the form, or the menu built before, to show only in this one; so it is looked up only once.
             if (mControl == null)
                 mControl = mManager.DockWithinContainer.Controls.Find(ControlName, true)[0];
+            mControl.Parent = null;
             ToolStripControlHost host = new ToolStripControlHost(mControl);
             KeepControl(host);
             ToolStripDropDownItem item = NewDropDownItem(inMenu);
