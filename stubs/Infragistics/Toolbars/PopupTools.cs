@@ -273,7 +273,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal override void AddItems(ToolStripItemCollection items, bool inMenu)
         {
-            // The control is taken off the form, or the menu built before, to show only in this one; so it is looked up only once.
+            // The control is taken off the form, or out of the menu built before, to show only in
+            // this one; so it is looked up only once.
             if (mControl == null)
                 mControl = mManager.DockWithinContainer.Controls.Find(ControlName, true)[0];
             mControl.Parent = null;
