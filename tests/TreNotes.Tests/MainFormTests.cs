@@ -220,6 +220,34 @@ namespace TreNotes.Tests
         }
 
         [Test]
+        public void NoteWithAWordOfItsFirstLineSelectedLeftForAnotherItem()
+        {
+            AddItem("Child", "Long");
+            AddItem("Sibling", "Other");
+            Select("Long");
+            RichTextBox note = Get<RichTextBox>("NoteBox");
+            note.Focus();
+            note.SelectedText = "hello note text here" + new string('\n', 30) + "end";
+            note.Select(0, 5);
+            Application.DoEvents();
+            Exception thrown = null;
+            System.Threading.ThreadExceptionEventHandler handler = delegate(object sender, System.Threading.ThreadExceptionEventArgs e) { thrown = e.Exception; };
+            Application.ThreadException += handler;
+            try
+            {
+                Select("Other");
+                note.Refresh();
+                Application.DoEvents();
+            }
+            finally
+            {
+                Application.ThreadException -= handler;
+            }
+            Assert.IsNull(thrown);
+            Assert.AreEqual("", note.Text);
+        }
+
+        [Test]
         public void LinksAddedAndItemLinkFollowed()
         {
             AddItem("Child", "Target");

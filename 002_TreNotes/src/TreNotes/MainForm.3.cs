@@ -544,6 +544,7 @@ namespace TreNotes
 				int fltIdx = OpenFile.FilterIndex;
 				// Same index shift as in export. Import has no case 4.
 				if (CurFile.NoteType == NoteTypes.PlainText) fltIdx++;
+				NoteBox.Select(0, 0);
 				try
 				{
 					switch (fltIdx)

@@ -386,6 +386,7 @@ namespace TreNotes {
                         // control accepts that message only while it holds no text. If this line
                         // moved after the SendMessage call, the mode switch would be ignored
                         // whenever the previous file left a note on screen.
+                        NoteBox.Select(0, 0);
                         NoteBox.Text = string.Empty;
                         tagTextMode NoteMode;
                         if (CurFile.NoteType == NoteTypes.PlainText) {
@@ -521,6 +522,7 @@ namespace TreNotes {
 
             AppData.CurFile = CurFile;
 
+            NoteBox.Select(0, 0);
             NoteBox.Text = string.Empty;
 
             tagTextMode NoteMode;

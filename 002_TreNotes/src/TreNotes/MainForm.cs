@@ -223,6 +223,7 @@ namespace TreNotes
 
         private void ClearNoteBox()
         {
+            NoteBox.Select(0, 0); // Mono's RichTextBox fails to paint when its text is replaced under a selection in the first line
             NoteBox.Clear();
             // This resets the bullet so the next text typed into the empty box does not start as a
             // bullet.

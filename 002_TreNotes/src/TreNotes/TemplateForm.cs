@@ -318,7 +318,7 @@ namespace TreNotes
 		{
 			AppRes LocRes = null;
 			
-            // The error is cleared once a name is typed, and validation is not cancelled.
+            // The error is cleared when the box is left holding a name, and validation is not cancelled.
             if (NameBox.TextLength == 0)
 			{
                 LocRes = new AppRes();

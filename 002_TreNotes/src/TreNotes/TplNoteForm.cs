@@ -687,7 +687,7 @@ namespace TreNotes
                 case "Paste": NoteBox.Paste(); break;
                 case "Delete": NoteBox.SelectedText = string.Empty; break;
                 case "SelectAll": NoteBox.SelectAll(); break;
-                case "ClearAll": NoteBox.Clear(); break;
+                case "ClearAll": NoteBox.Select(0, 0); NoteBox.Clear(); break;
                 case "Format": Ctrl.ChooseFontDialog(Handle); break;
                 case "Bold": Ctrl.ToggleBold(); break;
                 case "Italic": Ctrl.ToggleItalic(); break;
