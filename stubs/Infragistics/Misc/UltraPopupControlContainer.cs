@@ -57,6 +57,9 @@ namespace Infragistics.Win.Misc
                 host.Margin = Padding.Empty;
                 host.Padding = Padding.Empty;
                 host.Size = mPopupControl.Size;
+                // Left to the finalizer, the host disposes the control it holds on the finalizer
+                // thread, which Mono does not survive; the control stays its form's to dispose.
+                GC.SuppressFinalize(host);
                 mDropDown = new ToolStripDropDown();
                 mDropDown.Padding = Padding.Empty;
                 mDropDown.Items.Add(host);

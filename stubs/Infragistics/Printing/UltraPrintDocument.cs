@@ -2,7 +2,6 @@
 // document that prints a header and a footer on every page and leaves the body to its subclass.
 using System;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 
 namespace Infragistics.Win.Printing
@@ -30,12 +29,7 @@ namespace Infragistics.Win.Printing
             using (StringFormat format = new StringFormat())
             {
                 format.Alignment = alignment;
-                // Mono's printer Graphics clip text in a small layout rectangle to nothing and place it at
-                // its point in points, whatever the page unit, but take a translation in page units.
-                GraphicsState state = graphics.Save();
-                graphics.TranslateTransform(alignment == StringAlignment.Near ? bounds.Left : bounds.Right, bounds.Top);
-                graphics.DrawString(text, font, Brushes.Black, 0, 0, format);
-                graphics.Restore(state);
+                graphics.DrawString(text, font, Brushes.Black, alignment == StringAlignment.Near ? bounds.Left : bounds.Right, bounds.Top, format);
             }
         }
     }
@@ -67,6 +61,15 @@ namespace Infragistics.Win.Printing
         /// <summary>Raises PrintPage, prints the header and footer, then calls OnPrintPageBody.</summary>
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
+            // Mono's printer Graphics place text in points (1/72 in) whatever the page unit, but clip in
+            // page units; drawn in points scaled by 0.72, hundredths of an inch stay the drawing unit.
+            if (!PrintController.IsPreview && Type.GetType("Mono.Runtime") != null)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                // The same Graphics serves every page, so the scale would build up without the reset.
+                e.Graphics.ResetTransform();
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             base.OnPrintPage(e);
             mPage++;
             Font font = SystemFonts.DefaultFont;

@@ -1,5 +1,5 @@
-// Stand-in for the Infragistics controls: Infragistics.Win.UltraWinTabControl's UltraTabControl and
-// UltraTabStripControl (a row of tab buttons above or below the pages) and Infragistics.Win.UltraWinTabs.TabOrientation.
+// Stand-in for the Infragistics controls: Infragistics.Win.UltraWinTabControl's UltraTabControl (pages)
+// and UltraTabStripControl (a row of tab buttons above or below the pages) and Infragistics.Win.UltraWinTabs.TabOrientation.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -186,8 +186,15 @@ namespace Infragistics.Win.UltraWinTabControl
         }
     }
 
+    /// <summary>Shows the pages alone: the designer gives them the control's whole area, with the
+    /// dialog's own buttons right below it, and code picks the page.</summary>
     public class UltraTabControl : UltraTabControlBase
     {
+        public UltraTabControl()
+        {
+            mHeader.Visible = false;
+        }
+
         public UltraTabControlStyle Style { get; set; }
     }
 }

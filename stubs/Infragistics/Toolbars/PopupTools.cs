@@ -39,10 +39,18 @@ namespace Infragistics.Win.UltraWinToolbars
             Menu.Show(location);
         }
 
-        /// <summary>Opens the menu at a screen point for control.</summary>
+        /// <summary>Opens the menu at a screen point for control; it closes when the form of control closes.</summary>
         public void ShowPopup(Point location, Control control)
         {
+            Form form = control.FindForm();
+            form.FormClosed -= OwnerFormClosed;
+            form.FormClosed += OwnerFormClosed;
             Menu.Show(control, control.PointToClient(location));
+        }
+
+        void OwnerFormClosed(object sender, FormClosedEventArgs e)
+        {
+            ClosePopup();
         }
 
         public void ClosePopup()
@@ -282,6 +290,14 @@ namespace Infragistics.Win.UltraWinToolbars
             KeepControl(host);
             ToolStripDropDownItem item = NewDropDownItem(inMenu);
             item.DropDownItems.Add(host);
+            // Mono closes only this drop-down on a click outside it; unless the click was on the menu
+            // it opened from, that menu goes too.
+            item.DropDown.Closed += delegate(object sender, ToolStripDropDownClosedEventArgs e)
+            {
+                ToolStripDropDown menu = item.Owner as ToolStripDropDown;
+                if (e.CloseReason == ToolStripDropDownCloseReason.AppClicked && menu != null && !menu.Bounds.Contains(Control.MousePosition))
+                    menu.Close(e.CloseReason);
+            };
             Place(items, item);
         }
     }
