@@ -62,7 +62,12 @@ namespace Evlavik.Windows.IconControls {
         private void ColourList_ColourSelected( object sender , EventArgs e ) {
             // The swatch is replaced and the popup closed before the event is raised, so handlers
             // see the new image on a closed button.
+            // The swatch it replaces is disposed.
+            Image oldImage = DropDownBtn.Appearance.Image as Image;
             DropDownBtn.Appearance.Image = CreateColourBitmap( ColourList.SelectedIndex );
+            if( oldImage != null ) {
+                oldImage.Dispose();
+            }
             PopupContainer.Close();
 
             OnColourSelected( new EventArgs() );

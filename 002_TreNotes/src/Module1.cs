@@ -100,17 +100,18 @@ class Module1
 		if (length == 0)
 			return true;
 
-		// Sized in bytes for the ANSI copy: one byte per character plus the terminator, e.g. 5
-		// characters take 6 bytes. Characters that need two bytes in the active code page would
-		// not fit.
-		void* memory = GlobalAlloc(2, (uint)(length + 1));
+		// Sized in bytes for the ANSI copy, as the conversion measures it with no buffer: one byte
+		// per character plus the terminator, e.g. 5 characters take 6 bytes, and more where
+		// characters need two bytes in the active code page.
+		int size = WideCharToMultiByte(0, 0, psText, -1, null, 0, null, null);
+		void* memory = GlobalAlloc(2, (uint)size);
 		if (memory == null)
 			return false;
 
 		sbyte* buffer = (sbyte*)GlobalLock(memory);
 		// A length of -1 makes the conversion run through the source terminator, so the terminator
-		// is written within the length + 1 bytes allocated.
-		WideCharToMultiByte(0, 0, psText, -1, buffer, length + 1, null, null);
+		// is written within the size bytes allocated.
+		WideCharToMultiByte(0, 0, psText, -1, buffer, size, null, null);
 		GlobalUnlock(memory);
 
 		// The clipboard takes over the memory handle once the call succeeds, which is why it is

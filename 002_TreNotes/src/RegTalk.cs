@@ -33,6 +33,7 @@ internal class RegTalk
 
 		Key = Registry.CurrentUser.CreateSubKey(mKeyName);
 		Key.SetValue("RegTalkData", StrData);
+		Key.Close();
 
 		mLock.ReleaseMutex();
 		return(true);
@@ -53,6 +54,7 @@ internal class RegTalk
 		Data = Convert.ToString(Key.GetValue("RegTalkData"));
 		// The value is consumed on read, so each message is received once.
 		Key.DeleteValue("RegTalkData", false);
+		Key.Close();
 
 		mLock.ReleaseMutex();
 		return(Data);

@@ -5,7 +5,7 @@ using NUnit.Framework;
 
 namespace TreNotes.Tests
 {
-    // The password, link and options dialogs, driven through their own OK handlers.
+    // The password, link, icon and options dialogs, driven through their own OK handlers.
     [TestFixture]
     public class DialogTests
     {
@@ -78,6 +78,29 @@ namespace TreNotes.Tests
             Assert.AreSame(link, edit.ALink);
             Assert.AreEqual(type, link.Type);
             Assert.AreEqual("Other", link.Name);
+        }
+
+        [Test]
+        public void ChgIconFormWithIconNotInListHidesIcon()
+        {
+            Configs conf = new Configs();
+            conf.Load();
+            ItemIcons icons = new ItemIcons();
+            icons.LoadIconGroups();
+            ChgIconForm form = new ChgIconForm(icons, conf);
+            form.Selection = 0;
+            form.Show();
+            try
+            {
+                Assert.IsFalse(Field<Button>(form, "OKBtn").Enabled, "nothing to take while no icon is selected");
+                Click(Field<Button>(form, "NoIconBox"));
+                Assert.AreEqual(DialogResult.OK, form.DialogResult);
+                Assert.IsTrue(form.HideIcon);
+            }
+            finally
+            {
+                form.Close();
+            }
         }
 
         [Test]

@@ -73,6 +73,11 @@ namespace TreNotes.Tests
             Assert.AreEqual(DateTime.MinValue, back[1].DueDate);
             Assert.AreEqual(note, back[0].GetNote());
             Assert.AreEqual(reader.BaseStream.Length, reader.BaseStream.Position);
+
+            // As a collection an item copies all its children, from any place in the array.
+            object[] copy = new object[3];
+            child.CopyTo(copy, 1);
+            Assert.AreEqual(new object[] { null, grandChild, null }, copy);
         }
 
         [Test]
@@ -94,6 +99,15 @@ namespace TreNotes.Tests
             ViewFolderItem v610 = new ViewFolderItem(Reader(StoreAll(new BasicItem[] { byDate }, 610)), 610);
             Assert.AreEqual(SortType.SortCreatedDate, v610.SortKey);
             Assert.AreEqual(1200, v610.Icon);
+
+            // A version 551 item has no time type, written or read.
+            StdItem task = new StdItem(826, "Task");
+            task.Priority = 3;
+            reader = Reader(StoreAll(new BasicItem[] { task }, 551));
+            StdItem v551 = new StdItem();
+            v551.Restore(reader, 551);
+            Assert.AreEqual(3, v551.Priority);
+            Assert.AreEqual(reader.BaseStream.Length, reader.BaseStream.Position);
         }
     }
 }

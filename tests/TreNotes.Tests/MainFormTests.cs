@@ -108,6 +108,17 @@ namespace TreNotes.Tests
             Raise((dialog.AcceptButton as Button) ?? Field<Button>(dialog, "OKBtn"), "OnClick", EventArgs.Empty);
         }
 
+        // The message box button of the text, pressed.
+        static Action<Form> Press(string text)
+        {
+            return delegate(Form dialog)
+            {
+                foreach (Control c in dialog.Controls)
+                    if (c is Button && c.Text == text)
+                        Raise(c, "OnClick", EventArgs.Empty);
+            };
+        }
+
         // The file dialog's name typed and its type (1-based, as FilterIndex) picked.
         static Action<Form> FileName(string path, int type)
         {
@@ -296,6 +307,18 @@ namespace TreNotes.Tests
             Assert.AreEqual(1, found.Nodes.Count);
             found.Nodes[0].Selected = true;
             Assert.AreEqual("Needle", Selected.Text);
+
+            // Cancel while a search runs stops the search, and the dialog stays.
+            Field<TextBox>(find, "NameBox").Text = "Nothing like it";
+            Answer(dialog => dialog.Close());
+            Raise(Field<Button>(find, "FindBtn"), "OnClick", EventArgs.Empty);
+            Raise(Field<Button>(find, "CancelBtn"), "OnClick", EventArgs.Empty);
+            for (int i = 0; i < 100 && Field<bool>(find, "bFindInProgress"); i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+            }
+            Assert.IsTrue(find.Visible);
             find.Close();
         }
 
@@ -305,7 +328,7 @@ namespace TreNotes.Tests
             AddItem("Child", "First");
             AddItem("Child", "Nested");
             SaveAs(Path.Combine(mDir, "tree.tnx"));
-            string text = Path.Combine(mDir, "tree.txt");
+            string text = Path.Combine(mDir, "outline.txt");
             Answer(Ok);
             Answer(FileName(text, 1));
             Click("ExportView");
@@ -320,6 +343,107 @@ namespace TreNotes.Tests
             Click("Import");
             StringAssert.StartsWith("export.tnx", mForm.Text);
             Assert.AreSame(Node("First"), Node("Nested").Parent);
+
+            // An XML file with a foreign element in one of its levels is refused whole.
+            string bad = Path.Combine(mDir, "bad.xml");
+            File.WriteAllText(bad, File.ReadAllText(xml).Replace("<SUBITEMS>", "<SUBITEMS><WRONG />"));
+            Answer(FileName(bad, 3));
+            Answer(Ok);
+            Answer(dialog => dialog.Close());
+            Click("Import");
+            Assert.IsFalse(File.Exists(Path.Combine(mDir, "bad.tnx")));
+            StringAssert.StartsWith("export.tnx", mForm.Text);
+
+            // The text outline comes back as a file of its own, its items made now.
+            Answer(FileName(text, 1));
+            Answer(Ok);
+            Click("Import");
+            StringAssert.StartsWith("outline.tnx", mForm.Text);
+            Assert.AreSame(Node("First"), Node("Nested").Parent);
+            Assert.AreEqual(DateTime.Now.Year, ((StdItem)Node("Nested").Tag).CreatedTime.Year);
+        }
+
+        [Test]
+        public void CompletedByAttributesAppliedToABranchAndHidden()
+        {
+            AddItem("Child", "Branch");
+            AddItem("Child", "Task");
+            AddItem("Child", "Step");
+            Click("HideDone");
+            Select("Branch");
+            Answer(delegate(Form dialog)
+            {
+                TrackBar progress = Field<TrackBar>(dialog, "ProgressBar");
+                progress.Value = 100;
+                typeof(TrackBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(progress, new object[] { EventArgs.Empty });
+                Field<CheckBox>(dialog, "OptRecursive").Checked = true;
+                Ok(dialog);
+            });
+            Click("ApplyAttr");
+            StdItem branch = (StdItem)Node("Branch").Tag;
+            Assert.AreEqual(100, ((StdItem)branch[0][0]).Progress);
+            Assert.IsNull(Node("Task"));
+            // The hidden items' nodes are gone, and the branch keeps the selection.
+            Assert.AreEqual("Branch", Selected.Text);
+        }
+
+        [Test]
+        public void CopiedItemPastedOntoItselfTakesACopyOfItsChildren()
+        {
+            AddItem("Child", "Parent");
+            AddItem("Child", "Kid");
+            Select("Parent");
+            Click("ItemCopy");
+            Answer(Press("Yes"));
+            Click("ItemPaste");
+            StdItem parent = (StdItem)Node("Parent").Tag;
+            Assert.AreEqual(new[] { "Kid", "Parent" }, new[] { parent[0].Name, parent[1].Name });
+            Assert.AreEqual(1, parent[1].Count);
+            Assert.AreEqual("Kid", parent[1][0].Name);
+        }
+
+        [Test]
+        public void DueReminderShownAndItsItemOpened()
+        {
+            AddItem("Child", "Other");
+            Answer(delegate(Form dialog)
+            {
+                Field<ComboBox>(dialog, "NameBox").Text = "Call back";
+                Field<CheckBox>(dialog, "ReminderBox").Checked = true;
+                Field<DateTimePicker>(dialog, "RemindDateBox").Value = DateTime.Today.AddDays(-1);
+                Ok(dialog);
+            });
+            Click("Sibling");
+            Select("Other");
+            Form remind = null;
+            for (int i = 0; i < 100 && remind == null; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+                foreach (Form f in Application.OpenForms)
+                    if (f is RemindForm)
+                        remind = f;
+            }
+            Assert.IsNotNull(remind, "the reminder dialog");
+            try
+            {
+                ListView list = Field<ListView>(remind, "ItemList");
+                Button open = Field<Button>(remind, "OpenBtn");
+                // A click on the row, then one on empty space, which clears the selection.
+                list.Items[0].Selected = true;
+                Raise(list, "OnClick", EventArgs.Empty);
+                Assert.IsTrue(open.Enabled);
+                list.Items[0].Selected = false;
+                Assert.IsFalse(open.Enabled);
+
+                list.Items[0].Selected = true;
+                Raise(open, "OnClick", EventArgs.Empty);
+                Assert.AreEqual("Call back", Selected.Text);
+            }
+            finally
+            {
+                remind.Close();
+            }
         }
 
         [Test]
@@ -351,10 +475,30 @@ namespace TreNotes.Tests
         [Test]
         public void PrintWithFocusOutsideTreeAndNotePrintsTheItems()
         {
-            AddItem("Child", "First item");
+            AddItem("Child", "Target");
+            AddItem("Sibling", "Other");
+            AddItem("Sibling", "First item");
+            // Its link to an item deleted since has no icon to print.
+            Answer(delegate(Form dialog)
+            {
+                Find(Field<UltraTree>(dialog, "ItemTree").Nodes, "Target").Selected = true;
+                Ok(dialog);
+            });
+            Click("ItemLink");
+            Rectangle target = Node("Target").Bounds;
+            Raise(Get<UltraTree>("MainTree"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, target.X + 2, target.Y + 2, 0));
+            Answer(Press("Yes"));
+            Click("ItemDelete");
+            Assert.IsNull(Node("Target"));
             Get<UltraTree>("LinkView").Focus();
+            PrintOptions options = Get<Configs>("AppConf").PrintingOptions;
+            bool links = options.IncludeLinks;
             PreviewPrintController recorder = new PreviewPrintController();
-            Answer(Ok);
+            Answer(delegate(Form dialog)
+            {
+                Field<CheckBox>(dialog, "IncLinks").Checked = true;
+                Ok(dialog);
+            });
             Answer(delegate(Form dialog)
             {
                 // The print dialog's document printed to page images.
@@ -362,7 +506,14 @@ namespace TreNotes.Tests
                 print.Document.PrintController = recorder;
                 Raise(Field<Button>(print, "accept_button"), "OnClick", EventArgs.Empty);
             });
-            Click("Print");
+            try
+            {
+                Click("Print");
+            }
+            finally
+            {
+                options.IncludeLinks = links;
+            }
             PreviewPageInfo[] pages = recorder.GetPreviewPageInfo();
             Assert.AreEqual(1, pages.Length);
             Assert.IsTrue(OnPage((Bitmap)pages[0].Image, "First item", new Font("Tahoma", Get<Configs>("AppConf").PrintingOptions.FontSize)));
@@ -458,6 +609,8 @@ namespace TreNotes.Tests
                 Answer(delegate(Form dialog)
                 {
                     Field<ComboBox>(dialog, "NameBox").Text = percent + " done";
+                    // Typed over 100, which ticked Completed.
+                    Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(dialog, "PercentBox").Value = 100;
                     Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(dialog, "PercentBox").Value = percent;
                     Ok(dialog);
                 });

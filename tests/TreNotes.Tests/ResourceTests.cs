@@ -1,7 +1,10 @@
+using System.Collections;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Resources;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -54,12 +57,22 @@ namespace TreNotes.Tests
             root.Add(first);
             first.Add(nested);
             nested.SetNote(note.Length, note);
+            nested.DueDate = new System.DateTime(2026, 5, 4);
+            nested.SetReminderTime(new System.DateTime(2026, 5, 3), new System.DateTime(1, 1, 1, 9, 30, 0));
+            nested.CreatedTime = new System.DateTime(2025, 1, 2, 3, 4, 5);
+            LinkItem link = new LinkItem();
+            link.ItemLink = nested;
+            first.AddLink(link);
             CommonData data = new CommonData();
             data.AppConf = new Configs();
             data.CurFile = new DataFile(xml, root, NoteTypes.PlainText);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             try
             {
+                // Written where the calendar counts other years, read back with any.
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
                 Assert.IsTrue(new XmlExport(data).ToXml(xml, root));
+                Thread.CurrentThread.CurrentCulture = culture;
                 string tnx = new XmlImport(data).ImportXml(xml, NoteTypes.PlainText);
                 Assert.AreEqual(Path.ChangeExtension(xml, ".tnx"), tnx);
 
@@ -70,9 +83,17 @@ namespace TreNotes.Tests
                 Assert.AreEqual("Nested", item.Name);
                 Assert.AreEqual(827, item.Icon);
                 Assert.AreEqual("A note", Encoding.Unicode.GetString(item.GetNote()));
+                Assert.AreEqual(nested.DueDate, item.DueDate);
+                Assert.IsTrue(item.ReminderSet);
+                Assert.AreEqual(nested.ReminderTime, item.ReminderTime);
+                Assert.AreEqual(nested.CreatedTime, item.CreatedTime);
+                IEnumerator links = ((StdItem)back.Root[0]).GetLinkEnumerator();
+                Assert.IsTrue(links.MoveNext());
+                Assert.AreSame(item, ((LinkItem)links.Current).ItemLink);
             }
             finally
             {
+                Thread.CurrentThread.CurrentCulture = culture;
                 File.Delete(xml);
                 File.Delete(Path.ChangeExtension(xml, ".tnx"));
             }

@@ -234,8 +234,9 @@ namespace TreNotes
             int Idx;
 
             Idx = FavIconList.SelectedIndex;
-            // The index wraps at both ends: with 5 icons, "up" from index 0 goes to 4.
-            if (Idx == 0)
+            // The index wraps at both ends: with 5 icons, "up" from index 0 goes to 4, and so
+            // does "up" with no icon selected (-1).
+            if (Idx <= 0)
             {
                 Idx = FavIconList.Items.Count - 1;   // Wrap around to the last index...
             }

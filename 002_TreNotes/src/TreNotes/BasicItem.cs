@@ -386,15 +386,14 @@ namespace TreNotes
 		}
 
 		/// <summary>
-		/// Copies children from position iIndex to the array's length into the same positions;
-		/// iIndex is both source and target index.
+		/// Copies every child into the array, the first at position iIndex.
 		/// </summary>
 		public virtual void CopyTo(Array Arr, int iIndex)
 		{
 			int i;
 
-            i = iIndex;
-            while (i < Arr.Length)
+            i = 0;
+            while (i < Children.Count)
 			{
 				Arr.SetValue(Children[i], iIndex);
 				iIndex++;

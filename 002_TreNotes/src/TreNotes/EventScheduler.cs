@@ -114,8 +114,16 @@ namespace TreNotes
                         text1 = Application.StartupPath + @"\" + text1.Substring(1, text1.Length - 2) + ".wav";
                     }
                     player1 = new SoundPlayer(text1);
-                    // Play is asynchronous, so the dialog appears without waiting for the sound.
-                    player1.Play();
+                    // Play is asynchronous, so the dialog appears without waiting for the sound. A
+                    // sound file that is missing or unreadable goes unheard, and the dialog still
+                    // shows the reminders now marked as shown.
+                    try
+                    {
+                        player1.Play();
+                    }
+                    catch (Exception)
+                    {
+                    }
                     if (this.RemindDlg == null)
                     {
                         this.RemindDlg = new RemindForm(this.AppData);

@@ -553,6 +553,7 @@ namespace TreNotes
             
             if (dlg.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                 FolderBox.Text = dlg.SelectedPath;
+            dlg.Dispose();
         }
 
         private void FindBtn_Click(object sender, EventArgs e)
@@ -756,6 +757,11 @@ namespace TreNotes
             FindBtn.Enabled = true;
             ClearBtn.Enabled = true;
             bFindInProgress = false;
+
+            // A search that failed, such as on a folder or file it may not read, says why.
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message, Application.SafeTopLevelCaptionFormat,
+                                MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
     }
 }

@@ -537,6 +537,8 @@ namespace TreNotes
             if (ShowIcon.CheckState != CheckState.Indeterminate)
                 myfilter.ShowIcon = ShowIcon.Checked;
 
+            // Set before the worker starts, so Cancel stops the search instead of closing the form.
+            bFindInProgress = true;
             FindWorker.RunWorkerAsync(myfilter); // Call the background thread worker to publish the find results incrementally
             FindAns.Enabled = true;
             // 595 is the expanded height that shows the results pane. ClearBtn and CancelBtn

@@ -121,13 +121,18 @@ namespace TreNotes
         DueDate = NewDate;
       }
 
+      // The reminder keeps its seconds, which say whether it is set.
+      SValue = ANode["REMINDER"].InnerText;
+      if (SValue.Length > 0)
+        mReminderTime = DateTime.ParseExact(SValue, "yyyy'-'MM'-'dd'T'HH':'mm':'ss", DateTimeFormatInfo.InvariantInfo);
+
       mLinks = new System.Collections.Generic.List<LinkItem>();
 
       // Load link information 
       LinkEnumerator = ANode["LINKS"].ChildNodes.GetEnumerator();
-      // Only Phone, File, URL and Email links are loaded; other types, including the Item links
-      // that Store writes, are skipped. Phone links gain the "ph:" prefix that Store strips with
-      // Substring(3).
+      // Only Phone, File, URL, Email and Item links are loaded; other types are skipped. Phone
+      // links gain the "ph:" prefix that Store strips with Substring(3). An Item link holds "!"
+      // and its target's name until XmlImport joins it to the item of that name.
       while (LinkEnumerator.MoveNext())
       {
         CurNode = (XmlNode)LinkEnumerator.Current;
@@ -159,10 +164,19 @@ namespace TreNotes
             NewLink.Link = "mailto:" + CurNode.InnerText;
           mLinks.Add(NewLink);
         }
+        if (string.CompareOrdinal(CurNode.Attributes["Type"].Value, "Item") == 0)
+        {
+          NewLink.Link = "!" + CurNode.InnerText;
+          NewLink.Type = LinkItem.LinkTypes.Item;
+          mLinks.Add(NewLink);
+        }
       }
 
-      // Creation time is set to load time; the CREATED element that Store writes is not read back.
+      // Creation time is the CREATED element that Store writes, or load time when it is empty.
       DateTime MyTime = DateTime.Now;
+      SValue = ANode["CREATED"].InnerText;
+      if (SValue.Length > 0)
+        MyTime = DateTime.ParseExact(SValue, "yyyy'-'MM'-'dd'T'HH':'mm':'ss", DateTimeFormatInfo.InvariantInfo);
       CreatedTime = MyTime;
     }
 
@@ -847,12 +861,12 @@ namespace TreNotes
       }
 
       if (mDueDate != DateTime.MinValue)
-        Doc.WriteElementString("DUEDATE", mDueDate.ToString("yyyy-MM-dd"));
+        Doc.WriteElementString("DUEDATE", mDueDate.ToString("yyyy-MM-dd", DateTimeFormatInfo.InvariantInfo));
       else
         Doc.WriteElementString("DUEDATE", null);
 
       if (mReminderTime != DateTime.MinValue)
-        Doc.WriteElementString("REMINDER", mReminderTime.ToString("yyyy-MM-dd'T'HH:mm:ss"));
+        Doc.WriteElementString("REMINDER", mReminderTime.ToString("yyyy-MM-dd'T'HH:mm:ss", DateTimeFormatInfo.InvariantInfo));
       else
         Doc.WriteElementString("REMINDER", null);
 
@@ -865,7 +879,7 @@ namespace TreNotes
       Doc.WriteElementString("PRIORITY", W.ToString());
 
       Doc.WriteElementString("CATEGORY", mCategory);
-      Doc.WriteElementString("CREATED", mCreatedTime.ToString("yyyy-MM-dd'T'HH:mm:ss"));
+      Doc.WriteElementString("CREATED", mCreatedTime.ToString("yyyy-MM-dd'T'HH:mm:ss", DateTimeFormatInfo.InvariantInfo));
 
       // Write out any link information
       if (HasLinks() == true)
@@ -928,7 +942,8 @@ namespace TreNotes
         return false;
 
       BinaryHelper.StoreString(Writer, mTaskTime);
-      Writer.Write(mTimeType);
+      if (iVersion >= 552) // TaskTimeType
+        Writer.Write(mTimeType);
 
       // Writing a version of 600 or below stores only a table index; colours not in the table are
       // saved as index 0 and read back as black.

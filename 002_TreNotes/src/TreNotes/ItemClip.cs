@@ -155,7 +155,9 @@ namespace TreNotes
 						IEnumerator AEnum = null;
 						AEnum = AItem.GetEnumerator();
 
-						while(AEnum.MoveNext())
+						// Pasted onto the copied node itself, the clone is its last child, and the
+						// walk stops there.
+						while(AEnum.MoveNext() && AEnum.Current != PasteItem)
 						{
 							CopyChildren((StdItem)AEnum.Current, PasteItem);
 						}

@@ -266,6 +266,7 @@ namespace TreNotes
 						AItem = (StdItem)AnEnum.Current;
 						ItemClone = (StdItem)AItem.Clone();
 						ItemClone.CreatedTime = AItem.CreatedTime;
+						RemoveItemLinks(ItemClone);
 
 						mRoot.Add(ItemClone);
 						ItemsToDel.Add(AItem);

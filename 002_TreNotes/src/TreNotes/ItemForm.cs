@@ -1184,7 +1184,9 @@ namespace TreNotes
 			{
 				num = 0;
 			}
-			this.PercentBox.Value = num;
+			// A percentage that already agrees with the box, such as 50 typed over 100, is kept.
+			if (this.DoneBox.Checked != (Convert.ToInt32(this.PercentBox.Value) == 100))
+				this.PercentBox.Value = num;
 		}
 
 		private void ApplyTplBtn_Click(object sender, EventArgs e)
@@ -1305,11 +1307,15 @@ namespace TreNotes
 				this.ItemEdit.AutoStatus = this.OriginalItem.AutoStatus;
 				this.ItemEdit.Italic = this.OriginalItem.Italic;
 				this.ItemEdit.Bold = this.OriginalItem.Bold;
-				// The note is copied back only when the original had one, so a note added by a
-				// template stays on an item whose original note was empty.
+				// The original note is copied back, and a note added by a template to an item
+				// whose original note was empty is cleared.
 				if (this.OriginalItem.GetNoteSize() > 0)
 				{
 					this.ItemEdit.SetNote(this.OriginalItem.GetNoteSize(), this.OriginalItem.GetNote());
+				}
+				else
+				{
+					this.ItemEdit.SetNote(0, null);
 				}
 			}
 			this.DialogResult = System.Windows.Forms.DialogResult.Cancel;

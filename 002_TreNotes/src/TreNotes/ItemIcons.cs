@@ -95,6 +95,7 @@ namespace TreNotes
                 TheGr = Graphics.FromImage(rIcon);
                 TheGr.DrawImage( SmallIcon, 0, 0);
                 if (TheGr != null) TheGr.Dispose();
+                SmallIcon.Dispose();
             }
             return rIcon;
         }
@@ -120,6 +121,7 @@ namespace TreNotes
             SmallIcon = new Icon(ReqIcon, iSize);
 
             Bitmap rIcon = SmallIcon.ToBitmap();
+            SmallIcon.Dispose();
 
             return rIcon;
         }
@@ -141,6 +143,7 @@ namespace TreNotes
                 TheGr = Graphics.FromImage(rIcon);
                 TheGr.DrawImage(SmallIcon, 0, 0);
                 if (TheGr != null) TheGr.Dispose();
+                SmallIcon.Dispose();
             }
             return rIcon;
         }
@@ -176,6 +179,7 @@ namespace TreNotes
                     break;
             }
             Bitmap rIcon = SmallIcon.ToBitmap();
+            SmallIcon.Dispose();
 
             return rIcon;
         }

@@ -172,6 +172,7 @@ namespace TreNotes
 					NavBar.RootLocation.ResetLocations(true);
 					NavBar.NavigateTo(item.GetFullUniquePath(), false, false);
 				}
+				ChgIconWin.Dispose();
 			}
 
 			// Move up one level
@@ -374,7 +375,9 @@ namespace TreNotes
 					item = (StdItem)curNode.Tag;
 				}
 				applyDlg.SetDefaultItem(item);
-				if (applyDlg.ShowDialog(this) == DialogResult.Cancel) return;
+				DialogResult applied = applyDlg.ShowDialog(this);
+				applyDlg.Dispose();
+				if (applied == DialogResult.Cancel) return;
 				// The status bar is repainted at once because the message loop is busy until the
 				// branch update ends.
 				Cursor.Current = Cursors.WaitCursor;

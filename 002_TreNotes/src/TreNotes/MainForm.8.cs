@@ -336,7 +336,8 @@ namespace TreNotes
                     
                     Right = leftEven + MainTree.LeftImagesSize.Width;
 
-                    if ((e.X >= leftEven) && (e.X <= Right))
+                    if ((e.X >= leftEven) && (e.X <= Right)
+                        && (e.Y >= Sel.Bounds.Top) && (e.Y < Sel.Bounds.Bottom))
                     {
                         // pops up the list of percentages
                         tlPop = (PopupMenuTool)BarMgr.Tools["Progress"];

@@ -650,8 +650,10 @@ if(MainTree.Focused)
 		{
 		hSlct = hMainTree.GetSelectedNode();
 		g = (BasicItem)hSlct.Tag;
-		// Manual only stores the key and returns, leaving the current child order.
+		// Manual only stores the key, marks the file changed and returns, leaving the current
+		// child order.
 		g.SortKey = (short)AType;
+		CurFile.Modified = true;
 // 手動は無ソート
 		if(AType == (int)SortType.SortManual)
 			return;

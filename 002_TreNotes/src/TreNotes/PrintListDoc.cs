@@ -74,8 +74,7 @@ namespace TreNotes
 
 			if (LinkObj.ItemLink != null)
 			{
-				// An item link that points to a deleted item leaves both icon and name null, and
-				// drawing a null image then throws.
+				// An item link that points to a deleted item leaves both icon and name null.
 				FileItem = (StdItem)(LinkObj.ItemLink);
 				if (FileItem.IsDeleted() == false)
 				{
@@ -87,7 +86,7 @@ namespace TreNotes
 			{
 				switch (LinkObj.Type)
 				{
-					// A link type not listed here leaves the icon null, which fails when drawing.
+					// A link type not listed here leaves the icon null.
 					case LinkItem.LinkTypes.File: ItemIcon = AppData.Icons.GetFileIcon();
 						break;
 					case LinkItem.LinkTypes.Email: ItemIcon = AppData.Icons.GetEmailIcon();
@@ -101,16 +100,19 @@ namespace TreNotes
 			}
 
 			//
-			// draw icon
+			// draw icon, where there is one
 			//
-			g.DrawImage(ItemIcon, LeftPos, TopPos);
-			// The two units after the icon are the gap between icon and text; LeftPos is shared
-			// state and stays moved after this call.
-			LeftPos = LeftPos + ItemIcon.Size.Width + 2;
-			// The icon is disposed here, so the icon provider is expected to hand out a new bitmap
-			// each time.
-			ItemIcon.Dispose();
-			ItemIcon = null;
+			if (ItemIcon != null)
+			{
+				g.DrawImage(ItemIcon, LeftPos, TopPos);
+				// The two units after the icon are the gap between icon and text; LeftPos is
+				// shared state and stays moved after this call.
+				LeftPos = LeftPos + ItemIcon.Size.Width + 2;
+				// The icon is disposed here, so the icon provider is expected to hand out a new
+				// bitmap each time.
+				ItemIcon.Dispose();
+				ItemIcon = null;
+			}
             
 			//
 			// draw item text
@@ -121,6 +123,7 @@ namespace TreNotes
 			// move down by exactly the wrapped text height.
 			SizeF Sz = g.MeasureString(sItemName, PrFont, (int)(LinkRect.Width), LinkFormat);
 			float fHeight = Sz.Height;
+			LinkFormat.Dispose();
 
 			return fHeight;
 		}

@@ -117,6 +117,11 @@ namespace TreNotes
                     font.Dispose();
                 }
 
+                if (format != null)
+                {
+                    format.Dispose();
+                }
+
                 if (sbBrush != null)
                 {
                     sbBrush.Dispose();

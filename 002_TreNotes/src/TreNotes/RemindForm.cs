@@ -86,7 +86,7 @@ namespace TreNotes
             this.ItemList.TabIndex = 0;
             this.ItemList.UseCompatibleStateImageBehavior = false;
             this.ItemList.View = View.Details;
-            this.ItemList.Click += new EventHandler(this.ItemList_Click);
+            this.ItemList.SelectedIndexChanged += new EventHandler(this.ItemList_Click);
             this.ItemCol.Text = "Item";
             this.ItemCol.Width = 263;
             this.DueCol.Text = "Due In";
@@ -162,7 +162,7 @@ namespace TreNotes
 
         /// <summary>
         /// Returns null when nothing is selected; OpenBtn passes that result on unchecked, which is
-        /// why the button stays disabled until a row is selected.
+        /// why the button stays disabled while no row is selected.
         /// </summary>
         public StdItem GetSelectedItem()
         {
@@ -342,7 +342,8 @@ namespace TreNotes
             {
                 num1 = 0;
             }
-            // Keeps Open usable only while a row is selected.
+            // Keeps Open usable only while a row is selected: it runs on every change of the
+            // selection, a click on empty list space that clears it too.
             this.OpenBtn.Enabled = (bool)(num1 == 1);
         }
 

@@ -119,6 +119,7 @@ namespace TreNotes
 		public RtfExport(CommonData ComData)
 		{
 			AppData = ComData;
+			mDefFont = new Font(AppData.AppConf.NoteDefFontName, AppData.AppConf.NoteDefFontSize);
 		}
 
 		/// <summary>
@@ -372,7 +373,7 @@ namespace TreNotes
 		private Font mDefFont;
 
 		/// <summary>
-		/// Uses mDefFont as the base font; nothing shown here sets it.
+		/// Uses mDefFont, the default note font of the settings, as the base font.
 		/// </summary>
 		public bool ExportViewNotes(string Filename,BasicItem Root)
 		{

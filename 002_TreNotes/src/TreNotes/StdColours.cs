@@ -152,6 +152,8 @@ namespace TreNotes
                     TempGraphics.DrawString("A", MyFont, TheBrush, OuterRect,
                         MidBottomCentre);
                     if (TheBrush != null) TheBrush.Dispose();
+                    MyFont.Dispose();
+                    MidBottomCentre.Dispose();
                 }
             }
             finally

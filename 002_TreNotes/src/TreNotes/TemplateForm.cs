@@ -269,6 +269,7 @@ namespace TreNotes
 				// already applied.
 				CancelBtn.Enabled = bNew;
 			}
+			TplForm.Dispose();
 		}
 
 		private void NoteBtn_Click(object sender, System.EventArgs e)
@@ -286,11 +287,12 @@ namespace TreNotes
 			NoteForm = new TplNoteForm(mTemplate);
 			if (NoteForm.ShowDialog(this) == DialogResult.OK)
 			{
-				// After a note is written its type is locked; this check does not repeat the
-				// feature-mode rule applied at load.
-				NoteTypeBox.Enabled = mTemplate.GetNoteSize() == 0;
+				// After a note is written its type is locked, and the feature-mode rule applied
+				// at load still holds.
+				NoteTypeBox.Enabled = mTemplate.GetNoteSize() == 0 && AppData.AppConf.FeatureMode != FeatureModes.StandardOnly;
 				CancelBtn.Enabled = bNew;
 			}
+			NoteForm.Dispose();
 		}
 
 		private void OKBtn_Click(object sender, System.EventArgs e)

@@ -267,6 +267,7 @@ namespace TreNotes
 					LvItem.Selected = true;
 				}			
             }
+			EditForm.Dispose();
 		}
 
 		private void EditBtn_Click(object sender, System.EventArgs e)
@@ -291,6 +292,7 @@ namespace TreNotes
 				LvItem.Text = Item.TemplateName;
 				LvItem.ImageIndex = (int)Item.NoteType;
 			}
+			EditForm.Dispose();
 		}
 
 		private void DelBtn_Click(object sender, System.EventArgs e)

@@ -151,8 +151,9 @@ namespace TreNotes
 				}
 			}
 			// The caller sets Selection before showing the dialog so the current icon is
-			// highlighted.
+			// highlighted; with an icon not in the list nothing is, and OK starts disabled.
 			IconList.SelectedIndex = IconList.Items.FindIcon(mSelection);
+			IconList_IconSelected(this, EventArgs.Empty);
 		}
 
 		private void OKBtn_Click(object sender, System.EventArgs e) {
@@ -173,10 +174,10 @@ namespace TreNotes
 		}
 
 		private void NoIconBox_Click(object sender, System.EventArgs e) {
-			// The flag is set before the click so the caller sees HideIcon true together with
-			// DialogResult.OK.
+			// The caller sees HideIcon true together with DialogResult.OK, with or without a
+			// selected icon.
 			this.mHideIcon = true;
-			this.OKBtn.PerformClick();
+			this.DialogResult = DialogResult.OK;
 		}
     }
 

@@ -36,7 +36,8 @@ namespace TreNotes
 			DataFile AFile = null;
             StringBuilder AMsg = null;
 
-            DateTime HoldTime = DateTime.MinValue;
+            // Created times count on from the import time, a second an item.
+            DateTime HoldTime = DateTime.Now;
             
 			// If this file exists the user must agree to overwrite it; the default button is No.
 			string NewName = Path.ChangeExtension(Filename,".tnx");

@@ -810,7 +810,12 @@ namespace TreNotes
                 try
                 {
                     // Images are cleared and rebuilt in display order: status image first, then
-                    // the item icon on the left; priority and due date on the right.
+                    // the item icon on the left; priority and due date on the right. Each was
+                    // made for this node, so the old ones are disposed.
+                    foreach (Image OldImage in ANode.LeftImages)
+                        OldImage.Dispose();
+                    foreach (Image OldImage in ANode.RightImages)
+                        OldImage.Dispose();
                     ANode.LeftImages.Clear();
                     ANode.RightImages.Clear();
 
@@ -1045,9 +1050,10 @@ namespace TreNotes
             nEnum = Parent.Nodes.GetEnumerator();
             while (nEnum.MoveNext())
             {
-                // Every child is passed on as a standard item. Nodes removed by the filter are no
-                // longer part of the collection being walked.
-                UpdateStdItem(Ctrl, nEnum.Current);
+                // Every child is passed on as a standard item. A node the filter removes is out of
+                // the tree, and its branch is not walked.
+                if (!UpdateStdItem(Ctrl, nEnum.Current))
+                    continue;
 
                 if (bRecursive)
                 {

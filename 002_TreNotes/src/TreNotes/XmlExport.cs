@@ -134,6 +134,12 @@ namespace TreNotes
 				MessageBox.Show(EncError.Message,Application.SafeTopLevelCaptionFormat,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return false;
 			}
+			catch(ArgumentException tempException)
+			{
+				// An encoding name the platform does not know
+				MessageBox.Show(tempException.Message,Application.SafeTopLevelCaptionFormat,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				return false;
+			}
 
 			NoteConv = new RtfConverter();
 			

@@ -23,10 +23,13 @@ namespace TreNotes
     protected Hashtable WriteTimes;
     protected StringBuilder ValidateErr;
     protected CommonData AppData;
+    // The first item of each name, which an Item link of that name leads to.
+    protected Hashtable ItemNames;
+    protected ArrayList LinkOwners;
 
     /// <summary>
     /// This is recursive, and each level catches its own errors. It returns false after the
-    /// warning, which stops only the remaining siblings at that level.
+    /// warning, which stops the import.
     /// </summary>
     protected bool ProcessBranch(XmlNodeList Children, int iVersion, BasicItem Parent, NoteTypes NoteType)
       {
@@ -87,13 +90,19 @@ namespace TreNotes
             }
 
           Parent.Add(NewItem);
+          if (!ItemNames.ContainsKey(NewItem.Name))
+            ItemNames.Add(NewItem.Name, NewItem);
+          if (NewItem.HasLinks())
+            LinkOwners.Add(NewItem);
 
           // A missing NOTE or SUBITEMS element raises NullReferenceException, which the handler
-          // below reports.
+          // below reports. A level that failed has warned already, and every level above it fails
+          // too.
           if (Child["SUBITEMS"].HasChildNodes)
             {
-            this.ProcessBranch(Child["SUBITEMS"].ChildNodes, iVersion,
-              NewItem, NoteType);
+            if (!this.ProcessBranch(Child["SUBITEMS"].ChildNodes, iVersion,
+              NewItem, NoteType))
+              return (false);
             }
           }
         }
@@ -148,6 +157,8 @@ namespace TreNotes
       XmlSchemaSet XmlSet = null;
 
       WriteTimes = new Hashtable();
+      ItemNames = new Hashtable();
+      LinkOwners = new ArrayList();
       AppRes Res = new AppRes();
 
       // This is reset on each call so that errors from an earlier import are not reported again.
@@ -160,7 +171,9 @@ namespace TreNotes
         {
         FilenameBuffer.Append("\\ItemImport.xsd");
 
-        XmlSet.Add("item-schema", new XmlTextReader(FilenameBuffer.ToString()));
+        XmlTextReader SchemaReader = new XmlTextReader(FilenameBuffer.ToString());
+        XmlSet.Add("item-schema", SchemaReader);
+        SchemaReader.Close();
 
         }
       catch (XmlSchemaException XmlExceptSchem)
@@ -252,7 +265,20 @@ namespace TreNotes
 
         NewFile = new DataFile(FullName, RootItem, NoteType);
 
-        ProcessBranch(Root.ChildNodes, iVersion, RootItem, NoteType);
+        if (!ProcessBranch(Root.ChildNodes, iVersion, RootItem, NoteType))
+          return (null);
+
+        // An Item link without an item of its name is dropped when the file is saved.
+        foreach (StdItem Owner in LinkOwners)
+          {
+          IEnumerator Links = Owner.GetLinkEnumerator();
+          while (Links.MoveNext())
+            {
+            LinkItem Link = (LinkItem)Links.Current;
+            if (Link.Type == LinkItem.LinkTypes.Item && ItemNames.ContainsKey(Link.Link.Substring(1)))
+              Link.ItemLink = (BasicItem)ItemNames[Link.Link.Substring(1)];
+            }
+          }
 
         NewFile.Save();
         }
