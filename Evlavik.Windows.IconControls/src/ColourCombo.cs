@@ -45,7 +45,7 @@ namespace Evlavik.Windows.IconControls
 			this.DropDownBtn.PopupItemKey = "ColourList";
 			this.DropDownBtn.PopupItemProvider = this.PopupContainer;
 			this.DropDownBtn.Size = new System.Drawing.Size(155, 29);
-			this.DropDownBtn.Style = (Infragistics.Win.Misc.SplitButtonDisplayStyle)1;
+			this.DropDownBtn.Style = Infragistics.Win.Misc.SplitButtonDisplayStyle.DropDownButtonOnly;
 			this.DropDownBtn.TabIndex = 1;
 			this.DropDownBtn.UseOsThemes = Infragistics.Win.DefaultableBoolean.False;
 
