@@ -26,8 +26,7 @@ class AppRes : IDisposable
     /// </summary>
     public string GetString(string Name)
     {
-        string Res = ResMgr.GetString(Name);
-        return Res;
+        return ResMgr.GetString(Name);
     }
 
     protected virtual void Dispose(bool bAll)

@@ -178,8 +178,7 @@ class Module1
 
 	internal static unsafe int SendMessage(HWND__* hWnd, uint Msg, uint wParam, int lParam)
 	{
-		int result = SendMessageW(hWnd, Msg, wParam, lParam);
-		return result;
+		return SendMessageW(hWnd, Msg, wParam, lParam);
 	}
 
 	internal const uint WM_SETICON = 0x0080;

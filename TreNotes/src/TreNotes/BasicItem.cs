@@ -181,8 +181,7 @@ namespace TreNotes
         {
             get
             {
-                Color Result = Color.FromArgb(unchecked((int)0xFF000000));
-                return Result;
+                return Color.FromArgb(unchecked((int)0xFF000000));
             }
         }
 
@@ -190,8 +189,7 @@ namespace TreNotes
         {
             get
             {
-                int Result = mFileID;
-                return Result;
+                return mFileID;
             }
             set
             {
@@ -203,8 +201,7 @@ namespace TreNotes
         {
             get
             {
-                int Result = Children.Count;
-                return Result;
+                return Children.Count;
             }
             private set
             {
@@ -215,8 +212,7 @@ namespace TreNotes
         {
             get
             {
-                Boolean Result = false;
-                return Result;
+                return false;
             }
             private set
             {
@@ -227,8 +223,7 @@ namespace TreNotes
         {
             get
             {
-                object Result = this;
-                return Result;
+                return this;
             }
             private set
             {
@@ -239,8 +234,7 @@ namespace TreNotes
 		{
 			get
 			{
-				BasicItem Result = (BasicItem) Children[iIndex];
-				return Result;
+				return (BasicItem) Children[iIndex];
 			}
 			private set
 			{
@@ -256,8 +250,7 @@ namespace TreNotes
 
 			get
 			{
-				ItemType Result = mType;
-				return Result;
+				return mType;
 			}
 		}
 
@@ -277,8 +270,7 @@ namespace TreNotes
 
 			get
 			{
-				String Result = mName;
-				return Result;
+				return mName;
 			}
 		}
 
@@ -291,8 +283,7 @@ namespace TreNotes
 
 				get
 				{
-					short Result = mIcon;
-					return Result;
+					return mIcon;
 				}
 		}
 
@@ -305,8 +296,7 @@ namespace TreNotes
 
 				get
 				{
-					BasicItem Result = mParent;
-					return Result;
+					return mParent;
 				}
 		}
 
@@ -319,8 +309,7 @@ namespace TreNotes
 
 				get
 				{
-					bool Result = mExpanded;
-					return Result;
+					return mExpanded;
 				}
 		}
 
@@ -333,8 +322,7 @@ namespace TreNotes
 
 				get
 				{
-					short Result = mSortKey;
-					return Result;
+					return mSortKey;
 				}
 		}
 
@@ -347,8 +335,7 @@ namespace TreNotes
 
 				get
 				{
-					bool Result = mAscending;
-					return Result;
+					return mAscending;
 				}
 		}
 
@@ -374,15 +361,13 @@ namespace TreNotes
 
 			get
 			{
-				int Result = mLevel;
-				return Result;
+				return mLevel;
 			}
 		}
 
 		public override int GetHashCode()
 		{
-			int Result = mKey;
-			return Result;
+			return mKey;
 		}
 
 		/// <summary>
@@ -403,8 +388,7 @@ namespace TreNotes
 
 		public bool IsDeleted()
 		{
-			bool Result = mDelMark;
-			return Result;
+			return mDelMark;
 		}
 
 		public void Delete()
@@ -414,8 +398,7 @@ namespace TreNotes
 
 		public virtual IEnumerator GetEnumerator()
 		{
-			IEnumerator Result = new BasicItemEnumerator(Children, this);
-			return Result;
+			return new BasicItemEnumerator(Children, this);
 		}
 
 		/// <summary>
@@ -427,8 +410,7 @@ namespace TreNotes
 			BasicItem ACompare = null;
 
 			ACompare = obj as BasicItem;
-			int Result = mName.CompareTo(ACompare.mName);
-			return Result;
+			return mName.CompareTo(ACompare.mName);
 		}
 
 		/// <summary>
@@ -462,8 +444,7 @@ namespace TreNotes
 
 		public int IndexOf(BasicItem Src)
 		{
-			int Result = Children.IndexOf(Src);
-			return Result;
+			return Children.IndexOf(Src);
 		}
 
 		public void Clear()
@@ -619,8 +600,7 @@ namespace TreNotes
 
 		public virtual BranchStats CalculateStats()
 		{
-			BranchStats Result = default(BranchStats);
-			return Result;
+			return default(BranchStats);
 		}
 	}
 }

@@ -250,8 +250,7 @@ namespace TreNotes
             {
                 num2 = this.mEvents.Add(AEvent);
             }
-            int num1 = num2;
-            return num1;
+            return num2;
         }
 
         /// <summary>

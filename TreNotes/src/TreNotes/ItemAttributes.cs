@@ -43,14 +43,13 @@ namespace TreNotes
       XmlNode CurNode;
       string SValue, LinkValue;
       IEnumerator LinkEnumerator;
-      string IVal;
+      string SStatusType;
 
       XmlAttribute xAttrib = null;
-      Int16 Factor;
-      int I;
+      int iIconId;
       SValue = null;
       LinkValue = null;
-      IVal = null;
+      SStatusType = null;
       NewLink = null;
       LinkEnumerator = null;
       CurNode = null;
@@ -64,24 +63,24 @@ namespace TreNotes
       AutoStatus = (string.CompareOrdinal(ANode.Attributes["AutoStatus"].Value, "true") == 0);
       Bold = (string.CompareOrdinal(ANode.Attributes["Bold"].Value, "true") == 0);
 
-      I = iIcon;
+      iIconId = iIcon;
       xAttrib = ANode.Attributes["Icon"];
       if (xAttrib != null)
       {
-        I = Convert.ToInt32(xAttrib.Value);
+        iIconId = Convert.ToInt32(xAttrib.Value);
         // Icon ids outside 801 to 801 + iMaxIcons fall back to the default icon passed in.
-        if ((I < 801) ||
-            (I > (iMaxIcons + 801)))
+        if ((iIconId < 801) ||
+            (iIconId > (iMaxIcons + 801)))
         {
-          I = iIcon;
+          iIconId = iIcon;
         }
       }
-      Icon = (Int16)I;
+      Icon = (Int16)iIconId;
 
       SValue = ANode["NAME"].InnerText;
       // Names are cut to 128 characters and task times to 7 on load.
-      if (SValue.Length > 128)
-        Name = SValue.Substring(0, 128);
+      if (SValue.Length > MaxNameLen)
+        Name = SValue.Substring(0, MaxNameLen);
       else
         Name = SValue;
 
@@ -97,18 +96,17 @@ namespace TreNotes
       SValue = ANode["COLOUR"].InnerText;
       if (SValue.Length > 0)
       {
-        Color NewColour = Color.FromArgb(Convert.ToInt32(SValue));
-        mColour = NewColour;
+        mColour = Color.FromArgb(Convert.ToInt32(SValue));
       }
 
       Priority = Convert.ToInt16(ANode["PRIORITY"].InnerText);
       Category = ANode["CATEGORY"].InnerText;
-      IVal = ANode["STATUSTYPE"].InnerText;
-      if (string.CompareOrdinal(IVal, "None") == 0)
+      SStatusType = ANode["STATUSTYPE"].InnerText;
+      if (string.CompareOrdinal(SStatusType, "None") == 0)
         StatusType = StatusDisplayType.None;
-      if (string.CompareOrdinal(IVal, "ProgressBar") == 0)
+      if (string.CompareOrdinal(SStatusType, "ProgressBar") == 0)
         StatusType = StatusDisplayType.ProgressBar;
-      if (string.CompareOrdinal(IVal, "CheckBox") == 0)
+      if (string.CompareOrdinal(SStatusType, "CheckBox") == 0)
         StatusType = StatusDisplayType.CheckBox;
       Progress = Convert.ToInt16(ANode["PROGRESS"].InnerText);
 
@@ -117,8 +115,7 @@ namespace TreNotes
       if ((SValue != null) && (SValue.Length > 0) &&
           (string.CompareOrdinal(SValue, "1900-01-01") != 0))
       {
-        DateTime NewDate = DateTime.ParseExact(SValue, "yyyy'-'MM'-'dd", DateTimeFormatInfo.InvariantInfo);
-        DueDate = NewDate;
+        DueDate = DateTime.ParseExact(SValue, "yyyy'-'MM'-'dd", DateTimeFormatInfo.InvariantInfo);
       }
 
       // The reminder keeps its seconds, which say whether it is set.
@@ -202,7 +199,7 @@ namespace TreNotes
       if (iVersion <= 600)
       {
         short wColourIndex = Reader.ReadInt16();
-        if (wColourIndex == (Int16)(-1))
+        if (wColourIndex == -1)
           wColourIndex = 0;
 
         if (wColourIndex == 0)
@@ -212,8 +209,7 @@ namespace TreNotes
       }
       else
       {
-        int AColour = Reader.ReadInt32();
-        mColour = Color.FromArgb(AColour);
+        mColour = Color.FromArgb(Reader.ReadInt32());
       }
 
       mCreatedTime = BinaryHelper.ReadSystemTime(Reader);
@@ -224,9 +220,9 @@ namespace TreNotes
       if ((mProgress < 0) || (mProgress > 100))
         mProgress = 0;
 
-      short wBasicType = Reader.ReadInt16();
+      short wStatusType = Reader.ReadInt16();
       // Unknown status codes fall back to CheckBox, matching the default for new items.
-      switch (wBasicType)
+      switch (wStatusType)
       {
         case 0:
           StatusType = StatusDisplayType.None;
@@ -294,9 +290,7 @@ namespace TreNotes
     public StdItem(Int16 wIcon, string ItemName) :
     base(wIcon, ItemType.Standard, ItemName)
     {
-      DateTime CBuff;
-      CBuff = DateTime.Now;
-      mCreatedTime = CBuff;
+      mCreatedTime = DateTime.Now;
       mDueDate = DateTime.MinValue;
       mCompleted = DateTime.MinValue;
       mStatusType = StatusDisplayType.CheckBox;
@@ -308,11 +302,9 @@ namespace TreNotes
     }
 
     public StdItem() :
-      base((short)826, ItemType.Standard)
+      base(DefaultIcon, ItemType.Standard)
     {
-      DateTime CBuff;
-      CBuff = DateTime.Now;
-      mCreatedTime = CBuff;
+      mCreatedTime = DateTime.Now;
       mDueDate = DateTime.MinValue;
       mCompleted = DateTime.MinValue;
       mStatusType = StatusDisplayType.CheckBox;
@@ -357,8 +349,7 @@ namespace TreNotes
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        bool Ret = mBold;
-        return Ret;
+        return mBold;
       }
       [param: MarshalAs(UnmanagedType.U1)]
       set
@@ -374,8 +365,7 @@ namespace TreNotes
       {
         // The seconds field doubles as the reminder-on flag: 1 means set, 0 means cleared, so any
         // write to mReminderTime that is not at whole seconds 0 or 1 changes this result.
-        bool Ret = ((mReminderTime.Second == 1) ? true : false);
-        return Ret;
+        return mReminderTime.Second == 1;
       }
 
       [param: MarshalAs(UnmanagedType.U1)]
@@ -388,8 +378,7 @@ namespace TreNotes
           iValue = 0;
         // Rebuilds the time keeping date, hour and minute but replacing seconds with the flag; for
         // example 14:30:00 becomes 14:30:01 when set. Seconds from the old value are always lost.
-        DateTime CurDate = new DateTime(mReminderTime.Year, mReminderTime.Month, mReminderTime.Day, mReminderTime.Hour, mReminderTime.Minute, iValue);
-        mReminderTime = CurDate;
+        mReminderTime = new DateTime(mReminderTime.Year, mReminderTime.Month, mReminderTime.Day, mReminderTime.Hour, mReminderTime.Minute, iValue);
       }
     }
 
@@ -414,16 +403,14 @@ namespace TreNotes
     public void SetReminderTime(DateTime ADate, DateTime ATime)
     {
       // Seconds are forced to 1, so setting a time here also turns the reminder on.
-      DateTime CurDate = new DateTime(ADate.Year, ADate.Month, ADate.Day, ATime.Hour, ATime.Minute, 1);
-      mReminderTime = CurDate;
+      mReminderTime = new DateTime(ADate.Year, ADate.Month, ADate.Day, ATime.Hour, ATime.Minute, 1);
     }
 
     public string Category
     {
       get
       {
-        string Ret = mCategory;
-        return Ret;
+        return mCategory;
       }
       set
       {
@@ -435,8 +422,7 @@ namespace TreNotes
     {
       get
       {
-        Int16 Ret = mProgress;
-        return Ret;
+        return mProgress;
       }
       set
       {
@@ -464,8 +450,7 @@ namespace TreNotes
     {
       get
       {
-        Int16 Ret = mPriority;
-        return Ret;
+        return mPriority;
       }
       set
       {
@@ -478,8 +463,7 @@ namespace TreNotes
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        bool Ret = mItalic;
-        return Ret;
+        return mItalic;
       }
 
       [param: MarshalAs(UnmanagedType.U1)]
@@ -494,8 +478,7 @@ namespace TreNotes
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        bool Ret = mShowIcon;
-        return Ret;
+        return mShowIcon;
       }
       [param: MarshalAs(UnmanagedType.U1)]
       set
@@ -509,8 +492,7 @@ namespace TreNotes
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        bool Ret = mAutoStatus;
-        return Ret;
+        return mAutoStatus;
       }
       [param: MarshalAs(UnmanagedType.U1)]
       set
@@ -523,8 +505,7 @@ namespace TreNotes
     {
       get
       {
-        DateTime Ret = mDueDate;
-        return Ret;
+        return mDueDate;
       }
       set
       {
@@ -536,8 +517,7 @@ namespace TreNotes
     {
       get
       {
-        string Ret = mTaskTime;
-        return Ret;
+        return mTaskTime;
       }
       set
       {
@@ -549,8 +529,7 @@ namespace TreNotes
     {
       get
       {
-        Int16 Ret = mTimeType;
-        return Ret;
+        return mTimeType;
       }
       set
       {
@@ -562,8 +541,7 @@ namespace TreNotes
     {
       get
       {
-        DateTime Ret = mCreatedTime;
-        return Ret;
+        return mCreatedTime;
       }
       set
       {
@@ -575,8 +553,7 @@ namespace TreNotes
     {
       get
       {
-        StatusDisplayType Ret = mStatusType;
-        return Ret;
+        return mStatusType;
       }
       set
       {
@@ -601,27 +578,23 @@ namespace TreNotes
 
     public IEnumerator GetLinkEnumerator()
     {
-      IEnumerator Ret = mLinks.GetEnumerator();
-      return Ret;
+      return mLinks.GetEnumerator();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public bool HasLinks()
     {
-      bool Ret = ((mLinks.Count > 0) ? true : false);
-      return Ret;
+      return mLinks.Count > 0;
     }
 
     public int GetLinkCount()
     {
-      int Ret = mLinks.Count;
-      return Ret;
+      return mLinks.Count;
     }
 
     public LinkItem GetLink(int iIndex)
     {
-      LinkItem Ret = mLinks[iIndex];
-      return Ret;
+      return mLinks[iIndex];
     }
 
     public void SetLink(int iIndex, LinkItem ALink)
@@ -661,14 +634,12 @@ namespace TreNotes
 
     public int GetNoteSize()
     {
-      int Ret = mNoteSize;
-      return Ret;
+      return mNoteSize;
     }
 
     public byte[] GetNote()
     {
-      byte[] Ret = mInkNote;
-      return Ret;
+      return mInkNote;
     }
 
     public byte[] GetNoteCopy()
@@ -730,7 +701,7 @@ namespace TreNotes
       if (iVersion <= 600)
       {
         short wColourIndex = Reader.ReadInt16();
-        if (wColourIndex == (Int16)(-1))
+        if (wColourIndex == -1)
           wColourIndex = 0;
 
         if (wColourIndex == 0)
@@ -740,8 +711,7 @@ namespace TreNotes
       }
       else
       {
-        int AColour = Reader.ReadInt32();
-        mColour = Color.FromArgb(AColour);
+        mColour = Color.FromArgb(Reader.ReadInt32());
       }
 
       mCreatedTime = BinaryHelper.ReadSystemTime(Reader);
@@ -750,8 +720,8 @@ namespace TreNotes
       if ((mProgress < 0) || (mProgress > 100))
         mProgress = 0;
 
-      short wBasicType = Reader.ReadInt16();
-      switch (wBasicType)
+      short wStatusType = Reader.ReadInt16();
+      switch (wStatusType)
       {
         case 0:
           StatusType = StatusDisplayType.None;
@@ -812,18 +782,17 @@ namespace TreNotes
       if (mNoteSize > 0)
         mInkNote = Reader.ReadBytes(mNoteSize);
 
-      bool Ret = true;
-      return Ret;
+      return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public bool Store(XmlTextWriter Doc, int iVersion)
     {
       LinkItem ALink;
-      StdItem FileLink;
+      StdItem LinkedItem;
       IEnumerator LinkEnumerator;
       ALink = null;
-      FileLink = null;
+      LinkedItem = null;
       LinkEnumerator = null;
 
       Doc.WriteAttributeString("Sort", mSortKey.ToString());
@@ -841,8 +810,7 @@ namespace TreNotes
       {
         Doc.WriteStartElement("TASKTIME");
 
-        short TT = mTimeType;
-        Doc.WriteAttributeString("Type", TT.ToString());
+        Doc.WriteAttributeString("Type", mTimeType.ToString());
         Doc.WriteString(mTaskTime);
         Doc.WriteEndElement();
       }
@@ -856,8 +824,7 @@ namespace TreNotes
         Doc.WriteElementString("COLOUR", null);
       else
       {
-        int AColour = mColour.ToArgb();
-        Doc.WriteElementString("COLOUR", AColour.ToString());
+        Doc.WriteElementString("COLOUR", mColour.ToArgb().ToString());
       }
 
       if (mDueDate != DateTime.MinValue)
@@ -870,13 +837,11 @@ namespace TreNotes
       else
         Doc.WriteElementString("REMINDER", null);
 
-      Int16 W = mProgress;
-      Doc.WriteElementString("PROGRESS", W.ToString());
+      Doc.WriteElementString("PROGRESS", mProgress.ToString());
 
       Doc.WriteElementString("STATUSTYPE", mStatusType.ToString());
 
-      W = mPriority;
-      Doc.WriteElementString("PRIORITY", W.ToString());
+      Doc.WriteElementString("PRIORITY", mPriority.ToString());
 
       Doc.WriteElementString("CATEGORY", mCategory);
       Doc.WriteElementString("CREATED", mCreatedTime.ToString("yyyy-MM-dd'T'HH:mm:ss", DateTimeFormatInfo.InvariantInfo));
@@ -893,12 +858,12 @@ namespace TreNotes
           // dropped.
           if (ALink.ItemLink != null)
           {
-            FileLink = (StdItem)ALink.ItemLink;
-            if (FileLink.IsDeleted() == false)
+            LinkedItem = (StdItem)ALink.ItemLink;
+            if (LinkedItem.IsDeleted() == false)
             {
               Doc.WriteStartElement("LINK");
               Doc.WriteAttributeString("Type", "Item");
-              Doc.WriteString(FileLink.Name);
+              Doc.WriteString(LinkedItem.Name);
               Doc.WriteEndElement();
             }
             continue;
@@ -931,8 +896,7 @@ namespace TreNotes
       else
         Doc.WriteElementString("LINKS", null);
 
-      bool Ret = true;
-      return Ret;
+      return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1058,44 +1022,40 @@ namespace TreNotes
     public virtual int Compare(object x, object y)
     {
       int Ret;
-      StdItem Left;
-      StdItem Right = null;
-      Left = null;
-      Right = null;
-      string LeftStr;
-      string RightStr;
-      LeftStr = null;
-      RightStr = null;
+      StdItem ItemY;
+      StdItem ItemX;
+      string CategoryX;
+      string CategoryY;
       Ret = 0;
 
       // Tree nodes carry the item in Tag; anything else is cast straight to StdItem, so other
       // types throw InvalidCastException. Only x is tested, so x and y must be the same kind.
       if (x.GetType() == typeof(Infragistics.Win.UltraWinTree.UltraTreeNode))
       {
-        // x is bound to Right and y to Left, and each case compares Right against Left, so the
-        // result keeps the x-versus-y sign that IComparer expects.
-        Right = (StdItem)((Infragistics.Win.UltraWinTree.UltraTreeNode)x).Tag;
-        Left = (StdItem)((Infragistics.Win.UltraWinTree.UltraTreeNode)y).Tag;
+        // Each case compares ItemX against ItemY, so the result keeps the x-versus-y sign that
+        // IComparer expects.
+        ItemX = (StdItem)((Infragistics.Win.UltraWinTree.UltraTreeNode)x).Tag;
+        ItemY = (StdItem)((Infragistics.Win.UltraWinTree.UltraTreeNode)y).Tag;
       }
       else
       {
-        Right = (StdItem)x;
-        Left = (StdItem)y;
+        ItemX = (StdItem)x;
+        ItemY = (StdItem)y;
       }
 
       switch (iSort)
       {
         case 0: // Alpha by Name
           {
-            Ret = Right.Name.CompareTo(Left.Name);
+            Ret = ItemX.Name.CompareTo(ItemY.Name);
             break;
           }
 
         case 1: // Priority
           {
-            if (Right.Priority < Left.Priority)
+            if (ItemX.Priority < ItemY.Priority)
               Ret = -1;
-            else if (Right.Priority > Left.Priority)
+            else if (ItemX.Priority > ItemY.Priority)
               Ret = 1;
             break;
           }
@@ -1104,34 +1064,34 @@ namespace TreNotes
           {
             // Null categories are treated as empty strings so CompareTo is never called on null
             // and uncategorised items group together.
-            LeftStr = Right.Category;
-            RightStr = Left.Category;
-            if (LeftStr == null)
-              LeftStr = string.Empty;
-            if (RightStr == null)
-              RightStr = string.Empty;
-            Ret = LeftStr.CompareTo(RightStr);
+            CategoryX = ItemX.Category;
+            CategoryY = ItemY.Category;
+            if (CategoryX == null)
+              CategoryX = string.Empty;
+            if (CategoryY == null)
+              CategoryY = string.Empty;
+            Ret = CategoryX.CompareTo(CategoryY);
             break;
           }
 
         case 3: // Progress
           {
-            if (Right.Progress < Left.Progress)
+            if (ItemX.Progress < ItemY.Progress)
               Ret = -1;
-            else if (Right.Progress > Left.Progress)
+            else if (ItemX.Progress > ItemY.Progress)
               Ret = 1;
             break;
           }
 
         case 4: // Due Date
           {
-            Ret = DateTime.Compare(Right.DueDate, Left.DueDate);
+            Ret = DateTime.Compare(ItemX.DueDate, ItemY.DueDate);
             break;
           }
 
         case 5: // Created Date
           {
-            Ret = DateTime.Compare(Right.CreatedTime, Left.CreatedTime);
+            Ret = DateTime.Compare(ItemX.CreatedTime, ItemY.CreatedTime);
             break;
           }
       }
@@ -1139,7 +1099,7 @@ namespace TreNotes
       // Ties on the chosen key fall back to creation time so equal keys still sort in a stable
       // order; an unknown sort style also ends up sorting by creation time.
       if (Ret == 0)
-        Ret = DateTime.Compare(Right.CreatedTime, Left.CreatedTime);
+        Ret = DateTime.Compare(ItemX.CreatedTime, ItemY.CreatedTime);
 
       // Negation is applied after the tie-break, so descending order also reverses the
       // creation-time fallback.
@@ -1164,7 +1124,7 @@ namespace TreNotes
     }
 
     public FolderItem(string ItemName) :
-      base((short)0, ItemType.ItemFolder, ItemName)
+      base(0, ItemType.ItemFolder, ItemName)
     {
     }
 

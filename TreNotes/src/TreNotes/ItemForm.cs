@@ -74,17 +74,17 @@ namespace TreNotes
 			this.bNew = true;
 			this.AppData = AppDataIn;
 			// If setup throws, the form is disposed before the exception leaves the constructor.
-			bool flag = false;
+			bool setupDone = false;
 			try
 			{
 				this.InitializeComponent();
 				this.InitCtrls();
-				flag = true;
+				setupDone = true;
 				return;
 			}
 			finally
 			{
-				if (!flag)
+				if (!setupDone)
 				{
 					base.Dispose(true);
 				}
@@ -95,11 +95,7 @@ namespace TreNotes
 		{
 			if (this.components != null)
 			{
-				IDisposable disposable = this.components;
-				if (disposable != null)
-				{
-					disposable.Dispose();
-				}
+				this.components.Dispose();
 			}
 		}
 
@@ -684,19 +680,10 @@ namespace TreNotes
 			{
 				this.LevelBox.Enabled = false;
 			}
-			int selectedIndex;
-			if (this.bNew)
-			{
-				selectedIndex = this.iLevel;
-			}
-			else
-			{
-				selectedIndex = -1;
-			}
-			this.LevelBox.SelectedIndex = selectedIndex;
+			this.LevelBox.SelectedIndex = this.bNew ? this.iLevel : -1;
 			// Priority is stored 1-based while the list is 0-based, e.g. priority 3 selects index
 			// 2; OKBtn_Click adds the 1 back.
-			this.PriorityBox.SelectedIndex = (int)(this.ItemEdit.Priority - 1);
+			this.PriorityBox.SelectedIndex = this.ItemEdit.Priority - 1;
 			this.CateBox.Text = this.ItemEdit.Category;
 			this.TypeBox.SelectedIndex = (int)this.ItemEdit.StatusType;
 			this.AutoBox.Checked = this.ItemEdit.AutoStatus;
@@ -711,12 +698,11 @@ namespace TreNotes
 				this.DoneBox.Checked = false;
 			}
 			this.PercentBox.Value = this.ItemEdit.Progress;
-			this.FavIconList.SelectedIndex = this.FavIconList.Items.FindIcon((int)this.ItemEdit.Icon);
+			this.FavIconList.SelectedIndex = this.FavIconList.Items.FindIcon(this.ItemEdit.Icon);
 			// The tag keeps the last chosen index so FavIconList_IconSelected can restore it when
 			// the list reports no selection.
 			this.IconBox.Tag = this.FavIconList.SelectedIndex;
-			Color colourForDisplay = StdColours.GetColourForDisplay(this.ItemEdit.TextColour);
-			this.ColourBox.Colour = colourForDisplay;
+			this.ColourBox.Colour = StdColours.GetColourForDisplay(this.ItemEdit.TextColour);
 			// DateTime.MinValue is the stored marker for no due date; OKBtn_Click writes it back
 			// when the date box is unchecked.
 			if (this.ItemEdit.DueDate != DateTime.MinValue)
@@ -729,11 +715,10 @@ namespace TreNotes
 			}
 			if (this.TaskDateBox.Checked)
 			{
-				DateTime dueDate = this.ItemEdit.DueDate;
-				this.TaskDateBox.Value = dueDate;
+				this.TaskDateBox.Value = this.ItemEdit.DueDate;
 			}
 			this.TaskTimeBox.Text = this.ItemEdit.TaskTime;
-			this.TimeTypeBox.SelectedIndex = (int)this.ItemEdit.TimeType;
+			this.TimeTypeBox.SelectedIndex = this.ItemEdit.TimeType;
 			this.ItalicBox.Checked = this.ItemEdit.Italic;
 			this.BoldBox.Checked = this.ItemEdit.Bold;
 			this.ShowIconBox.Checked = this.ItemEdit.ShowIcon;
@@ -748,10 +733,8 @@ namespace TreNotes
 			}
 			else
 			{
-				DateTime today = DateTime.Today;
-				this.RemindDateBox.Value = today;
-				DateTime now = DateTime.Now;
-				this.RemindTimeBox.Value = now;
+				this.RemindDateBox.Value = DateTime.Today;
+				this.RemindTimeBox.Value = DateTime.Now;
 			}
 			base.ActiveControl = this.NameBox;
 		}
@@ -784,7 +767,6 @@ namespace TreNotes
 
 		public StdItem Setup(BasicItem CurSel, int iAddLevel, StdItem ItemToEdit)
 		{
-			StdItem result;
 			ViewFolderItem viewFolderItem = null;
 			StdItem stdItem = null;
 			this.iLevel = iAddLevel;
@@ -815,11 +797,8 @@ namespace TreNotes
 						switch (this.AppData.CurFile.View)
 						{
 						case ViewType.DueDateView:
-						{
-							DateTime dueDate = viewFolderItem.DueDate;
-							this.ItemEdit.DueDate = dueDate;
+							this.ItemEdit.DueDate = viewFolderItem.DueDate;
 							break;
-						}
 						case ViewType.PriorityView:
 							this.ItemEdit.Priority = viewFolderItem.Priority;
 							break;
@@ -836,16 +815,14 @@ namespace TreNotes
 					stdItem = (StdItem)CurSel;
 					this.ItemEdit.Icon = stdItem.Icon;
 					this.ItemEdit.Priority = stdItem.Priority;
-					Color textColour = stdItem.TextColour;
-					this.ItemEdit.TextColour = textColour;
+					this.ItemEdit.TextColour = stdItem.TextColour;
 					this.ItemEdit.Category = stdItem.Category;
 					this.ItemEdit.StatusType = stdItem.StatusType;
 					this.ItemEdit.ShowIcon = stdItem.ShowIcon;
 					this.ItemEdit.Italic = stdItem.Italic;
 				}
 			}
-			result = this.ItemEdit;
-			return result;
+			return this.ItemEdit;
 		}
 
 		public void UpdateIcons()
@@ -857,15 +834,15 @@ namespace TreNotes
 
 		public void UpdateTemplates()
 		{
-			ArrayList arrayList = null;
+			ArrayList matchingTemplates = null;
 			PopupMenuTool popupMenuTool = null;
 			IEnumerator enumerator = null;
 			TplItem tplItem = null;
 			// At most 20 templates go on the popup menu as buttons; more adds the More entry that
 			// opens TplList with every template.
-			int num = 20;
-			int num2 = 0;
-			arrayList = new ArrayList(num);
+			int maxMenuTemplates = 20;
+			int menuCount = 0;
+			matchingTemplates = new ArrayList(maxMenuTemplates);
 			popupMenuTool = (PopupMenuTool)this.BarMgr.Tools["Template"];
 			// The menu is rebuilt from scratch each time, while the "TplN" button tools are reused
 			// across calls so keys stay unique in BarMgr.
@@ -880,14 +857,14 @@ namespace TreNotes
 					// Only templates for the current file's note type are offered.
 					if (tplItem.NoteType == this.AppData.CurFile.NoteType)
 					{
-						arrayList.Add(tplItem);
+						matchingTemplates.Add(tplItem);
 					}
 				}
-				arrayList.Sort();
-				if (arrayList.Count > 0)
+				matchingTemplates.Sort();
+				if (matchingTemplates.Count > 0)
 				{
 					this.TplList.BeginUpdate();
-					IEnumerator enumerator2 = arrayList.GetEnumerator();
+					IEnumerator enumerator2 = matchingTemplates.GetEnumerator();
 					try
 					{
 						while (enumerator2.MoveNext())
@@ -911,16 +888,16 @@ namespace TreNotes
 				{
 					popupMenuTool.Tools.AddTool("NoTemplate");
 				}
-				int num4 = 0;
-				enumerator = arrayList.GetEnumerator();
+				int tplIndex = 0;
+				enumerator = matchingTemplates.GetEnumerator();
 				try
 				{
 					while (enumerator.MoveNext())
 					{
 						tplItem = (TplItem)enumerator.Current;
-						if (num2 < num)
+						if (menuCount < maxMenuTemplates)
 						{
-							string key = "Tpl" + num4;
+							string key = "Tpl" + tplIndex;
 							ButtonTool tool;
 							if (this.BarMgr.Tools.Exists(key))
 							{
@@ -934,9 +911,9 @@ namespace TreNotes
 							tool.SharedProps.Caption = tplItem.TemplateName;
 							tool.SharedProps.Tag = tplItem;
 							popupMenuTool.Tools.AddTool(key);
-							num2++;
+							menuCount++;
 						}
-						num4++;
+						tplIndex++;
 					}
 				}
 				finally
@@ -947,14 +924,14 @@ namespace TreNotes
 						disposable2.Dispose();
 					}
 				}
-				if (arrayList.Count > num)
+				if (matchingTemplates.Count > maxMenuTemplates)
 				{
 					popupMenuTool.Tools.AddTool("More");
 					this.BarMgr.Tools["More"].SharedProps.Enabled = true;
 					popupMenuTool.Tools["More"].InstanceProps.IsFirstInGroup = true;
 					// Selects the first template that did not fit on the menu, index 20, so the
 					// More list opens on it.
-					this.TplList.Items[num].Selected = true;
+					this.TplList.Items[maxMenuTemplates].Selected = true;
 				}
 			}
 			else
@@ -962,7 +939,7 @@ namespace TreNotes
 				popupMenuTool.Tools.AddTool("NoTemplate");
 			}
 			// The button is enabled only when at least one matching template exists.
-			if (arrayList.Count > 0)
+			if (matchingTemplates.Count > 0)
 			{
 				this.ApplyTplBtn.Enabled = true;
 			}
@@ -1030,12 +1007,10 @@ namespace TreNotes
 			// The list index differs from the stored icon number; ExtraData holds the icon number
 			// that DlgInit looks up with FindIcon.
 			this.ItemEdit.Icon = (short)this.FavIconList.Items[this.FavIconList.SelectedIndex].ExtraData;
-			Color colourFromDisplay = StdColours.GetColourFromDisplay(this.ColourBox.Colour);
-			this.ItemEdit.TextColour = colourFromDisplay;
+			this.ItemEdit.TextColour = StdColours.GetColourFromDisplay(this.ColourBox.Colour);
 			if (this.TaskDateBox.Checked)
 			{
-				DateTime value = this.TaskDateBox.Value;
-				this.ItemEdit.DueDate = value;
+				this.ItemEdit.DueDate = this.TaskDateBox.Value;
 			}
 			else
 			{
@@ -1051,9 +1026,7 @@ namespace TreNotes
 			// the old time on the item.
 			if (this.ItemEdit.ReminderSet)
 			{
-				DateTime dateTime = Convert.ToDateTime(this.RemindTimeBox.Value);
-				DateTime value2 = this.RemindDateBox.Value;
-				this.ItemEdit.SetReminderTime(value2, dateTime);
+				this.ItemEdit.SetReminderTime(this.RemindDateBox.Value, Convert.ToDateTime(this.RemindTimeBox.Value));
 			}
 			// DialogResult is set here because OKBtn has no DialogResult of its own, so validation
 			// can keep the form open.
@@ -1063,21 +1036,21 @@ namespace TreNotes
 
 		private void ItemForm_Load(object sender, EventArgs e)
 		{
-			string text = null;
-			string str = null;
+			string shortDate = null;
+			string shortTime = null;
 			IEnumerator enumerator = null;
 			// Clears any name error left from an earlier showing of the same form.
 			this.ErrSvc.SetError(this.NameBox, string.Empty);
 			this.NameBox.Items.Clear();
-			text = DateTime.Now.ToShortDateString();
+			shortDate = DateTime.Now.ToShortDateString();
 			// The name list is offered date and time strings of the moment the dialog opens;
 			// DlgInit then adds the item's own name.
-			this.NameBox.Items.Add(text);
-			str = DateTime.Now.ToShortTimeString();
-			this.NameBox.Items.Add(str);
+			this.NameBox.Items.Add(shortDate);
+			shortTime = DateTime.Now.ToShortTimeString();
+			this.NameBox.Items.Add(shortTime);
 			this.NameBox.Items.Add(DateTime.Now.ToLongDateString());
-			this.NameBox.Items.Add(text + " " + str);
-			this.NameBox.MaxLength = 128;
+			this.NameBox.Items.Add(shortDate + " " + shortTime);
+			this.NameBox.MaxLength = BasicItem.MaxNameLen;
 			this.CateBox.BeginUpdate();
 			this.CateBox.Items.Clear();
 			enumerator = this.AppData.CurFile.GetCategoryEnumerator();
@@ -1107,48 +1080,39 @@ namespace TreNotes
 
 		private void IconUpBox_Click(object sender, EventArgs e)
 		{
-			int num = this.FavIconList.SelectedIndex;
+			int index = this.FavIconList.SelectedIndex;
 			// Moving up from the first icon wraps to the last; IconDownBox_Click wraps the other
 			// way.
-			if (num == 0)
+			if (index == 0)
 			{
-				num = this.FavIconList.Items.Count - 1;
+				index = this.FavIconList.Items.Count - 1;
 			}
 			else
 			{
-				num--;
+				index--;
 			}
-			this.FavIconList.SelectedIndex = num;
+			this.FavIconList.SelectedIndex = index;
 		}
 
 		private void IconDownBox_Click(object sender, EventArgs e)
 		{
-			int num = this.FavIconList.SelectedIndex;
-			if (num == this.FavIconList.Items.Count - 1)
+			int index = this.FavIconList.SelectedIndex;
+			if (index == this.FavIconList.Items.Count - 1)
 			{
-				num = 0;
+				index = 0;
 			}
 			else
 			{
-				num++;
+				index++;
 			}
-			this.FavIconList.SelectedIndex = num;
+			this.FavIconList.SelectedIndex = index;
 		}
 
 		private void TypeBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool enabled;
 			// The percentage is editable only when the status is not a check box and is not
 			// updated automatically.
-			if (this.TypeBox.SelectedIndex != 1 && !this.AutoBox.Checked)
-			{
-				enabled = true;
-			}
-			else
-			{
-				enabled = false;
-			}
-			this.PercentBox.Enabled = enabled;
+			this.PercentBox.Enabled = this.TypeBox.SelectedIndex != (int)StatusDisplayType.CheckBox && !this.AutoBox.Checked;
 		}
 
 		private void AutoBox_CheckedChanged(object sender, EventArgs e)
@@ -1163,7 +1127,7 @@ namespace TreNotes
 			{
 				this.DoneBox.Enabled = true;
 			}
-			if (!this.AutoBox.Checked && this.TypeBox.SelectedIndex != 1)
+			if (!this.AutoBox.Checked && this.TypeBox.SelectedIndex != (int)StatusDisplayType.CheckBox)
 			{
 				this.PercentBox.Enabled = true;
 			}
@@ -1175,18 +1139,18 @@ namespace TreNotes
 
 		private void DoneBox_CheckedChanged(object sender, EventArgs e)
 		{
-			int num;
+			int percent;
 			if (this.DoneBox.Checked)
 			{
-				num = 100;
+				percent = 100;
 			}
 			else
 			{
-				num = 0;
+				percent = 0;
 			}
 			// A percentage that already agrees with the box, such as 50 typed over 100, is kept.
 			if (this.DoneBox.Checked != (Convert.ToInt32(this.PercentBox.Value) == 100))
-				this.PercentBox.Value = num;
+				this.PercentBox.Value = percent;
 		}
 
 		private void ApplyTplBtn_Click(object sender, EventArgs e)
@@ -1222,11 +1186,11 @@ namespace TreNotes
 		private void RemindTimeBox_BeforeEditorButtonDropDown(object sender, BeforeEditorButtonDropDownEventArgs e)
 		{
 			DateTime dateTime = Convert.ToDateTime(this.RemindTimeBox.Value);
-			int num = dateTime.Hour * 60 + dateTime.Minute;
+			int minutes = dateTime.Hour * 60 + dateTime.Minute;
 			// Maps the current time to its half-hour slot, e.g. 14:45 gives 885 minutes, and 885 /
 			// 30 = 29, the 14:30 entry. The result is always 0 to 47, matching the 48 items built
 			// in InitCtrls.
-			this.TimeList.SelectedIndex = num / 30;
+			this.TimeList.SelectedIndex = minutes / 30;
 		}
 
 		private void IconContainer_Opened(object sender, EventArgs e)
@@ -1239,8 +1203,7 @@ namespace TreNotes
 			// The list holds 48 half-hour slots from midnight, so the text parses back as a time
 			// of day; only the time part of the parsed value matters to a time editor masked as
 			// hours and minutes.
-			DateTime dateTime = DateTime.Parse(Convert.ToString(this.TimeList.Items[this.TimeList.SelectedIndex]));
-			this.RemindTimeBox.Value = dateTime;
+			this.RemindTimeBox.Value = DateTime.Parse(Convert.ToString(this.TimeList.Items[this.TimeList.SelectedIndex]));
 			this.TimeList.Visible = false;
 			this.RemindTimeBox.Focus();
 		}
@@ -1274,8 +1237,7 @@ namespace TreNotes
 			// starts from the due date.
 			if (!this.ReminderBox.Checked)
 			{
-				DateTime value = this.TaskDateBox.Value;
-				this.RemindDateBox.Value = value;
+				this.RemindDateBox.Value = this.TaskDateBox.Value;
 			}
 		}
 
@@ -1296,10 +1258,8 @@ namespace TreNotes
 				this.ItemEdit.Category = this.OriginalItem.Category;
 				this.ItemEdit.TaskTime = this.OriginalItem.TaskTime;
 				this.ItemEdit.TimeType = this.OriginalItem.TimeType;
-				Color textColour = this.OriginalItem.TextColour;
-				this.ItemEdit.TextColour = textColour;
-				DateTime dueDate = this.OriginalItem.DueDate;
-				this.ItemEdit.DueDate = dueDate;
+				this.ItemEdit.TextColour = this.OriginalItem.TextColour;
+				this.ItemEdit.DueDate = this.OriginalItem.DueDate;
 				this.ItemEdit.Progress = this.OriginalItem.Progress;
 				this.ItemEdit.StatusType = this.OriginalItem.StatusType;
 				this.ItemEdit.Priority = this.OriginalItem.Priority;

@@ -30,8 +30,7 @@ namespace TreNotes
 			}
 			get
 			{
-				LinkTypes Result = mType;
-				return Result;
+				return mType;
 			}
 		}
 
@@ -43,8 +42,7 @@ namespace TreNotes
 			}
 			get
 			{
-				String Result = mName;
-				return Result;
+				return mName;
 			}
 		}
 
@@ -92,8 +90,7 @@ namespace TreNotes
 			}
 			get
 			{
-				String Result = mLink;
-				return Result;
+				return mLink;
 			}
 		}
 
@@ -110,8 +107,7 @@ namespace TreNotes
 			}
 			get
 			{
-				BasicItem Result = mItemLink;
-				return Result;
+				return mItemLink;
 			}
 		}
 

@@ -285,7 +285,7 @@ namespace TreNotes {
 
         void BeforeToolsMenu() {
             ((StateButtonTool)BarMgr.Tools["TopMost"]).Checked = TopMost;
-            ((StateButtonTool)BarMgr.Tools["Transparent"]).Checked = Opacity < 1 ? true : false;
+            ((StateButtonTool)BarMgr.Tools["Transparent"]).Checked = Opacity < 1;
         }
 
         void SetListStyle() {
@@ -424,7 +424,7 @@ namespace TreNotes {
 
                         // The same flag guards programmatic tool changes here.
                         bNoToolClick = true;
-                        BarMgr.Tools["SaveFile"].SharedProps.Enabled = CurFile.ReadOnly ? false : true;
+                        BarMgr.Tools["SaveFile"].SharedProps.Enabled = !CurFile.ReadOnly;
                         bNoToolClick = false;
 
                         switch (CurFile.NoteType) {

@@ -30,16 +30,14 @@ internal partial class MainForm
 // 検査：ItemMenu更新
 private void BeforeItemContextMenu()
 {
-UltraTreeNode s;
-BasicItem g = null;
-StdItem e = null;
-string[] x;
-byte b;
-byte by;
-// A selected node whose Tag is a BasicItem is required; neither s nor g is checked.
-s = hMainTree.GetSelectedNode();
-g =(BasicItem)s.Tag;
-switch(g.Type)
+UltraTreeNode hSelect;
+BasicItem gItem = null;
+StdItem hItem = null;
+string[] StatusKeys;
+// A selected node whose Tag is a BasicItem is required; neither hSelect nor gItem is checked.
+hSelect = hMainTree.GetSelectedNode();
+gItem =(BasicItem)hSelect.Tag;
+switch(gItem.Type)
 	{
 case ItemType.ItemFolder:
 	ResetItemMenu(false);
@@ -59,34 +57,29 @@ case ItemType.ItemFolder:
 		// numbering.
 		BarMgr.Tools["Ascending"].SharedProps.Enabled = true;
 		BarMgr.Tools["Descending"].SharedProps.Enabled = true;
-		((StateButtonTool)BarMgr.Tools[Configs.Orders[(int)CurFile.OtherSort]]).InitializeChecked(true);
-		string h2;
+		((StateButtonTool)BarMgr.Tools[Configs.Orders[CurFile.OtherSort]]).InitializeChecked(true);
+		string SortDirKey;
 		if(CurFile.OtherSortAsc)
-			h2 = "Ascending";
+			SortDirKey = "Ascending";
 		else
-			h2 = "Descending";
-		((StateButtonTool)BarMgr.Tools[h2]).InitializeChecked(true);
+			SortDirKey = "Descending";
+		((StateButtonTool)BarMgr.Tools[SortDirKey]).InitializeChecked(true);
 		}
 	break;
 case ItemType.Standard:
-	e =(StdItem)s.Tag;
+	hItem =(StdItem)hSelect.Tag;
 	// Priority is 1-based: priority 1 selects combo index 0.
 	ResetItemMenu(true);
-	((ComboBoxTool)BarMgr.Tools["Priority"]).SelectedIndex = e.Priority - 1;
-	Color c = StdColours.GetColourForDisplay(e.TextColour);
-	((PopupColorPickerTool)BarMgr.Tools["Colour"]).SelectedColor = c;
-	((StateButtonTool)BarMgr.Tools["SetShowIcon"]).InitializeChecked(e.ShowIcon);
-	((StateButtonTool)BarMgr.Tools["SetItalic"]).InitializeChecked(e.Italic);
-	((StateButtonTool)BarMgr.Tools["SetBold"]).InitializeChecked(e.Bold);
+	((ComboBoxTool)BarMgr.Tools["Priority"]).SelectedIndex = hItem.Priority - 1;
+	((PopupColorPickerTool)BarMgr.Tools["Colour"]).SelectedColor = StdColours.GetColourForDisplay(hItem.TextColour);
+	((StateButtonTool)BarMgr.Tools["SetShowIcon"]).InitializeChecked(hItem.ShowIcon);
+	((StateButtonTool)BarMgr.Tools["SetItalic"]).InitializeChecked(hItem.Italic);
+	((StateButtonTool)BarMgr.Tools["SetBold"]).InitializeChecked(hItem.Bold);
 	// Array order must match StatusType's values 0 to 2.
-	x = new string[3] {"StatNone", "StatCheckbox", "StatProgress"};
-	((StateButtonTool)BarMgr.Tools[x[(int)e.StatusType]]).InitializeChecked(true);
+	StatusKeys = new string[3] {"StatNone", "StatCheckbox", "StatProgress"};
+	((StateButtonTool)BarMgr.Tools[StatusKeys[(int)hItem.StatusType]]).InitializeChecked(true);
 // Display List[AttrListEx] option is disabled if the Parent Count is zero.
-	if(e.Count > 0)
-		b = 1;
-	else
-		b = 0;
-	BarMgr.Tools["ApplyAttr"].SharedProps.Enabled = (b != 0);
+	BarMgr.Tools["ApplyAttr"].SharedProps.Enabled = hItem.Count > 0;
 // True view mode only
 	if(CurFile.View != ViewType.DefaultView)
 		{
@@ -103,8 +96,7 @@ case ItemType.Standard:
 	DockablePaneBase p = DockMgr.PaneFromKey("ViewNote");
 	if(p != null)
 		{
-		by = (p.Closed ? (byte)0 : (byte)1);
-		BarMgr.Tools["ImportNote"].SharedProps.Enabled = (by != 0);
+		BarMgr.Tools["ImportNote"].SharedProps.Enabled = !p.Closed;
 		}
 	break;
 case ItemType.ViewFolder:
@@ -120,24 +112,20 @@ if(CurFile.View == ViewType.DefaultView)
 	// node.
 	bool bHasClipItem = ClipItem != null;
 	if(bHasClipItem)
-		bHasClipItem = ClipItem.CanPaste(s);
+		bHasClipItem = ClipItem.CanPaste(hSelect);
 // Paste option is enabled only when the clipboard item can be pasted here.
 	BarMgr.Tools["ItemPaste"].SharedProps.Enabled = bHasClipItem;
 // Sorting option is disabled when there is no items under the item selected.
-	if(g.Count > 0)
-		by = 1;
-	else
-		by = 0;
-	BarMgr.Tools["OrderBy"].SharedProps.Enabled = (by != 0);
+	BarMgr.Tools["OrderBy"].SharedProps.Enabled = gItem.Count > 0;
 // Display selected order.
-	((StateButtonTool)BarMgr.Tools[Configs.Orders[(int)g.SortKey]]).InitializeChecked(true);
-	string xy;
-	if(g.Ascending)
-		xy = "Ascending";
+	((StateButtonTool)BarMgr.Tools[Configs.Orders[gItem.SortKey]]).InitializeChecked(true);
+	string SortDirKey;
+	if(gItem.Ascending)
+		SortDirKey = "Ascending";
 	else
-		xy = "Descending";
-	((StateButtonTool)BarMgr.Tools[xy]).InitializeChecked(true);
-	if(g.SortKey == (short)SortType.SortManual)
+		SortDirKey = "Descending";
+	((StateButtonTool)BarMgr.Tools[SortDirKey]).InitializeChecked(true);
+	if(gItem.SortKey == SortType.SortManual)
 		{
 // Manual sort: disable direction.
 		BarMgr.Tools["Ascending"].SharedProps.Enabled = false;
@@ -178,10 +166,10 @@ BarMgr.Tools["ExportNote"].SharedProps.Enabled = bSet;
 // View menu
 private void BeforeViewMenu()
 {
-string[] x;
+string[] ViewKeys;
 // Order must match ViewType's values.
-x = new string[4] {"ViewDefault", "ViewCategory", "ViewDue", "ViewPriority"};
-((StateButtonTool)BarMgr.Tools[x[(int)CurFile.View]]).InitializeChecked(true);
+ViewKeys = new string[4] {"ViewDefault", "ViewCategory", "ViewDue", "ViewPriority"};
+((StateButtonTool)BarMgr.Tools[ViewKeys[(int)CurFile.View]]).InitializeChecked(true);
 ((StateButtonTool)BarMgr.Tools["HideDone"]).InitializeChecked(CurFile.HideCompleted);
 ((StateButtonTool)BarMgr.Tools["HideNoStat"]).InitializeChecked(CurFile.HideNoStatus);
 ((StateButtonTool)BarMgr.Tools["HideCheck"]).InitializeChecked(CurFile.HideCheckBox);
@@ -191,10 +179,7 @@ x = new string[4] {"ViewDefault", "ViewCategory", "ViewDue", "ViewPriority"};
 ((StateButtonTool)BarMgr.Tools["ShowStatistics"]).InitializeChecked(CurFile.ShowStat);
 ((StateButtonTool)BarMgr.Tools["ReadOnlyNotes"]).InitializeChecked(CurFile.ReadOnlyNotes);
 //
-byte x1 = 0;
-if(AppData.CurFile.View == ViewType.DefaultView)
-	x1 = 1;
-BarMgr.Tools["ShowStatistics"].SharedProps.Enabled = (x1 != 0);
+BarMgr.Tools["ShowStatistics"].SharedProps.Enabled = AppData.CurFile.View == ViewType.DefaultView;
 }
 //
 // 機能：ItemMenu非表示項目更新
@@ -205,7 +190,7 @@ bool bAllow = false;
 bool bNoRoot;	// ルートにててない
 UltraTreeNode hParent = null;	// 親
 StdItem hItem;
-BasicItem gItem =(BasicItem)null;
+BasicItem gItem = null;
 // bNoToolClick stays true for the whole menu refresh and is cleared after it, so both calls,
 // including their checked-state and Priority changes, must stay inside this pair.
 bNoToolClick = true;
@@ -220,17 +205,12 @@ if(MainTree.SelectedNodes.Count > 0 && !bAllow)
 	bNoRoot = false;
 	if(hSelect.Tag != null)
 		bNoRoot = (hSelect.Tag.GetType() == typeof(StdItem));
-	byte bNoRoot2;
-	if(bNoRoot == false)
-		bNoRoot2 = 0;
-	else
-		bNoRoot2 = 1;
 // リンクメニュー更新
-	BarMgr.Tools["FileLink"].SharedProps.Enabled = (bNoRoot2 != 0);
-	BarMgr.Tools["UrlLink"].SharedProps.Enabled = (bNoRoot2 != 0);
-	BarMgr.Tools["EmailLink"].SharedProps.Enabled = (bNoRoot2 != 0);
-	BarMgr.Tools["ItemLink"].SharedProps.Enabled = (bNoRoot2 != 0);
-	BarMgr.Tools["PhoneLink"].SharedProps.Enabled = (bNoRoot2 != 0);
+	BarMgr.Tools["FileLink"].SharedProps.Enabled = bNoRoot;
+	BarMgr.Tools["UrlLink"].SharedProps.Enabled = bNoRoot;
+	BarMgr.Tools["EmailLink"].SharedProps.Enabled = bNoRoot;
+	BarMgr.Tools["ItemLink"].SharedProps.Enabled = bNoRoot;
+	BarMgr.Tools["PhoneLink"].SharedProps.Enabled = bNoRoot;
 // （選択アイテムの必要かどうか検査は上より下のほうが早いが、
 // 選択アイテムが不必要な時は下で検査しないといけない）
 // 同胞がいない場合上下操作不可能
@@ -239,61 +219,31 @@ if(MainTree.SelectedNodes.Count > 0 && !bAllow)
 		{
 		hItem =(StdItem)hSelect.Tag;
 // 取りあえず親を取り出す。
-		gItem =(BasicItem)hItem.Parent;
+		gItem = hItem.Parent;
 		// A StdItem node always has a parent node here. An only child is both first and last, so
 		// MoveUp and MoveDown are both disabled.
 		hParent = hSelect.Parent;
 // 先頭と最後か探し出す。
-		bool f = (object.ReferenceEquals(hParent.Nodes[0], hSelect));
+		bool bFirst = (object.ReferenceEquals(hParent.Nodes[0], hSelect));
 		bool bLast = (object.ReferenceEquals(hParent.Nodes[hParent.Nodes.Count - 1], hSelect));
-		if(gItem.SortKey == (short)SortType.SortManual)
+		if(gItem.SortKey == SortType.SortManual)
 			{
-			byte fd;
-			if(!f)
-				fd = 1;
-			else
-				fd = 0;
-			BarMgr.Tools["MoveUp"].SharedProps.Enabled = (fd != 0);
-			byte fd2;
-			if(!bLast)
-				fd2 = 1;
-			else
-				fd2 = 0;
-			BarMgr.Tools["MoveDown"].SharedProps.Enabled = (fd2 != 0);
+			BarMgr.Tools["MoveUp"].SharedProps.Enabled = !bFirst;
+			BarMgr.Tools["MoveDown"].SharedProps.Enabled = !bLast;
 			// Level 1 items have no level above to move to.
-			byte xs;
-			if(hItem.Level != 1)
-				xs = 1;
-			else
-				xs = 0;
-			BarMgr.Tools["UpLevel"].SharedProps.Enabled = (xs != 0);
+			BarMgr.Tools["UpLevel"].SharedProps.Enabled = hItem.Level != 1;
 			// DownLevel needs a previous sibling to become the new parent, so the first child
 			// cannot move down.
-			byte bLast2;
-			if(!f)
-				bLast2 = 1;
-			else
-				bLast2 = 0;
 // 先頭以外はOK
-			BarMgr.Tools["DownLevel"].SharedProps.Enabled = (bLast2 != 0);
+			BarMgr.Tools["DownLevel"].SharedProps.Enabled = !bFirst;
 			}
 		else
 			{
 			BarMgr.Tools["MoveUp"].SharedProps.Enabled = false;
 			BarMgr.Tools["MoveDown"].SharedProps.Enabled = false;
-			byte de;
-			if(hItem.Level != 1)
-				de = 1;
-			else
-				de = 0;
-			BarMgr.Tools["UpLevel"].SharedProps.Enabled = (de != 0);
-			byte f2;
-			if(!f)
-				f2 = 1;
-			else
-				f2 = 0;
+			BarMgr.Tools["UpLevel"].SharedProps.Enabled = hItem.Level != 1;
 // 先頭以外はOK
-			BarMgr.Tools["DownLevel"].SharedProps.Enabled = (f2 != 0);
+			BarMgr.Tools["DownLevel"].SharedProps.Enabled = !bFirst;
 			}
 		}
 	else
@@ -311,36 +261,34 @@ if(bAllow)
 	}
 }
 
-private void DisplayWindowTitle(string Name)
+private void DisplayWindowTitle(string Filename)
 {
 object[] args;
 AppRes res = null;
 StringBuilder st = null;
-res = null;
-args = null;
 st = new StringBuilder();
 res = new AppRes();
 args = new object[4];
-string s;
-if(Name == null)
-	s = res.GetString("Untitled");
+string strName;
+if(Filename == null)
+	strName = res.GetString("Untitled");
 else
-	s = Name;
-args[0] = s;
-string t;
+	strName = Filename;
+args[0] = strName;
+string strModified;
 if(CurFile.Modified)
-	t = "*";
+	strModified = "*";
 else
-	t = string.Empty;
-args[1] = t;
-string s2;
+	strModified = string.Empty;
+args[1] = strModified;
+string strReadOnly;
 if(CurFile.ReadOnly)
-	s2 = res.GetString("ReadOnly");
+	strReadOnly = res.GetString("ReadOnly");
 else
-	s2 = string.Empty;
-args[2] = s2;
+	strReadOnly = string.Empty;
+args[2] = strReadOnly;
 args[3] = Application.SafeTopLevelCaptionFormat;
-// Name "plan", modified and writable gives "plan* - " followed by
+// Filename "plan", modified and writable gives "plan* - " followed by
 // Application.SafeTopLevelCaptionFormat as plain text.
 st.AppendFormat("{0}{1}{2} - {3}", args);
 Text = st.ToString();
@@ -350,8 +298,6 @@ private void AddToRecentList(string Filename)
 {
 ListTool recentMenu = null;
 int index;
-StringBuilder st2 = null;
-ListToolItem item = null;
 bNoToolClick = true;
 recentMenu =(ListTool)BarMgr.Tools["RecentList"];
 // Keys are full file names. An existing entry is moved to the top rather than added twice.
@@ -368,12 +314,9 @@ recentMenu.ListToolItems.Insert(0, Filename, "&0  " + Filename, false);
 // Every label is renumbered from 1, replacing the "&0" given above. With "b" added to "a", the
 // labels become "&1  b" and "&2  a".
 index = 1;
-foreach(ListToolItem item_loopVariable in recentMenu.ListToolItems)
+foreach(ListToolItem item in recentMenu.ListToolItems)
 	{
-	item = item_loopVariable;
-	st2 = new StringBuilder();
-	st2.AppendFormat("&{0}  {1}", index, item.Key);
-	item.Text = st2.ToString();
+	item.Text = string.Format("&{0}  {1}", index, item.Key);
 	index = index + 1;
 	}
 bNoToolClick = false;
@@ -381,41 +324,39 @@ bNoToolClick = false;
 
 private void SaveToolbarLayout()
 {
-string fn = null;
-string sa;
-string sa2;
+string strFolder = null;
+string strLayoutFile;
+string strExtraFile;
 ListTool recentMenu = null;
-ListToolItem item = null;
 System.IO.FileStream fs = null;
 StreamWriter sw = null;
 // The folder is created before either file is written.
-fn = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)
+strFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)
 + @"\TreNotes";
-DirectoryInfo di = new DirectoryInfo(fn);
+DirectoryInfo di = new DirectoryInfo(strFolder);
 if(di.Exists == false)
 	di.Create();
-sa = fn + @"\ToolbarLayout.dat";
+strLayoutFile = strFolder + @"\ToolbarLayout.dat";
 try
 	{
 	// A failed layout save is ignored so the recent list is still written.
-	BarMgr.SaveAsBinary(sa, true);
+	BarMgr.SaveAsBinary(strLayoutFile, true);
 	}
 catch(System.Exception)
 	{
 	}
 // ----------
-sa2 = fn + @"\ToolExtra.dat";
+strExtraFile = strFolder + @"\ToolExtra.dat";
 recentMenu = (ListTool )(BarMgr.Tools["RecentList"]);
 try
 	{
 	// Create truncates the old file. One key per line in UTF-16, which LoadToolbarLayout must read
 	// with the same encoding.
-	fs = new System.IO.FileStream(sa2, System.IO.FileMode.Create,
+	fs = new System.IO.FileStream(strExtraFile, System.IO.FileMode.Create,
 		System.IO.FileAccess.Write, System.IO.FileShare.None);
 	sw = new StreamWriter(fs, new System.Text.UnicodeEncoding());
-	foreach(ListToolItem item_loopVariable in recentMenu.ListToolItems)
+	foreach(ListToolItem item in recentMenu.ListToolItems)
 		{
-		item = item_loopVariable;
 		sw.WriteLine(item.Key);
 		}
 	}
@@ -432,30 +373,30 @@ finally
 
 private bool LoadToolbarLayout()
 {
-bool loadToolbarLayout;
-string fn = null;
-string fn2;
+bool bLoaded;
+string strFolder = null;
+string strFile;
 System.IO.FileStream fs = null;
 string LineS = null;
 StreamReader sr = null;
 int i;
 ListTool recentMenu = null;
-fn = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)
+strFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)
 + @"\TreNotes";
-fn2 = fn + @"\ToolbarLayout.dat";
+strFile = strFolder + @"\ToolbarLayout.dat";
 // True only when a layout was loaded, from the user file or the default file. An IOException
 // leaves the current layout and returns false.
-loadToolbarLayout = false;
+bLoaded = false;
 // 保存ファイルがある場合
-if(System.IO.File.Exists(fn2) == true)
+if(System.IO.File.Exists(strFile) == true)
 	{
 	try
 		{
 	// レイアウトの読み込み
-		BarMgr.LoadFromBinary(fn2);
+		BarMgr.LoadFromBinary(strFile);
 		// The Format toolbar is hidden after every load, whatever the saved layout says.
 		BarMgr.Toolbars["Format"].Visible = false;
-		loadToolbarLayout = true;
+		bLoaded = true;
 		}
 	catch(System.IO.IOException)
 		{
@@ -465,21 +406,21 @@ if(System.IO.File.Exists(fn2) == true)
 		{
 		// Any other failure falls back to DefaultToolbar.dat beside the executable. An exception
 		// from this load is not caught.
-		fn2 = Path.Combine(Application.StartupPath, "DefaultToolbar.dat");
-		BarMgr.LoadFromBinary(fn2);
+		strFile = Path.Combine(Application.StartupPath, "DefaultToolbar.dat");
+		BarMgr.LoadFromBinary(strFile);
 		BarMgr.Toolbars["Format"].Visible = false;
-		loadToolbarLayout = true;
+		bLoaded = true;
 		}
 	}
 // ----------
-fn2 = fn + @"\ToolExtra.dat";
+strFile = strFolder + @"\ToolExtra.dat";
 recentMenu =(ListTool)BarMgr.Tools["RecentList"];
 // Cleared first so loaded entries are not added twice. OpenOrCreate makes a missing file empty,
 // giving an empty list.
 recentMenu.ListToolItems.Clear();
 try
 	{
-	fs = new System.IO.FileStream(fn2, System.IO.FileMode.OpenOrCreate,
+	fs = new System.IO.FileStream(strFile, System.IO.FileMode.OpenOrCreate,
 		System.IO.FileAccess.Read, System.IO.FileShare.None);
 	sr = new StreamReader(fs, new System.Text.UnicodeEncoding());
 	i = 0;
@@ -502,20 +443,16 @@ finally
 	if(sr != null)
 		sr.Close();
 	}
-return loadToolbarLayout;
+return bLoaded;
 }
 
 // 機能：ツールメニュー処理
 private void OnToolsMenu(string Key)
 {
 Thread thOptionUpdate = null;
-byte temp;
 ApplyAttrExForm dlgApplyAttrEx = null;
 TemplatesForm dlgTemplates = null;
 OptionForm dlgOption = null;
-thOptionUpdate = null;
-dlgTemplates = null;
-dlgApplyAttrEx = null;
 if(string.CompareOrdinal(Key, "Options") == 0)
 	{
 	SaveNote();
@@ -569,11 +506,7 @@ else if(string.CompareOrdinal(Key, "ApplyAttrEx") == 0)
 	}
 else if(string.CompareOrdinal(Key, "TopMost") == 0)
 	{
-	if(TopMost == false)
-		temp = 1;
-	else
-		temp = 0;
-	TopMost =(temp != 0);
+	TopMost = !TopMost;
 	}
 else if(string.CompareOrdinal(Key, "Transparent") == 0)
 	{
@@ -586,7 +519,7 @@ else if(string.CompareOrdinal(Key, "Transparent") == 0)
 		{
 		// Transparency is a percentage: 80 gives Opacity 0.8. The flag flips with the opacity so
 		// the next click reverses it.
-		Opacity = (double)(AppData.AppConf.Transparency) / 100.0;
+		Opacity = AppData.AppConf.Transparency / 100.0;
 		AppData.AppConf.AppTransparent = true;
 		}
 	}
@@ -614,19 +547,19 @@ else if(string.CompareOrdinal(Key, "FindFiles") == 0)
 private void OnOrderMenu(string Key)
 {
 if(string.CompareOrdinal(Key, "OrderName") == 0)
-	SetSortKey((int)SortType.SortName);
+	SetSortKey(SortType.SortName);
 else if(string.CompareOrdinal(Key, "OrderPriority") == 0)
-	SetSortKey((int)SortType.SortPriority);
+	SetSortKey(SortType.SortPriority);
 else if(string.CompareOrdinal(Key, "OrderCategory") == 0)
-	SetSortKey((int)SortType.SortCategory);
+	SetSortKey(SortType.SortCategory);
 else if(string.CompareOrdinal(Key, "OrderPercent") == 0)
-	SetSortKey((int)SortType.SortProgress);
+	SetSortKey(SortType.SortProgress);
 else if(string.CompareOrdinal(Key, "OrderDue") == 0)
-	SetSortKey((int)SortType.SortDueDate);
+	SetSortKey(SortType.SortDueDate);
 else if(string.CompareOrdinal(Key, "OrderCreation") == 0)
-	SetSortKey((int)SortType.SortCreatedDate);
+	SetSortKey(SortType.SortCreatedDate);
 else if(string.CompareOrdinal(Key, "OrderManual") == 0)
-	SetSortKey((int)SortType.SortManual);
+	SetSortKey(SortType.SortManual);
 else if(string.CompareOrdinal(Key, "Ascending") == 0)
 	SetSortDir(true);
 else if(string.CompareOrdinal(Key, "Descending") == 0)
@@ -636,12 +569,10 @@ else if(string.CompareOrdinal(Key, "Descending") == 0)
 // 機能：並び順キー切り替え
 private void SetSortKey(int AType)
 {
-BasicItem g = null;
+BasicItem gItem = null;
 UltraTreeNode hSlct = null;
-ViewDisplay s = null;
-ItemMgr hItem = null;
-s = null;
-hItem = null;
+ViewDisplay vd = null;
+ItemMgr hItemMgr = null;
 // Focus picks the target: in All view the main tree sorts the selected item's children, and
 // otherwise the key becomes the file-wide OtherSort.
 if(MainTree.Focused)
@@ -649,27 +580,27 @@ if(MainTree.Focused)
 	if(CurFile.View == ViewType.DefaultView)
 		{
 		hSlct = hMainTree.GetSelectedNode();
-		g = (BasicItem)hSlct.Tag;
+		gItem = (BasicItem)hSlct.Tag;
 		// Manual only stores the key, marks the file changed and returns, leaving the current
 		// child order.
-		g.SortKey = (short)AType;
+		gItem.SortKey = (short)AType;
 		CurFile.Modified = true;
 // 手動は無ソート
-		if(AType == (int)SortType.SortManual)
+		if(AType == SortType.SortManual)
 			return;
 // 子の並びを変えて・・・
-		g.SortChildren(new ItemComparer(g.SortKey, g.Ascending));
+		gItem.SortChildren(new ItemComparer(gItem.SortKey, gItem.Ascending));
 // 親両方を並べ直す
-		hItem = new ItemMgr(MainTree);
+		hItemMgr = new ItemMgr(MainTree);
 		// Children are sorted in the item model first, then the tree nodes of the branch are
 		// reordered to match.
-		hItem.SortBranch(g, hSlct);
+		hItemMgr.SortBranch(gItem, hSlct);
 		}
 	else
 		{
 		CurFile.OtherSort = (short)AType;
-		s = new ViewDisplay (AppData);
-		s.ViewSortItems(MainTree);
+		vd = new ViewDisplay (AppData);
+		vd.ViewSortItems(MainTree);
 		}
 	}
 else if(AltTree.Focused)
@@ -1053,8 +984,8 @@ if(e.EscapePressed)
 // A .tnx file dropped on the window is opened.
 private void MainForm_DragOver(object sender, DragEventArgs e)
 {
-string[] f = e.Data.GetData(DataFormats.FileDrop) as string[];
-if(f != null && string.Compare(Path.GetExtension(f[0]), ".tnx", true) == 0)
+string[] Files = e.Data.GetData(DataFormats.FileDrop) as string[];
+if(Files != null && string.Compare(Path.GetExtension(Files[0]), ".tnx", true) == 0)
 	e.Effect = DragDropEffects.Copy;
 else
 	e.Effect = DragDropEffects.None;
@@ -1062,9 +993,9 @@ else
 
 private void MainForm_DragDrop(object sender, DragEventArgs e)
 {
-string[] f = (string[])e.Data.GetData(DataFormats.FileDrop);
+string[] Files = (string[])e.Data.GetData(DataFormats.FileDrop);
 if(SaveChanges())
-	LoadFile(f[0]);
+	LoadFile(Files[0]);
 }
 }
 }

@@ -274,8 +274,7 @@ namespace TreNotes
             {
                 builder1.Append(localizedRes1.GetString("DueNow"));
             }
-            string text1 = builder1.ToString();
-            return text1;
+            return builder1.ToString();
         }
 
         private void RemindForm_Load(object sender, EventArgs e)

@@ -288,8 +288,7 @@ namespace TreNotes
 		{
 			get
 			{ 
-				bool Result = mIncludeLinks;
-				return Result;
+				return mIncludeLinks;
 			}
 			set
 			{ 
@@ -305,8 +304,7 @@ namespace TreNotes
 		{
 			get
 			{ 
-				bool Result = mIncludeNotes;
-				return Result;
+				return mIncludeNotes;
 			}
 			set
 			{ 

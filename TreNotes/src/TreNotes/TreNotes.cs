@@ -171,10 +171,10 @@ namespace TreNotes
 			// With no Flags value, find ignores case and export keeps items, while the normal-font
 			// and bold bits are off. Any value that is present replaces all four defaults.
 			iFlags = Convert.ToInt32(hTreeNotes.GetValue("Flags", FindIgnoreCase | ExportNoDelete));
-			mUseNormFont = ((iFlags & UseNormalFont) == UseNormalFont) ? true : false;
-			mFindCaseInsensitive = ((iFlags & FindIgnoreCase) == FindIgnoreCase) ? true : false;
-			mNoDeleteAfterExport = ((iFlags & ExportNoDelete) == ExportNoDelete) ? true : false;
-			mBold = ((iFlags & BoldFont) == BoldFont) ? true : false;
+			mUseNormFont = (iFlags & UseNormalFont) == UseNormalFont;
+			mFindCaseInsensitive = (iFlags & FindIgnoreCase) == FindIgnoreCase;
+			mNoDeleteAfterExport = (iFlags & ExportNoDelete) == ExportNoDelete;
+			mBold = (iFlags & BoldFont) == BoldFont;
 			mFontSize = Convert.ToInt16(hTreeNotes.GetValue("FontSize", 1));
 
 			// PrgColour is removed on every load. Only ProgressColour is read and written.

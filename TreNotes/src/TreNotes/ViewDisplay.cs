@@ -27,8 +27,7 @@ namespace TreNotes
         {
             get
             {
-                DisplayModes retVal = this.mForSelection;
-                return retVal;
+                return this.mForSelection;
             }
             set
             {
