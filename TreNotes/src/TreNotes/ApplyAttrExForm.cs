@@ -72,7 +72,7 @@ namespace TreNotes
             {
                 // This relies on ItemTree_MouseDown having selected the clicked node before it
                 // showed the popup. With no selected node, index 0 throws.
-                ParentNode = (UltraTreeNode)ItemTree.SelectedNodes[0];
+                ParentNode = ItemTree.SelectedNodes[0];
                 // The selected node is set first because CheckNodes changes only the children of
                 // the node it is given.
                 ParentNode.CheckedState = CheckState.Checked;
@@ -80,19 +80,19 @@ namespace TreNotes
             }
             else if (String.Compare(Key, "SelectRecursive") == 0)
             {
-                Node = (UltraTreeNode)ItemTree.SelectedNodes[0];
+                Node = ItemTree.SelectedNodes[0];
                 Node.CheckedState = CheckState.Checked;
                 CheckNodes(Node, CheckState.Checked, true);
             }
             else if (String.Compare(Key, "DeselectBranch") == 0)
             {
-                ParentNode = (UltraTreeNode)ItemTree.SelectedNodes[0];
+                ParentNode = ItemTree.SelectedNodes[0];
                 ParentNode.CheckedState = CheckState.Unchecked;
                 CheckNodes(ParentNode, CheckState.Unchecked, false);
             }
             else if (String.Compare(Key, "DeselectRecursive") == 0)
             {
-                Node = (UltraTreeNode)ItemTree.SelectedNodes[0];
+                Node = ItemTree.SelectedNodes[0];
                 Node.CheckedState = CheckState.Unchecked;
                 CheckNodes(Node, CheckState.Unchecked, true);
             }
@@ -400,20 +400,13 @@ namespace TreNotes
         {
             int Idx;
             UltraTreeNode RootNode;
-            System.Collections.IEnumerator Nodes;
+            System.Collections.IEnumerator Categories;
             ViewDisplay Display;
             object DataValue;
-            DateTime DueDateVal;
-            System.Drawing.Color Item;
-            int FilePos;
-			System.Drawing.Color DefCol;
-            AppRes Resources = null;
 
             Display = null;
             RootNode = null;
-            Nodes = null;
-
-            Resources = new AppRes();
+            Categories = null;
 
             // Display the tree structure of this file, restricted to just items and
             // the ability to select checkboxes.
@@ -430,21 +423,20 @@ namespace TreNotes
             // Populate the priority list box.
             for (Idx = 1; Idx <= Globals.MaxPriority; Idx++)
             {
-                int i = Idx;
-				PriorityCombo.Items.Add(i.ToString());
+				PriorityCombo.Items.Add(Idx.ToString());
             }
 
             // Now the icon image list.
-            FavIconList.Items.AddRange(((System.Collections.Generic.ICollection<Evlavik.Windows.IconControls.FavIconItem>)AppData.Icons.GetFavIcons()));
+            FavIconList.Items.AddRange(AppData.Icons.GetFavIcons());
             // This gives the list the number of favourite icons, which GetFavIcons is expected to
             // place first.
             FavIconList.FavouriteEndIndex = AppData.AppConf.FavouriteIcons.Count;
 
             // Do the same for the categories.
-            Nodes = AppData.CurFile.GetCategoryEnumerator();
-            while(Nodes.MoveNext())
+            Categories = AppData.CurFile.GetCategoryEnumerator();
+            while(Categories.MoveNext())
             {
-                CategoryCombo.Items.Add(Nodes.Current);
+                CategoryCombo.Items.Add(Categories.Current);
             }
 
             // And the option sets for each binary option.
@@ -463,9 +455,8 @@ namespace TreNotes
             {
                 // Set to most optimal default.
                 PriorityCombo.SelectedIndex = 10 - 1;       // Middle of the road
-                Item = StdColours.AutoColour;
-                ColourBox.Colour = Item;
-                FavIconList.SelectedIndex = FavIconList.Items.FindIcon(826);
+                ColourBox.Colour = StdColours.AutoColour;
+                FavIconList.SelectedIndex = FavIconList.Items.FindIcon(BasicItem.DefaultIcon);
                 StatusCombo.SelectedIndex = (int)StatusDisplayType.CheckBox;
                 ShowOptions.Value = 0;
                 ItalicOptions.Value = 0;
@@ -479,13 +470,11 @@ namespace TreNotes
                 PriorityCombo.SelectedIndex = DefItem.Priority - 1;
                 if (DefItem.Category != null)
                 {
-                    FilePos = CategoryCombo.FindStringExact(DefItem.Category);
                     // FindStringExact returns -1 for a category not in the list, which leaves the
                     // combo with no selection.
-                    CategoryCombo.SelectedIndex = FilePos;
+                    CategoryCombo.SelectedIndex = CategoryCombo.FindStringExact(DefItem.Category);
                 }
-                DefCol = StdColours.GetColourForDisplay(DefItem.TextColour);
-                ColourBox.Colour = DefCol;
+                ColourBox.Colour = StdColours.GetColourForDisplay(DefItem.TextColour);
                 FavIconList.SelectedIndex = FavIconList.Items.FindIcon(DefItem.Icon);
 
                 StatusCombo.SelectedIndex = (int)DefItem.StatusType;
@@ -540,8 +529,7 @@ namespace TreNotes
                 // back when the picker is unchecked.
                 if (DefItem.DueDate != DateTime.MinValue)
                 {
-                    DueDateVal = DefItem.DueDate;
-                    DueDate.Value = DueDateVal;
+                    DueDate.Value = DefItem.DueDate;
                 }
                 else
                 {
@@ -598,9 +586,6 @@ namespace TreNotes
         /// </summary>
         private void FinishBtn_Click(object sender, System.EventArgs e)
         {
-            int PriorityIdx;
-            DateTime DueDateParam;
-            System.Drawing.Color Value;
             bool NewSetting;
             AppRes Resources = null;
 
@@ -629,8 +614,7 @@ namespace TreNotes
             if (AttrPriority.Checked)
             {
                 // This turns the index back into a priority: index 0 gives 1 and index 9 gives 10.
-                PriorityIdx = PriorityCombo.SelectedIndex + 1;
-                AttrObj.Priority = (short)PriorityIdx;
+                AttrObj.Priority = (short)(PriorityCombo.SelectedIndex + 1);
             }
 
             if (AttrCategory.Checked)
@@ -643,8 +627,7 @@ namespace TreNotes
 
             if (AttrColour.Checked)
             {
-                Value = StdColours.GetColourFromDisplay(ColourBox.Colour);
-                AttrObj.TextColour = Value;
+                AttrObj.TextColour = StdColours.GetColourFromDisplay(ColourBox.Colour);
             }
 
             if (AttrIcon.Checked)
@@ -739,8 +722,7 @@ namespace TreNotes
             {
                 if (DueDate.Checked)
                 {
-                    DueDateParam = DueDate.Value;
-                    AttrObj.DueDate = DueDateParam;
+                    AttrObj.DueDate = DueDate.Value;
                 }
                 else
                 {

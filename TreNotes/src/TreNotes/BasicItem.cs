@@ -62,24 +62,19 @@ namespace TreNotes
 				{
 					throw new InvalidOperationException();
 				}
-				object Result;
-				Result = SrcData[iIndex];
-				return Result;
+				return SrcData[iIndex];
 			}
 		}
 
 		public virtual bool MoveNext()
 		{
-			bool Result;
-
 			if (bDirty == true)
 			{
 				throw new InvalidOperationException();
 			}
 			// The non-short-circuit & always runs the increment, so iIndex stops at Count and
 			// repeated calls past the end keep returning false.
-			Result = ((iIndex < SrcData.Count) & ((++iIndex) < SrcData.Count));
-			return Result;
+			return ((iIndex < SrcData.Count) & ((++iIndex) < SrcData.Count));
 		}
 
         public virtual void Reset()
@@ -151,7 +146,7 @@ namespace TreNotes
 			mIcon = wIcon;
 			mParent = null;
 			mType = eType;
-			mSortKey = (short) SortType.SortManual;
+			mSortKey = SortType.SortManual;
 			mAscending = true;
 			mDelMark = false;
 			mLevel = 0;
@@ -170,7 +165,7 @@ namespace TreNotes
 			mIcon = wIcon;
 			mParent = null;
 			mType = eType;
-			mSortKey = (short) SortType.SortManual;
+			mSortKey = SortType.SortManual;
 			mAscending = true;
 			mDelMark = false;
 			mLevel = 0;
@@ -407,9 +402,7 @@ namespace TreNotes
 		/// </summary>
 		public virtual int CompareTo(object obj)
 		{
-			BasicItem ACompare = null;
-
-			ACompare = obj as BasicItem;
+			BasicItem ACompare = obj as BasicItem;
 			return mName.CompareTo(ACompare.mName);
 		}
 
@@ -461,9 +454,7 @@ namespace TreNotes
 
 		public void RemoveAt(int iIndex)
 		{
-			BasicItem Item = null;
-
-			Item = Children[iIndex] as BasicItem;
+			BasicItem Item = Children[iIndex] as BasicItem;
 			Item.Parent = null;
 			Children.RemoveAt(iIndex);
 			UpdateStatus();
@@ -471,8 +462,7 @@ namespace TreNotes
 
 		public string GetFullPath()
 		{
-			string strParentPath = null;
-			strParentPath = string.Empty;
+			string strParentPath;
 
 			if (Parent != null)
 			{
@@ -491,8 +481,7 @@ namespace TreNotes
 		/// </summary>
 		public string GetFullUniquePath()
 		{
-			string strParentPath= null;
-			strParentPath = string.Empty;
+			string strParentPath;
 
 			if (Parent != null)
 			{

@@ -350,7 +350,7 @@ namespace TreNotes
             LinkItem tmpLink;
             StdItem Item;
             string TmpStr;
-            StdItem tmpDelItem ; //is it deleted
+            StdItem tmpLinkedItem ;
             System.Collections.IEnumerator myEnumerator;
             System.Collections.IEnumerator myLinkEnumerator;
             string sTemp;
@@ -361,7 +361,7 @@ namespace TreNotes
             myLinkEnumerator  = null;
             TmpStr   = null;
             tmpLink   = null;
-            tmpDelItem   = null;
+            tmpLinkedItem   = null;
 
             myEnumerator = Parent.GetEnumerator ();
             appres = new AppRes() ;
@@ -389,11 +389,11 @@ namespace TreNotes
                         {
                             // Item links are written by the target's name. Links to deleted items
                             // are skipped.
-                            tmpDelItem  = (StdItem)tmpLink.ItemLink;
+                            tmpLinkedItem  = (StdItem)tmpLink.ItemLink;
 
                             //but a check that is not deleted
-                            if ( tmpDelItem.IsDeleted () == false )
-                                Writer.WriteLine (tmpDelItem.Name);
+                            if ( tmpLinkedItem.IsDeleted () == false )
+                                Writer.WriteLine (tmpLinkedItem.Name);
                         }
                         else
                         {
@@ -544,7 +544,6 @@ namespace TreNotes
         //the top level values of those nodes depend on the initial view that is been selected.
         static BasicItem GetAltParentFolder ( BasicItem Root , StdItem AItem , ViewType GrpType )
         {
-            BasicItem  Parent;
             StdItem FItem  ; //user folder item, to be created
             string ItemName;
             AppRes  ApRes =null;
@@ -561,12 +560,10 @@ namespace TreNotes
             sPriority = ApRes.GetString ("Priority") ;
             myEnumerator  = null;
 
-            // The switch tests GrpType minus one, so each label names the view one before the
-            // requested one. For example, a GrpType one above DefaultView groups by category. Any
-            // other value leaves ItemName null.
-            switch ( GrpType-1 ){
+            // Any other view, such as DefaultView, leaves ItemName null.
+            switch ( GrpType ){
                     
-                case ViewType.DefaultView:
+                case ViewType.CategoryView:
                     ItemName = AItem.Category;
                     
                     if (ItemName == null || ItemName.Length == 0 )
@@ -574,7 +571,7 @@ namespace TreNotes
                     
                     break;
                     
-                case ViewType.CategoryView:
+                case ViewType.DueDateView:
                     
                     // DateTime.MinValue stands for "no due date" and goes to the localized NoDue
                     // folder.
@@ -584,12 +581,12 @@ namespace TreNotes
                         ItemName = AItem.DueDate.ToLongDateString ();
                     break;
                     
-                case ViewType.DueDateView:
+                case ViewType.PriorityView:
                     
                     ItemName = sPriority +" "+ AItem.Priority .ToString () ;
                     break;
                     
-                case ViewType.PriorityView:
+                case ViewType.ProgressView:
                     
                     // For example, a Progress of 40 gives a folder named "40%".
                     ItemName = AItem.Progress  + "%";
@@ -614,7 +611,7 @@ namespace TreNotes
             {
                 // A new folder takes its category, due date, priority and progress from the first
                 // item placed in it.
-                FItem  = new StdItem ((short)0 , ItemName );
+                FItem  = new StdItem (0 , ItemName );
                 Root.Add ( FItem   ) ;
                 
                 FItem.Category =  AItem.Category ;
@@ -623,9 +620,7 @@ namespace TreNotes
                 FItem.Progress =  AItem.Progress;
             }
 
-            Parent = (BasicItem) FItem;
-
-            return Parent;
+            return FItem;
         }
 
         public string GetOtherSeparatorStr( string Name ) {
@@ -643,20 +638,15 @@ namespace TreNotes
         //this routine will check the type of view and delegates imp to respective routine
         public bool  ExportView(BasicItem  Root ,  ViewType GrpType   )
         {
-                BasicItem  TLRoot = null;
-           
                 // The outline is written from a regrouped copy of the tree, so this overload
                 // writes grouping folders as the top level.
-                TLRoot = GenerateView ( Root , GrpType);
-                
-                return ExportView (TLRoot );
+                return ExportView (GenerateView ( Root , GrpType) );
         }
         public bool  ExportView(BasicItem  Root)
         {
             StreamWriter Writer = null;
             FileStream TxtFile = null;
 
-            IOException e = null;
 
             try 
             {
@@ -678,12 +668,11 @@ namespace TreNotes
                          return false  ;
                     
             }
-            catch ( IOException E )
+            catch ( IOException ex )
             {
-                e  = E ;
                 // Only IOException is caught and shown to the user. Other exceptions reach the
                 // caller, with the writer still closed by finally.
-                MessageBox.Show (e.Message , Application.SafeTopLevelCaptionFormat , MessageBoxButtons.OK  ,MessageBoxIcon.Error ) ;
+                MessageBox.Show (ex.Message , Application.SafeTopLevelCaptionFormat , MessageBoxButtons.OK  ,MessageBoxIcon.Error ) ;
                 return false  ;
             }
             finally
@@ -700,7 +689,6 @@ namespace TreNotes
             StreamWriter Writer = null;
             FileStream TxtFile = null;
 
-            IOException e  = null;
 
           try
             {
@@ -715,10 +703,9 @@ namespace TreNotes
                 if ( DoBranchLink (  Writer   ,  Root, Root.Name )  ==  false   )
                   return false  ;
             }
-            catch ( IOException E )
+            catch ( IOException ex )
             {
-                e  = E ;
-                MessageBox.Show (e.Message , Application.SafeTopLevelCaptionFormat , MessageBoxButtons.OK  ,MessageBoxIcon.Error ) ;
+                MessageBox.Show (ex.Message , Application.SafeTopLevelCaptionFormat , MessageBoxButtons.OK  ,MessageBoxIcon.Error ) ;
                 return false  ;
             }
             finally
@@ -735,7 +722,6 @@ namespace TreNotes
                 StreamWriter Writer = null;
                 FileStream TxtFile = null;
     
-                IOException e = null;
 
                 try
                 {        
@@ -754,10 +740,9 @@ namespace TreNotes
                         return false  ;
                     
                 }
-                catch ( IOException E )
+                catch ( IOException ex )
                 {
-                    e  = E ;
-                    MessageBox.Show (e.Message , Application.SafeTopLevelCaptionFormat , MessageBoxButtons.OK  ,MessageBoxIcon.Error ) ;
+                    MessageBox.Show (ex.Message , Application.SafeTopLevelCaptionFormat , MessageBoxButtons.OK  ,MessageBoxIcon.Error ) ;
                     return false  ;
                 }
                 finally

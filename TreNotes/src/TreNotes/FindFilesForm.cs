@@ -486,8 +486,7 @@ namespace TreNotes
 
             PriorityBox.SelectedIndex = 0; //[Any]
             AnyColourBox.Checked = true;
-            Color cDefault = StdColours.AutoColour;
-            ColourBox.Colour = cDefault;
+            ColourBox.Colour = StdColours.AutoColour;
             CateBox.SelectedIndex = 0; //[Any]
             DueDateOp.SelectedIndex = 1; //"Equal To"
             PrgTypeBox.SelectedIndex = 0; //[Any]
@@ -506,8 +505,7 @@ namespace TreNotes
             NoteBox.Clear();
             PriorityBox.SelectedIndex = 0; //[Any]
             AnyColourBox.Checked = true;
-            Color cDefault = StdColours.AutoColour;
-            ColourBox.Colour = cDefault;
+            ColourBox.Colour = StdColours.AutoColour;
             CateBox.SelectedIndex = 0; //[Any]
             DueDateOp.SelectedIndex = 1; //"Equal To"
             TaskDateBox.Checked = false;
@@ -599,8 +597,7 @@ namespace TreNotes
                 {
                     // The colour shown in the picker is turned into the stored item colour before
                     // comparing.
-                    Color col = StdColours.GetColourFromDisplay(ColourBox.Colour);
-                    criteria.TextColour = col;
+                    criteria.TextColour = StdColours.GetColourFromDisplay(ColourBox.Colour);
                 }
 
                 // The category is matched by its text, not by its index.
@@ -612,8 +609,7 @@ namespace TreNotes
                     // The index follows the list order: 0 is Less Than, 1 is Equal To and 2 is
                     // Greater Than.
                     criteria.DateCompare = DueDateOp.SelectedIndex;
-                    DateTime dt = TaskDateBox.Value;
-                    criteria.DueDate = dt;
+                    criteria.DueDate = TaskDateBox.Value;
                 }
 
                 criteria.CaseInsensitive = CaseBox.Checked;
@@ -634,13 +630,13 @@ namespace TreNotes
                 if (ShowIcon.CheckState != CheckState.Indeterminate)
                     criteria.ShowIcon = ShowIcon.Checked;
 
-                FileFind worker = new FileFind();
-                worker.Folder = FolderBox.Text;
-                worker.Criteria = criteria;
+                FileFind settings = new FileFind();
+                settings.Folder = FolderBox.Text;
+                settings.Criteria = criteria;
 
                 // The worker reads only the FileFind object built here and never touches the
                 // form's controls.
-                FindWorker.RunWorkerAsync(worker);
+                FindWorker.RunWorkerAsync(settings);
             }
         }
 
@@ -726,8 +722,7 @@ namespace TreNotes
                     UltraListViewItem uitem = new UltraListViewItem();
                     uitem.Value = fi.Name;
 
-                    int iconIndex = fi.IconIndex;
-                    uitem.Appearance.Image = AppData.Icons.GetSmallIcon(iconIndex.ToString(), false);
+                    uitem.Appearance.Image = AppData.Icons.GetSmallIcon(fi.IconIndex.ToString(), false);
                     FindAns.Items.Add(uitem);
 
                     uitem.SubItems[0].Value = fi.Filename;

@@ -447,15 +447,14 @@ namespace TreNotes
             CateBox.Items.Add(anyText);
             // CateBox index 0 is "Any", so only a non-zero index adds a category filter, using the
             // displayed text.
-            var myenum = AppData.CurFile.GetCategoryEnumerator();
+            var categories = AppData.CurFile.GetCategoryEnumerator();
 
-            while (myenum.MoveNext())
-                CateBox.Items.Add(myenum.Current);
+            while (categories.MoveNext())
+                CateBox.Items.Add(categories.Current);
 
             PriorityBox.SelectedIndex = 0;
             AnyColourBox.Checked = true;
-            var scolor = StdColours.AutoColour;
-            ColourBox.Colour = scolor;
+            ColourBox.Colour = StdColours.AutoColour;
             CateBox.SelectedIndex = 0;
             // The default comparison is "Equal To". ClearBtn restores the same value.
             DueDateOp.SelectedIndex = 1;
@@ -502,8 +501,7 @@ namespace TreNotes
             if (!AnyColourBox.Checked)
             {
                 // Get the color from ComboBox and translate it to StdColors type
-                var scolor = StdColours.GetColourFromDisplay(ColourBox.Colour);
-                myfilter.TextColour = scolor;
+                myfilter.TextColour = StdColours.GetColourFromDisplay(ColourBox.Colour);
             }
 
             if (CateBox.SelectedIndex != 0)
@@ -515,8 +513,7 @@ namespace TreNotes
                 // "Greater Than". It is only set when the date box is ticked, so an unticked date
                 // never filters.
                 myfilter.DateCompare = DueDateOp.SelectedIndex;
-                DateTime mydate = TaskDateBox.Value;
-                myfilter.DueDate = mydate;
+                myfilter.DueDate = TaskDateBox.Value;
             }
 
             myfilter.CaseInsensitive = CaseBox.Checked;
@@ -550,10 +547,9 @@ namespace TreNotes
                 // The form is moved up by exactly the overflow. For example, with Top 300, Height
                 // 595 and a working-area bottom of 800, the bottom would be 895, so Top becomes
                 // 205.
-                var sloc = new Point(Left,
+                Location = new Point(Left,
                        Top - (Top + Height -
                        System.Windows.Forms.SystemInformation.WorkingArea.Bottom));
-                Location = sloc;
             }
             FindAns.Focus();
         }
@@ -569,8 +565,7 @@ namespace TreNotes
             NoteBox.Clear();
             PriorityBox.SelectedIndex = 0;
             AnyColourBox.Checked = true;
-            var scolor = StdColours.AutoColour;
-            ColourBox.Colour = scolor;
+            ColourBox.Colour = StdColours.AutoColour;
             CateBox.SelectedIndex = 0;
             DueDateOp.SelectedIndex = 1;
             TaskDateBox.Checked = false;
@@ -635,7 +630,7 @@ namespace TreNotes
         {
             var worker = (BackgroundWorker)sender; // The background thread worker
 
-            BasicItem w2 = null;
+            BasicItem ParentItem = null;
             StdItem citem = null;
 
             // Work through the current file
@@ -651,11 +646,11 @@ namespace TreNotes
 
             while (mystack.Count > 0 && !worker.CancellationPending)
             {
-                w2 = mystack.Pop();
+                ParentItem = mystack.Pop();
                 // Parse through the tree backforwards so that the children items can be correctly sorted even in multiple-level find results
-                for (int w = w2.Count - 1; w >= 0 && !worker.CancellationPending; w--)
+                for (int i = ParentItem.Count - 1; i >= 0 && !worker.CancellationPending; i--)
                 {
-                    citem = (StdItem)w2[w];
+                    citem = (StdItem)ParentItem[i];
                     if (myfilt.CheckItem(citem))
                         // Checks if the item matches the search condition
                         if (myfilt.ShouldItemShown(citem))

@@ -58,9 +58,9 @@ namespace TreNotes
 				OnSaveAs();
 			else if (string.CompareOrdinal(Key, "RecentList") == 0) {
 				// The key of the selected recent item is the path that gets loaded.
-				ListTool l = (ListTool)BarMgr.Tools["RecentList"];
+				ListTool RecentTool = (ListTool)BarMgr.Tools["RecentList"];
 				if (SaveChanges())
-					LoadFile(l.SelectedItem.Key);
+					LoadFile(RecentTool.SelectedItem.Key);
 			}
 			else if (string.CompareOrdinal(Key, "Password") == 0) {
 				using (ChgPwdForm f = new ChgPwdForm(false)) {
@@ -192,13 +192,13 @@ namespace TreNotes
 				CurFile.Modified = bModified;
 			}
 			else if ( string.CompareOrdinal( Key, "ExportItems" ) == 0 ) {
-				ExpItemsForm ma = new ExpItemsForm(AppData);
-				if (ma.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+				ExpItemsForm ExpDlg = new ExpItemsForm(AppData);
+				if (ExpDlg.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                 {
 					UltraTreeNode node = hMainTree.GetSelectedNode();
 					AppRes res = new AppRes();
 					// Export type 2 is refused when the root is selected.
-					if (node == hMainTree.GetRoot() && ma.iType == 2)
+					if (node == hMainTree.GetRoot() && ExpDlg.iType == 2)
 					{
 						MessageBox.Show(res.GetString("CantExpRoot"),
 							Application.SafeTopLevelCaptionFormat,
@@ -220,7 +220,7 @@ namespace TreNotes
 
 						Cursor.Current = Cursors.WaitCursor;
 
-						ItemExport itemExport = new ItemExport(AppData, ma.iType, ma.ItemsToSave, ma.bDeleteAfter);
+						ItemExport itemExport = new ItemExport(AppData, ExpDlg.iType, ExpDlg.ItemsToSave, ExpDlg.bDeleteAfter);
 						itemExport.ExportItems(dlg.FileName, (BasicItem)node.Tag);
 
 						// Read after ExportItems, so deletions it makes (bDeleteAfter) stay
@@ -479,8 +479,7 @@ namespace TreNotes
 						// Lets a password-protected file prompt for its password while loading.
 						file.CheckPassword += new DataFile.CheckPasswordEventHandler(OnCheckPassword);
 
-						DataFile.LoadResult res = file.Load();
-						switch (res)
+						switch (file.Load())
 						{
 							case DataFile.LoadResult.Failed:
 							{
@@ -505,7 +504,7 @@ namespace TreNotes
 
 								//Get the correct position where it should be inserted
 								UltraTreeNode targetNode = hMainTree.GetSelectedNode();
-								BasicItem iTargetItem = (BasicItem)targetNode.Tag;
+								BasicItem TargetItem = (BasicItem)targetNode.Tag;
 
 								IEnumerator e = file.Root.GetEnumerator();
 								{
@@ -518,13 +517,13 @@ namespace TreNotes
 									{
 										StdItem item = (StdItem)e.Current;
 
-										iTargetItem.Add(item);
+										TargetItem.Add(item);
 									}
-									iTargetItem.Expanded = true;
-									// A sort key of 15 leaves the children in insertion order.
-									if (iTargetItem.SortKey != 15)
-										iTargetItem.SortChildren( new ItemComparer( iTargetItem.SortKey, 
-											iTargetItem.Ascending ) );
+									TargetItem.Expanded = true;
+									// The manual sort key leaves the children in insertion order.
+									if (TargetItem.SortKey != SortType.SortManual)
+										TargetItem.SortChildren( new ItemComparer( TargetItem.SortKey, 
+											TargetItem.Ascending ) );
 
 									// Rebuilding the view recreates the tree nodes, so targetNode
 									// is stale after this call.
@@ -532,7 +531,7 @@ namespace TreNotes
 									NavBar.RootLocation.ResetLocations(true);
 
 									//Select targetNode after refreshing
-									int iKey = iTargetItem.GetHashCode();
+									int iKey = TargetItem.GetHashCode();
 									// Tree node keys are the item's hash code as a string, so the
 									// same item is found again in the rebuilt tree.
 									targetNode = MainTree.GetNodeByKey(iKey.ToString());

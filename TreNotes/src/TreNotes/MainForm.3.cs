@@ -179,34 +179,34 @@ namespace TreNotes
 			else if (string.CompareOrdinal(Key, "UpLevel") == 0)
 			{
 				UltraTreeNode node;
-				UltraTreeNode uncle;
+				UltraTreeNode parentNode;
 				StdItem item;
 				ItemMgr mgr;
 				ViewDisplay vd = new ViewDisplay(AppData);
 				mgr = new ItemMgr(MainTree);
 				node = hMainTree.GetSelectedNode();
 				item = (StdItem)node.Tag;
-				uncle = node.Parent;
-				UltraTreeNode grandp = uncle.Parent;
+				parentNode = node.Parent;
+				UltraTreeNode grandparentNode = parentNode.Parent;
 				// Place the node just after its former parent among the grandparent's children,
 				// which is one level up.
-				node.Reposition(grandp.Nodes, grandp.Nodes.IndexOf(uncle.Key) + 1);
-				if (!uncle.Expanded) uncle.ExpandAll();
-				BasicItem grandpa = item.Parent;
+				node.Reposition(grandparentNode.Nodes, grandparentNode.Nodes.IndexOf(parentNode.Key) + 1);
+				if (!parentNode.Expanded) parentNode.ExpandAll();
+				BasicItem parentItem = item.Parent;
 
                 // The data tree is changed to match: take the item out of its parent, refresh that
                 // parent's display, then insert it after the parent in the level above.
-                grandpa.Remove(item);
-                mgr.UpdateItem(vd, grandpa.Parent, uncle, ItemMgr.SelectionModes.UpdateSelection);       
-                grandpa.Parent.Insert(grandpa.Parent.IndexOf(grandpa)+1, item);   
+                parentItem.Remove(item);
+                mgr.UpdateItem(vd, parentItem.Parent, parentNode, ItemMgr.SelectionModes.UpdateSelection);       
+                parentItem.Parent.Insert(parentItem.Parent.IndexOf(parentItem)+1, item);   
                         
 				// A sorted level reorders its children after the insert, so the refresh below must
 				// come after the sort.
-				if (grandpa.Parent.SortKey != SortType.SortManual)
-					grandpa.Parent.SortChildren(new ItemComparer(grandpa.Parent.SortKey,
-						grandpa.Parent.Ascending));
+				if (parentItem.Parent.SortKey != SortType.SortManual)
+					parentItem.Parent.SortChildren(new ItemComparer(parentItem.Parent.SortKey,
+						parentItem.Parent.Ascending));
 
-				mgr.UpdateItem(vd, grandpa.Parent, node, ItemMgr.SelectionModes.UpdateSelection);
+				mgr.UpdateItem(vd, parentItem.Parent, node, ItemMgr.SelectionModes.UpdateSelection);
 				node.Selected = true;
 				MainTree.ActiveNode = node;
 				CurFile.Modified = true;
@@ -228,23 +228,23 @@ namespace TreNotes
 				prevSibling = node.GetSibling(NodePosition.Previous);
 				parent = node.Parent;
 				// With no index given, the node becomes the last child of the previous sibling.
-				// parent2.Add below also appends, so tree and data agree unless the level is
+				// newParentItem.Add below also appends, so tree and data agree unless the level is
 				// sorted.
 				node.Reposition(prevSibling.Nodes);
 				prevSibling.Expanded = true;
-				BasicItem grandpa = item.Parent;
-	            grandpa.Remove(item);
-                mgr.UpdateItem(vd, grandpa.Parent, parent, ItemMgr.SelectionModes.NoSelectionUpdate);
-				BasicItem parent2 = (BasicItem)prevSibling.Tag;
-				parent2.Expanded = true;				// otherwise can't see it after move
-				parent2.Add(item);    
+				BasicItem parentItem = item.Parent;
+	            parentItem.Remove(item);
+                mgr.UpdateItem(vd, parentItem.Parent, parent, ItemMgr.SelectionModes.NoSelectionUpdate);
+				BasicItem newParentItem = (BasicItem)prevSibling.Tag;
+				newParentItem.Expanded = true;				// otherwise can't see it after move
+				newParentItem.Add(item);    
 					
 				//Auto sort
-				if (parent2.SortKey != SortType.SortManual)
-					parent2.SortChildren(new ItemComparer(parent2.SortKey,
-						parent2.Ascending));
+				if (newParentItem.SortKey != SortType.SortManual)
+					newParentItem.SortChildren(new ItemComparer(newParentItem.SortKey,
+						newParentItem.Ascending));
 						
-				mgr.UpdateItem(vd, parent2, node, ItemMgr.SelectionModes.NoSelectionUpdate);
+				mgr.UpdateItem(vd, newParentItem, node, ItemMgr.SelectionModes.NoSelectionUpdate);
 				node.Selected = true;
 				MainTree.ActiveNode = node;
 				CurFile.Modified = true;
@@ -265,11 +265,11 @@ namespace TreNotes
 				prevSibling = node.GetSibling(NodePosition.Previous);
 				// Taking the previous sibling's index puts the node in front of it.
 				node.Reposition(parent.Nodes, parent.Nodes.IndexOf(prevSibling.Key));
-				BasicItem grandpa = item.Parent;
-				grandpa.Remove(item);
+				BasicItem parentItem = item.Parent;
+				parentItem.Remove(item);
 				// After the Remove, the previous sibling's index is exactly the slot in front of
 				// it.
-				grandpa.Insert(grandpa.IndexOf((BasicItem)prevSibling.Tag), item);
+				parentItem.Insert(parentItem.IndexOf((BasicItem)prevSibling.Tag), item);
 				node.Selected = true;
 				MainTree.ActiveNode = node;
 				CurFile.Modified = true;
@@ -298,17 +298,17 @@ namespace TreNotes
 				{
 					node.Reposition(nextSibling, NodePosition.Previous);
 				}
-				BasicItem grandpa = item.Parent;
-				grandpa.Remove(item);
+				BasicItem parentItem = item.Parent;
+				parentItem.Remove(item);
 				if (nextSibling == null)
 				{
-					grandpa.Add(item);
+					parentItem.Add(item);
 				}
 				else
 				{
 					// The same position in the data list: remove, then insert before the sibling
 					// two steps ahead, or append when there is none.
-					grandpa.Insert(grandpa.IndexOf((StdItem)nextSibling.Tag), item);
+					parentItem.Insert(parentItem.IndexOf((StdItem)nextSibling.Tag), item);
 				}
 				node.Selected = true;
 				MainTree.ActiveNode = node;
@@ -333,8 +333,8 @@ namespace TreNotes
 					MessageBoxDefaultButton.Button2);
 				if (ret == DialogResult.No) return;
 				UpdateHistoryItem(item, true);
-				BasicItem data = item.Parent;
-				data.Remove(item);
+				BasicItem ancestor = item.Parent;
+				ancestor.Remove(item);
 				item.Delete();
 				parent = node.Parent;
 				parent.Nodes.Remove(node);
@@ -342,11 +342,11 @@ namespace TreNotes
 				{
 					// In outline view each ancestor's display is refreshed after a child is
 					// removed. The walk stops at the first non-standard item or at the top.
-					while (data != null)
+					while (ancestor != null)
 					{
-						if (data.Type != ItemType.Standard) break;
-						UpdateItem((StdItem)data, parent.Key, UpdateTypes.ViewUpdate);
-						data = data.Parent;
+						if (ancestor.Type != ItemType.Standard) break;
+						UpdateItem((StdItem)ancestor, parent.Key, UpdateTypes.ViewUpdate);
+						ancestor = ancestor.Parent;
 					}
 				}
 
@@ -463,11 +463,9 @@ namespace TreNotes
 					initPath = Path.GetDirectoryName(CurFile.FileName);
 				}
 				SaveFile.InitialDirectory = initPath;
-				string inStr = ((CurFile.NoteType == NoteTypes.PlainText)? "TNoteExpFilter" : "NoteExpFilter"); 
-				string inFilter = Res.GetString(inStr);
+				string inFilter = Res.GetString((CurFile.NoteType == NoteTypes.PlainText) ? "TNoteExpFilter" : "NoteExpFilter");
 				
-				UltraDockManager dm = DockMgr;
-				DockablePaneBase paneNote = dm.PaneFromKey("ViewNote");
+				DockablePaneBase paneNote = DockMgr.PaneFromKey("ViewNote");
                 bool paneIsClosed = false;
 				// When the note pane is closed, LoadNote does not fill the note box, so the box
 				// cannot be saved. Rich ink notes are then written from the stored item data.
@@ -541,8 +539,7 @@ namespace TreNotes
 					initPath = Path.GetDirectoryName(CurFile.FileName);
 				}
 				OpenFile.InitialDirectory = initPath;
-				string inStr = ((CurFile.NoteType == NoteTypes.PlainText) ? "TNoteExpFilter" : "NoteExpFilter"); 
-				OpenFile.Filter = Res.GetString(inStr);
+				OpenFile.Filter = Res.GetString((CurFile.NoteType == NoteTypes.PlainText) ? "TNoteExpFilter" : "NoteExpFilter");
 				if (OpenFile.ShowDialog(this) == DialogResult.Cancel) return;
 				int fltIdx = OpenFile.FilterIndex;
 				// Same index shift as in export. Import has no case 4.
@@ -655,8 +652,7 @@ namespace TreNotes
 			MemoryStream msNoteBuf;
 			RichEditControl NoteCtrl;
 
-			UltraDockManager dm = DockMgr;
-			dpaneNote = dm.PaneFromKey("ViewNote");
+			dpaneNote = DockMgr.PaneFromKey("ViewNote");
 			if (dpaneNote == null)
 			{
 				return;
@@ -706,10 +702,9 @@ namespace TreNotes
 							AppData.AppConf.NoteDefFontSize);
 					}
 					NoteBox.ReadOnly = CurFile.ReadOnlyNotes;
-					IntPtr hNoteBox = NoteBox.Handle;
 					// EM_SETZOOM takes a numerator and a denominator. With 100 as the denominator,
 					// a table entry of 150 gives 150/100, which is 1.5 times the normal size.
-					Win32.SendMessage(hNoteBox, 0x04E1,
+					Win32.SendMessage(NoteBox.Handle, 0x04E1,
 						(uint)Configs.ZoomFactors[(int)AppData.AppConf.NoteZoom], 100);
 					break;
 			}

@@ -46,32 +46,32 @@ namespace TreNotes {
                 Dir.Create();
             }
 
-            LayoutFolder = LayoutFolder + "\\" + "DockLayout.dat";
+            string LayoutFile = LayoutFolder + "\\" + "DockLayout.dat";
 
             // An IOException while saving is ignored, so a failed layout save leaves the old file
             // or none.
             try {
-                DockMgr.SaveAsBinary(LayoutFolder);
+                DockMgr.SaveAsBinary(LayoutFile);
             }
             catch (IOException) { }
         }
         private void LoadDockLayout() {
-            string LayoutFolder = null;
+            string LayoutFile = null;
             DockableControlPaneEnumerator enumControls = null;
 
-            LayoutFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + "TreNotes" + "\\" + "DockLayout.dat";
+            LayoutFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + "TreNotes" + "\\" + "DockLayout.dat";
 
-            if (File.Exists(LayoutFolder)) {
+            if (File.Exists(LayoutFile)) {
                 try {
                     // IOException, such as a locked file, leaves the current layout in place. Any
                     // other failure falls back to DefaultDock.udm next to the executable. That
                     // fallback load has no handler, so its exceptions reach the caller.
-                    DockMgr.LoadFromBinary(LayoutFolder);
+                    DockMgr.LoadFromBinary(LayoutFile);
                 }
                 catch (IOException) { }
                 catch (Exception) {
-                    LayoutFolder = Path.Combine(Application.StartupPath, "DefaultDock.udm");
-                    DockMgr.LoadFromBinary(LayoutFolder);
+                    LayoutFile = Path.Combine(Application.StartupPath, "DefaultDock.udm");
+                    DockMgr.LoadFromBinary(LayoutFile);
                 }
             }
             try {
@@ -169,7 +169,7 @@ namespace TreNotes {
         private void DisplayView() {
             string[] ViewNames = { "ViewDefault", "ViewCategory", "ViewDue", "ViewPriority" };
 
-            // The array is indexed by the numeric value of ViewModes, so its order must match that
+            // The array is indexed by the numeric value of ViewType, so its order must match that
             // enum from 0 to 3.
             OnViewMenu(ViewNames[(int)CurFile.View]);
         }
@@ -216,8 +216,6 @@ namespace TreNotes {
         void AddHistoryItem(StdItem AItem) {
             UltraTreeNode HistoryNode = null;
 
-            HistoryNode = null;
-
             // A NavHistorySize of 0 turns history recording off entirely.
             if (AppData.AppConf.NavHistorySize == 0) {
                 return;
@@ -260,9 +258,7 @@ namespace TreNotes {
         }
 
         void UpdateHistoryItem(StdItem AItem, [MarshalAs(UnmanagedType.U1)] bool bDelete) {
-            UltraTreeNode UpNode = null;
             foreach (UltraTreeNode Node in HistoryView.Nodes) {
-                UpNode = Node;
                 if ((StdItem)Node.Tag == AItem) {
                     if (bDelete) {
                         // The break below also covers this path, so the foreach never continues
@@ -300,9 +296,7 @@ namespace TreNotes {
                     AltTree.DisplayStyle = Infragistics.Win.UltraWinTree.UltraTreeDisplayStyle.Standard;
                     LinkView.DisplayStyle = Infragistics.Win.UltraWinTree.UltraTreeDisplayStyle.Standard;
                     HistoryView.DisplayStyle = Infragistics.Win.UltraWinTree.UltraTreeDisplayStyle.Standard;
-                    Size SizeClassic = new Size(ItemIcons.IconSize, ItemIcons.IconSize);
-
-                    MainTree.LeftImagesSize = SizeClassic;
+                    MainTree.LeftImagesSize = new Size(ItemIcons.IconSize, ItemIcons.IconSize);
                     AltTree.LeftImagesSize = new Size(ItemIcons.IconSize, ItemIcons.IconSize);
 
                     break;
@@ -312,8 +306,7 @@ namespace TreNotes {
                     LinkView.DisplayStyle = Infragistics.Win.UltraWinTree.UltraTreeDisplayStyle.WindowsVista;
                     HistoryView.DisplayStyle = Infragistics.Win.UltraWinTree.UltraTreeDisplayStyle.WindowsVista;
 
-                    Size SizeWin7 = new Size(ItemIcons.IconSize, ItemIcons.IconSize);
-                    MainTree.LeftImagesSize = SizeWin7;
+                    MainTree.LeftImagesSize = new Size(ItemIcons.IconSize, ItemIcons.IconSize);
                     AltTree.LeftImagesSize = new Size(ItemIcons.IconSize, ItemIcons.IconSize);
                     break;
                 case ListStyles.Compact:
@@ -321,9 +314,7 @@ namespace TreNotes {
                     AltTree.DisplayStyle = Infragistics.Win.UltraWinTree.UltraTreeDisplayStyle.Standard;
                     LinkView.DisplayStyle = Infragistics.Win.UltraWinTree.UltraTreeDisplayStyle.Standard;
                     HistoryView.DisplayStyle = Infragistics.Win.UltraWinTree.UltraTreeDisplayStyle.Standard;
-                    Size SizeCompact = new Size(16, 16);
-
-                    MainTree.LeftImagesSize = SizeCompact;
+                    MainTree.LeftImagesSize = new Size(16, 16);
                     AltTree.LeftImagesSize = new Size(16, 16);
                     break;
             }
@@ -333,7 +324,7 @@ namespace TreNotes {
             DataFile NewFile;
             AppRes Res = null;
             string NoteTypeString = null;
-            string TreeCtrlType = null;
+            string ContextMenuKey = null;
             bool bReturn = false;
 
             NewFile = null;
@@ -455,12 +446,12 @@ namespace TreNotes {
                         CurFile.PromptPassword += new DataFile.PromptPasswordEventHandler(OnPromptPassword);
 
                         if (CurFile.NoteType == NoteTypes.PlainText) {
-                            TreeCtrlType = "PlainEdit";
+                            ContextMenuKey = "PlainEdit";
                         }
                         else {
-                            TreeCtrlType = "Edit";
+                            ContextMenuKey = "Edit";
                         }
-                        BarMgr.SetContextMenuUltra(NoteBox, TreeCtrlType);
+                        BarMgr.SetContextMenuUltra(NoteBox, ContextMenuKey);
 
                         AppConf.LastFile = CurFile.FileName;
 
@@ -506,7 +497,7 @@ namespace TreNotes {
         public void CreateNewFile(NoteTypes NoteType) {
             string NoteTypeString = null;
             AppRes Res = null;
-            string TreeCtrlType = null;
+            string ContextMenuKey = null;
             ViewDisplay Display = null;
 
             NoteTypeString = null;
@@ -537,12 +528,12 @@ namespace TreNotes {
             NativeMethods.SendMessage(NoteBox.Handle, NativeMethods.EM_SETTEXTMODE, (IntPtr)(int)NoteMode, IntPtr.Zero);
 
             if (CurFile.NoteType == NoteTypes.PlainText) {
-                TreeCtrlType = "PlainEdit";
+                ContextMenuKey = "PlainEdit";
             }
             else {
-                TreeCtrlType = "Edit";
+                ContextMenuKey = "Edit";
             }
-            BarMgr.SetContextMenuUltra(NoteBox, TreeCtrlType);
+            BarMgr.SetContextMenuUltra(NoteBox, ContextMenuKey);
 
             Display = new ViewDisplay(AppData);
             Display.DisplayDefaultView(MainTree);

@@ -546,7 +546,7 @@ namespace TreNotes
         /// Picks the toolbar, context menu and text mode from the note kind, then loads the stored
         /// note.
         /// </summary>
-        private unsafe void TplNoteForm_Load(object sender, System.EventArgs e)
+        private void TplNoteForm_Load(object sender, System.EventArgs e)
         {
             MemoryStream mem = null;
 
@@ -569,7 +569,7 @@ namespace TreNotes
                 TxtMode = tagTextMode.TM_RICHTEXT;
             // Sends the text mode chosen above to the box's window before any content is loaded
             // into it.
-            Module1.SendMessage((HWND__*)NoteBox.Handle.ToPointer(), 1113u, (uint)TxtMode, 0);
+            Module1.SendMessage(NoteBox.Handle, 1113u, (uint)TxtMode, 0);
 
             // An empty note, or a failed conversion below, leaves the box empty.
             if (Template.GetNoteSize() > 0)
@@ -578,13 +578,13 @@ namespace TreNotes
 
                 if (mem != null)
                 {
-                    RichTextBoxStreamType Rtf;
+                    RichTextBoxStreamType StreamType;
                     if (Template.NoteType == NoteTypes.PlainText)
-                        Rtf = RichTextBoxStreamType.UnicodePlainText;
+                        StreamType = RichTextBoxStreamType.UnicodePlainText;
                     else
-                        Rtf = RichTextBoxStreamType.RichText;
+                        StreamType = RichTextBoxStreamType.RichText;
 
-                    NoteBox.LoadFile(mem, Rtf);
+                    NoteBox.LoadFile(mem, StreamType);
                 }
             }
 
@@ -597,18 +597,17 @@ namespace TreNotes
         /// </summary>
         private void OKBtn_Click(object sender, System.EventArgs e)
         {
-            MemoryStream mem = null;
+            MemoryStream mem = new MemoryStream();
             Byte[] Txt = null;
 
-            mem = new MemoryStream();
-            RichTextBoxStreamType Rtf;
+            RichTextBoxStreamType StreamType;
             // Uses the same stream type as the load, so a plain note stays plain text and a rich
             // note stays RTF.
             if (Template.NoteType == NoteTypes.PlainText)
-                Rtf = RichTextBoxStreamType.UnicodePlainText;
+                StreamType = RichTextBoxStreamType.UnicodePlainText;
             else
-                Rtf = RichTextBoxStreamType.RichText;
-            NoteBox.SaveFile(mem, Rtf);
+                StreamType = RichTextBoxStreamType.RichText;
+            NoteBox.SaveFile(mem, StreamType);
             mem.Close();
 
             Txt = DataFile.ConvertNoteForSave(Template.NoteType, mem);

@@ -107,9 +107,7 @@ namespace TreNotes
 			// convert the array contents to a string
 			IEnumerator items;
 			StringBuilder sb;
-			string str;
 
-			items = null;
 			items = mFavIcons.GetEnumerator();
 			sb = new System.Text.StringBuilder();
 			while (items.MoveNext())
@@ -117,8 +115,7 @@ namespace TreNotes
 				sb.Append(Convert.ToString(items.Current));
 				sb.Append(" ");
 				}
-			str = sb.ToString();
-			return str;
+			return sb.ToString();
 			}
 
 		/// <summary>
@@ -130,7 +127,6 @@ namespace TreNotes
 			// converts a string to the array
 			IEnumerator items;
 			string cur;
-			string sep;
 			string[] elems;
 
 			elems = null;
@@ -140,8 +136,7 @@ namespace TreNotes
 			if (Str == null)
 				return;
 
-			sep = " ";
-			elems = Str.Split(sep.ToCharArray());
+			elems = Str.Split(' ');
 			items = elems.GetEnumerator();
 
 			while (items.MoveNext())
@@ -241,7 +236,7 @@ namespace TreNotes
 
 			// If mode is Standard or Only AnTreNotes, prevent import default note type of Task
 			if (mFeatureMode == FeatureModes.StandardOnly || mFeatureMode == FeatureModes.AnTreNotesOnly)
-				mImportDefaultNoteType = 0;
+				mImportDefaultNoteType = (short)NoteTypes.PlainText;
 
 			// Only list styles 0 to 2 are accepted. Anything else becomes 0.
 			iListStyle = Convert.ToInt32(hTreeNotes.GetValue("ListStyle", 0));
