@@ -72,7 +72,7 @@ class Module1
 
 	internal static unsafe CClipboard* ClipboardCreate(CClipboard* clipboard)
 	{
-		*(sbyte*)clipboard = 0;
+		clipboard->opened = 0;
 		return clipboard;
 	}
 
@@ -80,16 +80,16 @@ class Module1
 	{
 		// The clipboard is only closed if this object opened it, so destroying one that never
 		// opened does not close a clipboard held elsewhere.
-		if (*(byte*)clipboard != 0)
+		if (clipboard->opened != 0)
 			CloseClipboard();
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ClipboardSetText(CClipboard* clipboard, char* psText)
 	{
-		// The first byte of the clipboard object holds whether OpenClipboard succeeded; every
-		// operation refuses to run while it is zero.
-		if (*(byte*)clipboard == 0)
+		// The clipboard object holds whether OpenClipboard succeeded; every operation refuses to
+		// run while it is zero.
+		if (clipboard->opened == 0)
 			return false;
 
 		// Null or empty text counts as success and leaves the clipboard untouched.
@@ -124,7 +124,7 @@ class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ClipboardSetUnicodeText(CClipboard* clipboard, char* psText)
 	{
-		if (*(byte*)clipboard == 0)
+		if (clipboard->opened == 0)
 			return false;
 
 		if (psText == null)
@@ -154,14 +154,14 @@ class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ClipboardOpen(CClipboard* clipboard, HWND__* hOwner)
 	{
-		*(sbyte*)clipboard = (sbyte)(OpenClipboard(hOwner) == 1 ? 1 : 0);
-		return *(byte*)clipboard != 0;
+		clipboard->opened = (byte)(OpenClipboard(hOwner) == 1 ? 1 : 0);
+		return clipboard->opened != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ClipboardClose(CClipboard* clipboard)
 	{
-		if (*(byte*)clipboard == 0)
+		if (clipboard->opened == 0)
 			return false;
 
 		return CloseClipboard() == 1;
@@ -170,7 +170,7 @@ class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ClipboardEmpty(CClipboard* clipboard)
 	{
-		if (*(byte*)clipboard == 0)
+		if (clipboard->opened == 0)
 			return false;
 
 		return EmptyClipboard() == 1;

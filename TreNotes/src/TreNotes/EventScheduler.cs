@@ -32,36 +32,27 @@ namespace TreNotes
         /// </summary>
         private DateTime GetNextTime(DateTime CurTime)
         {
-            StdItem obj1;
-            DateTime time1;
-            IEnumerator enumerator1 = null;
-            obj1 = null;
-            enumerator1 = this.mEvents.GetEnumerator();
-            time1 = DateTime.MaxValue;
-            DateTime time2, time3, time4;
-            time4 = DateTime.Now;
-            time3 = time4.AddDays(10d);
-            while (enumerator1.MoveNext())
+            StdItem EventItem;
+            DateTime NextTime;
+            IEnumerator EventEnum = null;
+            EventItem = null;
+            EventEnum = this.mEvents.GetEnumerator();
+            NextTime = DateTime.MaxValue;
+            DateTime Horizon = DateTime.Now.AddDays(10d);
+            while (EventEnum.MoveNext())
             {
-                obj1 = (StdItem)enumerator1.Current;
+                EventItem = (StdItem)EventEnum.Current;
                 // Reminders beyond 10 days are skipped so the interval stays bounded; they are
                 // picked up on a later recheck.
-                if (obj1.ReminderSet && this.EventsShown.IndexOf(obj1) == -1 && DateTime.Compare(obj1.ReminderTime, time3) < 0)
+                if (EventItem.ReminderSet && this.EventsShown.IndexOf(EventItem) == -1 && DateTime.Compare(EventItem.ReminderTime, Horizon) < 0)
                 {
-                    DateTime time9;
-                    if (DateTime.Compare(obj1.ReminderTime, time1) < 0)
+                    if (DateTime.Compare(EventItem.ReminderTime, NextTime) < 0)
                     {
-                        time9 = obj1.ReminderTime;
+                        NextTime = EventItem.ReminderTime;
                     }
-                    else
-                    {
-                        time9 = time1;
-                    }
-                    time1 = time9;
                 }
             }
-            time2 = time1;
-            return time2;
+            return NextTime;
         }
 
         /// <summary>
@@ -70,56 +61,53 @@ namespace TreNotes
         /// </summary>
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            string text1;
-            StdItem obj1;
-            ArrayList list1 = null;
-            IEnumerator enumerator1 = null;
-            obj1 = null;
-            text1 = null;
-            SoundPlayer player1 = null;
-            DateTime time1;
+            string SoundFile;
+            StdItem EventItem;
+            ArrayList DueItems = null;
+            IEnumerator EventEnum = null;
+            EventItem = null;
+            SoundFile = null;
+            SoundPlayer Player = null;
             try
             {
-                list1 = new ArrayList();
-                enumerator1 = this.mEvents.GetEnumerator();
-                DateTime time2, time3;
-                while (enumerator1.MoveNext())
+                DueItems = new ArrayList();
+                EventEnum = this.mEvents.GetEnumerator();
+                while (EventEnum.MoveNext())
                 {
-                    obj1 = (StdItem)enumerator1.Current;
-                    if (obj1.ReminderSet)
+                    EventItem = (StdItem)EventEnum.Current;
+                    if (EventItem.ReminderSet)
                     {
-                        DateTime time4 = e.SignalTime;
                         // Strictly earlier than the signal time. A reminder set for the exact
                         // instant waits for the 1 ms re-arm in SetNextEvent.
-                        if (DateTime.Compare(obj1.ReminderTime, time4) < 0)
+                        if (DateTime.Compare(EventItem.ReminderTime, e.SignalTime) < 0)
                         {
                             // EventsShown stops the same note from being added twice while the
                             // dialog is open; it is cleared when the dialog closes.
-                            if (this.EventsShown.IndexOf(obj1) != -1)
+                            if (this.EventsShown.IndexOf(EventItem) != -1)
                             {
                                 continue;
                             }
-                            list1.Add(obj1);
-                            this.EventsShown.Add(obj1);
+                            DueItems.Add(EventItem);
+                            this.EventsShown.Add(EventItem);
                         }
                     }
                 }
-                if (list1.Count > 0)
+                if (DueItems.Count > 0)
                 {
-                    text1 = this.AppData.AppConf.ReminderSound;
+                    SoundFile = this.AppData.AppConf.ReminderSound;
                     // A value in parentheses names a bundled sound: "(x)" becomes
                     // StartupPath\x.wav. Any other value is used as a file path.
-                    if (text1.IndexOf("(") == 0)
+                    if (SoundFile.IndexOf("(") == 0)
                     {
-                        text1 = Application.StartupPath + @"\" + text1.Substring(1, text1.Length - 2) + ".wav";
+                        SoundFile = Application.StartupPath + @"\" + SoundFile.Substring(1, SoundFile.Length - 2) + ".wav";
                     }
-                    player1 = new SoundPlayer(text1);
+                    Player = new SoundPlayer(SoundFile);
                     // Play is asynchronous, so the dialog appears without waiting for the sound. A
                     // sound file that is missing or unreadable goes unheard, and the dialog still
                     // shows the reminders now marked as shown.
                     try
                     {
-                        player1.Play();
+                        Player.Play();
                     }
                     catch (Exception)
                     {
@@ -127,24 +115,21 @@ namespace TreNotes
                     if (this.RemindDlg == null)
                     {
                         this.RemindDlg = new RemindForm(this.AppData);
-                        time3 = e.SignalTime;
-                        this.RemindDlg.LoadEvents(time3, list1);
+                        this.RemindDlg.LoadEvents(e.SignalTime, DueItems);
                         this.RemindDlg.Closed += new EventHandler(this.RemindDlgClosed);
                         this.RemindDlg.ReminderOpen += new RemindForm.ReminderOpenEventHandler(this.DlgReminderOpen);
                         this.RemindDlg.Show();
                     }
                     else
                     {
-                        time2 = e.SignalTime;
-                        this.RemindDlg.LoadEvents(time2, list1);
+                        this.RemindDlg.LoadEvents(e.SignalTime, DueItems);
                         this.RemindDlg.Activate();
                     }
                 }
             }
             finally
             {
-                time1 = e.SignalTime;
-                this.mTimer.Interval = this.SetNextEvent(time1);
+                this.mTimer.Interval = this.SetNextEvent(e.SignalTime);
                 this.mTimer.Start();
             }
         }
@@ -157,26 +142,25 @@ namespace TreNotes
         private double SetNextEvent(DateTime CurTime)
         {
             this.LastTime = CurTime;
-            double num2, num3;
-            DateTime time1 = this.GetNextTime(CurTime);
-            if (time1 == DateTime.MaxValue)
+            double Interval;
+            DateTime NextTime = this.GetNextTime(CurTime);
+            if (NextTime == DateTime.MaxValue)
             {
-                num3 = 60000d;
+                Interval = 60000d;
             }
             else
             {
-                TimeSpan span1 = time1 - this.LastTime;
-                if (span1.TotalMilliseconds <= 0d)
+                TimeSpan Wait = NextTime - this.LastTime;
+                if (Wait.TotalMilliseconds <= 0d)
                 {
-                    num2 = 1d;
+                    Interval = 1d;
                 }
                 else
                 {
-                    num2 = span1.TotalMilliseconds;
+                    Interval = Wait.TotalMilliseconds;
                 }
-                num3 = num2;
             }
-            return num3;
+            return Interval;
         }
 
         private void RemindDlgClosed(object sender, EventArgs e)
@@ -190,7 +174,7 @@ namespace TreNotes
 
         private void DlgReminderOpen(object sender, ReminderOpenEventArgs e)
         {
-            this.raise_ReminderOpen(this, e);
+            this.OnReminderOpen(this, e);
         }
 
         public event ReminderOpenEventHandler ReminderOpen
@@ -207,14 +191,12 @@ namespace TreNotes
             }
         }
 
-        [SpecialName]
-        protected void raise_ReminderOpen(object value0, ReminderOpenEventArgs value1)
+        protected void OnReminderOpen(object sender, ReminderOpenEventArgs e)
         {
-            ReminderOpenEventHandler handler1 = null;
-            handler1 = this._ReminderOpenEvent;
-            if (handler1 != null)
+            ReminderOpenEventHandler Handler = this._ReminderOpenEvent;
+            if (Handler != null)
             {
-                handler1(value0, value1);
+                Handler(sender, e);
             }
         }
 
@@ -245,12 +227,12 @@ namespace TreNotes
         /// </summary>
         public int AddEvent(StdItem AEvent)
         {
-            int num2 = -1;
+            int iIndex = -1;
             if (this.mEvents.IndexOf(AEvent) == -1)
             {
-                num2 = this.mEvents.Add(AEvent);
+                iIndex = this.mEvents.Add(AEvent);
             }
-            return num2;
+            return iIndex;
         }
 
         /// <summary>
@@ -259,20 +241,20 @@ namespace TreNotes
         /// </summary>
         public void LoadEvents(BasicItem Root)
         {
-            StdItem item1;
-            IEnumerator enumerator1 = null;
-            item1 = null;
-            enumerator1 = Root.GetEnumerator();
-            while (enumerator1.MoveNext())
+            StdItem AItem;
+            IEnumerator ChildEnum = null;
+            AItem = null;
+            ChildEnum = Root.GetEnumerator();
+            while (ChildEnum.MoveNext())
             {
-                item1 = (StdItem)enumerator1.Current;
-                if (item1.ReminderSet)
+                AItem = (StdItem)ChildEnum.Current;
+                if (AItem.ReminderSet)
                 {
-                    this.mEvents.Add(item1);
+                    this.mEvents.Add(AItem);
                 }
-                if (item1.Count > 0)
+                if (AItem.Count > 0)
                 {
-                    this.LoadEvents(item1);
+                    this.LoadEvents(AItem);
                 }
             }
         }
@@ -287,10 +269,9 @@ namespace TreNotes
 
         public void Start()
         {
-            DateTime time1 = DateTime.Now;
             // Arms the timer from the current time; must run after events are loaded or it simply
             // rechecks in a minute.
-            this.mTimer.Interval = this.SetNextEvent(time1);
+            this.mTimer.Interval = this.SetNextEvent(DateTime.Now);
             this.mTimer.Start();
         }
 

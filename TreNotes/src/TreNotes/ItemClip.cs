@@ -116,9 +116,9 @@ namespace TreNotes
 				PItem.Add(AItem);
 				NewNode = ClipNode;
 
-				// A sort key of 15 leaves children in their existing order; any other key re-sorts
+				// The manual sort key leaves children in their existing order; any other key re-sorts
 				// the branch.
-				if (PItem.SortKey != 15)
+				if (PItem.SortKey != SortType.SortManual)
 				{
 					PItem.SortChildren(new ItemComparer(PItem.SortKey, PItem.Ascending));
 
@@ -134,11 +134,8 @@ namespace TreNotes
 				PasteItem = (StdItem)AItem.Clone();
 				PItem.Add(PasteItem);
 
-				DateTime CreateTime;
-
-				CreateTime = PasteItem.CreatedTime;
 				// Seed with the pasted item's time so no copied child reuses it.
-				DateCheck.Add(CreateTime, null);
+				DateCheck.Add(PasteItem.CreatedTime, null);
 
 				// Children are offered only when the target is not inside the copied node, which
 				// keeps the recursion from walking items it has just added.
@@ -166,7 +163,7 @@ namespace TreNotes
 
 				DateCheck = null;
 
-				if (PItem.SortKey != 15)
+				if (PItem.SortKey != SortType.SortManual)
 				{
 					PItem.SortChildren(new ItemComparer(PItem.SortKey, PItem.Ascending));
 					NewNode = Disp.DisplayStdItem(Ctrl, PasteItem, Node, true, -1);

@@ -233,10 +233,6 @@ namespace TreNotes
 			AItem = null;
 			ItemClone = null;
 				
-            BasicItem xItem;
-
-			xItem = null;
-
 			iNumExported = 0;
 		
 			// First create a new tree, use same name as original.
@@ -299,10 +295,8 @@ namespace TreNotes
 				{
 					AItem = (StdItem)ItemEnum.Current;
 
-					xItem = AItem.Parent;
-
 					// The item is detached from its parent before Delete is called on it.
-					xItem.Remove(AItem);
+					AItem.Parent.Remove(AItem);
 					AItem.Delete();
 					mAppData.CurFile.Modified = true;
 				}

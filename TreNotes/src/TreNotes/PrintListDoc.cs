@@ -314,17 +314,14 @@ namespace TreNotes
             // the notes were printed through FormatRange
             RichTextHelpers.EndFormatRange(Ctrl);
 
-            IDisposable FontObj = null;
-            FontObj = PrFont;
-            if (FontObj != null)
+            if (PrFont != null)
             {
                 // Both fonts are created in OnBeginPrint and released here once the run ends.
-                FontObj.Dispose();
+                PrFont.Dispose();
             }
-            FontObj = PrStrikeFont;
-            if (FontObj != null)
+            if (PrStrikeFont != null)
             {
-                FontObj.Dispose();
+                PrStrikeFont.Dispose();
             }
 
         }

@@ -274,12 +274,10 @@ namespace TreNotes
 			// order the items were added.
 			RangeBox.CheckedIndex = AppData.AppConf.PrintingOptions.PrintRange;
 			PrintAllChild.Checked = AppData.AppConf.PrintingOptions.PrintAllChild;
-			int index;
 			int size = AppData.AppConf.PrintingOptions.FontSize;
 			// The combo only lists 8, 9, 10, 12, 14 and 16, so a stored size outside that list
 			// gives -1 and leaves nothing selected.
-			index = FontSize.FindStringExact(size.ToString());
-			FontSize.SelectedIndex = index;
+			FontSize.SelectedIndex = FontSize.FindStringExact(size.ToString());
 			ShowIcon.Checked = AppData.AppConf.PrintingOptions.ShowIcon;
 			IncLinks.Checked = AppData.AppConf.PrintingOptions.IncludeLinks;
 			IncNotes.Checked = AppData.AppConf.PrintingOptions.IncludeNotes;

@@ -52,17 +52,12 @@ namespace TreNotes
             if (this.components != null)
             {
                 // Dispose releases the ImageList and the Timer, both created with this container.
-                IDisposable disposable1 = this.components;
-                if (disposable1 != null)
-                {
-                    disposable1.Dispose();
-                }
+                this.components.Dispose();
             }
         }
 
         private void InitializeComponent()
         {
-            ColumnHeader[] headerArray1;
             ComponentResourceManager resources = null;
             this.components = new Container();
             resources = new ComponentResourceManager(typeof(RemindForm));
@@ -75,8 +70,7 @@ namespace TreNotes
             this.CheckTimer = new Timer(this.components);
             base.SuspendLayout();
             this.ItemList.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right));
-            headerArray1 = new ColumnHeader[] { this.ItemCol, this.DueCol };
-            this.ItemList.Columns.AddRange(headerArray1);
+            this.ItemList.Columns.AddRange(new ColumnHeader[] { this.ItemCol, this.DueCol });
             this.ItemList.FullRowSelect = true;
             this.ItemList.HideSelection = false;
             this.ItemList.Location = new Point(13, 13);
@@ -86,7 +80,7 @@ namespace TreNotes
             this.ItemList.TabIndex = 0;
             this.ItemList.UseCompatibleStateImageBehavior = false;
             this.ItemList.View = View.Details;
-            this.ItemList.SelectedIndexChanged += new EventHandler(this.ItemList_Click);
+            this.ItemList.SelectedIndexChanged += new EventHandler(this.ItemList_SelectedIndexChanged);
             this.ItemCol.Text = "Item";
             this.ItemCol.Width = 263;
             this.DueCol.Text = "Due In";
@@ -147,16 +141,14 @@ namespace TreNotes
             }
         }
 
-        [SpecialName]
-        protected void raise_ReminderOpen(object value0, ReminderOpenEventArgs value1)
+        protected void OnReminderOpen(object sender, ReminderOpenEventArgs e)
         {
-            ReminderOpenEventHandler handler1 = null;
             // Copying the field first means a handler removed between the null test and the call
             // cannot cause a null invocation.
-            handler1 = this._ReminderOpenEvent;
-            if (handler1 != null)
+            ReminderOpenEventHandler Handler = this._ReminderOpenEvent;
+            if (Handler != null)
             {
-                handler1(value0, value1);
+                Handler(sender, e);
             }
         }
 
@@ -166,16 +158,16 @@ namespace TreNotes
         /// </summary>
         public StdItem GetSelectedItem()
         {
-            StdItem item1;
+            StdItem SelItem;
             if (this.ItemList.SelectedItems.Count == 0)
             {
-                item1 = null;
+                SelItem = null;
             }
             else
             {
-                item1 = (StdItem)this.ItemList.SelectedItems[0].Tag;
+                SelItem = (StdItem)this.ItemList.SelectedItems[0].Tag;
             }
-            return item1;
+            return SelItem;
         }
 
         /// <summary>
@@ -184,30 +176,28 @@ namespace TreNotes
         /// </summary>
         public void LoadEvents(DateTime RemindTime, ArrayList ListEvents)
         {
-            StdItem item1;
-            ListViewItem item2;
-            IEnumerator enumerator1 = null;
-            item1 = null;
-            item2 = null;
-            string text1 = null;
-            enumerator1 = ListEvents.GetEnumerator();
-            while (enumerator1.MoveNext())
+            StdItem EventItem;
+            ListViewItem Row;
+            IEnumerator EventEnum = null;
+            EventItem = null;
+            Row = null;
+            EventEnum = ListEvents.GetEnumerator();
+            while (EventEnum.MoveNext())
             {
-                item1 = (StdItem)enumerator1.Current;
-                if (item1.ShowIcon)
+                EventItem = (StdItem)EventEnum.Current;
+                if (EventItem.ShowIcon)
                 {
-                    this.ListIm.Images.Add(this.AppData.Icons.GetSmallIcon(Convert.ToString(item1.Icon), false));
+                    this.ListIm.Images.Add(this.AppData.Icons.GetSmallIcon(Convert.ToString(EventItem.Icon), false));
                 }
                 else
                 {
                     this.ListIm.Images.Add(this.AppData.Icons.GetDueDateFolderIcon());
                 }
                 // The icon was just added, so the last image index belongs to this row.
-                item2 = new ListViewItem(item1.Name, this.ListIm.Images.Count - 1);
-                text1 = this.CalcTimes(RemindTime, item1);
-                item2.SubItems.Add(text1);
-                item2.Tag = item1;
-                this.ItemList.Items.Add(item2);
+                Row = new ListViewItem(EventItem.Name, this.ListIm.Images.Count - 1);
+                Row.SubItems.Add(this.CalcTimes(RemindTime, EventItem));
+                Row.Tag = EventItem;
+                this.ItemList.Items.Add(Row);
             }
             // Recomputes every row against DateTime.Now, so the RemindTime texts above are
             // replaced at once.
@@ -221,60 +211,57 @@ namespace TreNotes
         /// </summary>
         public string CalcTimes(DateTime CurTime, StdItem AItem)
         {
-            StringBuilder builder1;
-            AppRes localizedRes1 = null;
-            builder1 = null;
-            localizedRes1 = new AppRes();
-            TimeSpan span1;
-            span1 = new TimeSpan();
+            StringBuilder Bldr;
+            AppRes LocRes = new AppRes();
+            TimeSpan TimeLeft;
             // DateTime.MinValue means no due date.
             if (AItem.DueDate != DateTime.MinValue)
             {
-                span1 = (TimeSpan)(AItem.DueDate - CurTime);
+                TimeLeft = AItem.DueDate - CurTime;
             }
             else
             {
-                span1 = (TimeSpan)(AItem.ReminderTime - CurTime);
+                TimeLeft = AItem.ReminderTime - CurTime;
             }
-            builder1 = new StringBuilder();
-            if (span1.Days != 0)
+            Bldr = new StringBuilder();
+            if (TimeLeft.Days != 0)
             {
-                if (span1.Days < 0)
+                if (TimeLeft.Days < 0)
                 {
-                    builder1.AppendFormat(localizedRes1.GetString("OverdueDays"), -span1.Days);
+                    Bldr.AppendFormat(LocRes.GetString("OverdueDays"), -TimeLeft.Days);
                 }
                 else
                 {
-                    builder1.AppendFormat(localizedRes1.GetString("OverdueDays"), span1.Days);
+                    Bldr.AppendFormat(LocRes.GetString("OverdueDays"), TimeLeft.Days);
                 }
             }
-            else if (span1.Hours != 0)
+            else if (TimeLeft.Hours != 0)
             {
-                if (span1.Hours < 0)
+                if (TimeLeft.Hours < 0)
                 {
-                    builder1.AppendFormat(localizedRes1.GetString("OverdueHours"), -span1.Hours);
+                    Bldr.AppendFormat(LocRes.GetString("OverdueHours"), -TimeLeft.Hours);
                 }
                 else
                 {
-                    builder1.AppendFormat(localizedRes1.GetString("OverdueHours"), span1.Hours);
+                    Bldr.AppendFormat(LocRes.GetString("OverdueHours"), TimeLeft.Hours);
                 }
             }
-            else if (span1.Minutes != 0)
+            else if (TimeLeft.Minutes != 0)
             {
-                if (span1.Minutes < 0)
+                if (TimeLeft.Minutes < 0)
                 {
-                    builder1.AppendFormat(localizedRes1.GetString("OverdueMins"), -span1.Minutes);
+                    Bldr.AppendFormat(LocRes.GetString("OverdueMins"), -TimeLeft.Minutes);
                 }
                 else
                 {
-                    builder1.AppendFormat(localizedRes1.GetString("OverdueMins"), span1.Minutes);
+                    Bldr.AppendFormat(LocRes.GetString("OverdueMins"), TimeLeft.Minutes);
                 }
             }
             else
             {
-                builder1.Append(localizedRes1.GetString("DueNow"));
+                Bldr.Append(LocRes.GetString("DueNow"));
             }
-            return builder1.ToString();
+            return Bldr.ToString();
         }
 
         private void RemindForm_Load(object sender, EventArgs e)
@@ -286,26 +273,23 @@ namespace TreNotes
 
         private void CheckTimer_Tick(object sender, EventArgs e)
         {
-            ListViewItem item1;
-            IEnumerator enumerator1 = null;
-            item1 = null;
-            string text1;
-            StdItem item2 = null;
-            text1 = null;
-            DateTime time1 = DateTime.Now;
-            enumerator1 = this.ItemList.Items.GetEnumerator();
-            while (enumerator1.MoveNext())
+            ListViewItem Row;
+            IEnumerator RowEnum = null;
+            Row = null;
+            StdItem RowItem = null;
+            DateTime CurTime = DateTime.Now;
+            RowEnum = this.ItemList.Items.GetEnumerator();
+            while (RowEnum.MoveNext())
             {
-                item1 = (ListViewItem)enumerator1.Current;
-                item2 = (StdItem)item1.Tag;
-                text1 = this.CalcTimes(time1, item2);
-                item1.SubItems[1].Text = text1;
+                Row = (ListViewItem)RowEnum.Current;
+                RowItem = (StdItem)Row.Tag;
+                Row.SubItems[1].Text = this.CalcTimes(CurTime, RowItem);
             }
         }
 
         private void OpenBtn_Click(object sender, EventArgs e)
         {
-            this.raise_ReminderOpen(this, new ReminderOpenEventArgs(this.GetSelectedItem()));
+            this.OnReminderOpen(this, new ReminderOpenEventArgs(this.GetSelectedItem()));
         }
 
         /// <summary>
@@ -315,35 +299,26 @@ namespace TreNotes
         /// </summary>
         private void SetAllBtn_Click(object sender, EventArgs e)
         {
-            IEnumerator enumerator1 = null;
-            StdItem item1;
-            ListViewItem item2 = null;
-            item1 = null;
-            enumerator1 = this.ItemList.Items.GetEnumerator();
-            while (enumerator1.MoveNext())
+            IEnumerator RowEnum = null;
+            StdItem RowItem;
+            ListViewItem Row = null;
+            RowItem = null;
+            RowEnum = this.ItemList.Items.GetEnumerator();
+            while (RowEnum.MoveNext())
             {
-                item2 = (ListViewItem)enumerator1.Current;
-                item1 = (StdItem)item2.Tag;
-                item1.ReminderSet = false;
+                Row = (ListViewItem)RowEnum.Current;
+                RowItem = (StdItem)Row.Tag;
+                RowItem.ReminderSet = false;
             }
             this.AppData.CurFile.Modified = true;
             this.Close();
         }
 
-        private void ItemList_Click(object sender, EventArgs e)
+        private void ItemList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            byte num1;
-            if (this.ItemList.SelectedItems.Count > 0)
-            {
-                num1 = 1;
-            }
-            else
-            {
-                num1 = 0;
-            }
             // Keeps Open usable only while a row is selected: it runs on every change of the
             // selection, a click on empty list space that clears it too.
-            this.OpenBtn.Enabled = (bool)(num1 == 1);
+            this.OpenBtn.Enabled = this.ItemList.SelectedItems.Count > 0;
         }
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -108,16 +108,16 @@ namespace TreNotes
             Bitmap TempBitmap = null;
             Graphics TempGraphics = null;
             SolidBrush TheBrush = null;
-            StringFormat MidBottomCentre = null;
+            StringFormat MidCentre = null;
             Rectangle OuterRect;
             Color CurColour;
 
             TempGraphics = null;
             TheBrush = null;
-            MidBottomCentre = null;
+            MidCentre = null;
 
             // The auto colour is shown in the window text colour
-            if (ColourVal == unchecked((int)0xff000000))
+            if (ColourVal == ColourAuto)
                 CurColour = Color.FromKnownColor(KnownColor.WindowText);
             else
                 CurColour = Color.FromArgb( ColourVal);
@@ -139,21 +139,21 @@ namespace TreNotes
                 OuterRect.Width += 1;
                 OuterRect.Height += 1;
 
-                if (ColourVal == unchecked((int)0xff000000))
+                if (ColourVal == ColourAuto)
                 {
                     // Write 'A' so user can see this is auto
                     Font MyFont = new Font("Tahoma", 8f);
-                    MidBottomCentre = new StringFormat();
-                    MidBottomCentre.Alignment = StringAlignment.Center;
-                    MidBottomCentre.LineAlignment = StringAlignment.Center;
+                    MidCentre = new StringFormat();
+                    MidCentre.Alignment = StringAlignment.Center;
+                    MidCentre.LineAlignment = StringAlignment.Center;
 
                     TheBrush = new SolidBrush(Color.FromKnownColor(KnownColor.Window));
 
                     TempGraphics.DrawString("A", MyFont, TheBrush, OuterRect,
-                        MidBottomCentre);
+                        MidCentre);
                     if (TheBrush != null) TheBrush.Dispose();
                     MyFont.Dispose();
-                    MidBottomCentre.Dispose();
+                    MidCentre.Dispose();
                 }
             }
             finally

@@ -333,13 +333,13 @@ namespace TreNotes
 		private void NoteTypeBox_ValueChanged(object sender, System.EventArgs e)
 		{
 			// rich ink requires activesync pocket pc messenger component
-			if (!AppData.InkCtrlLoaded && NoteTypeBox.CheckedIndex == 1)
+			if (!AppData.InkCtrlLoaded && NoteTypeBox.CheckedIndex == (int)NoteTypes.RichInk)
 				NoteBtn.Enabled = false;
 			else
 				NoteBtn.Enabled = true;
 			// The tooltip is set only for the rich ink case and is not removed when another type
 			// is picked.
-			if (!AppData.InkCtrlLoaded && NoteTypeBox.CheckedIndex == 1)
+			if (!AppData.InkCtrlLoaded && NoteTypeBox.CheckedIndex == (int)NoteTypes.RichInk)
 				FormTip.SetToolTip(NoteTypeBox, "To edit Rich Ink note, please install ActiveSync.");
 		}
 

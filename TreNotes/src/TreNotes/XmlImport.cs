@@ -118,9 +118,9 @@ namespace TreNotes
           MessageBoxButtons.OK, MessageBoxIcon.Warning);
         return (false);
         }
-      catch (NullReferenceException Null)
+      catch (NullReferenceException ExceptNull)
         {
-        MessageBox.Show((Null.Message + Null.StackTrace), Application.SafeTopLevelCaptionFormat,
+        MessageBox.Show((ExceptNull.Message + ExceptNull.StackTrace), Application.SafeTopLevelCaptionFormat,
           MessageBoxButtons.OK, MessageBoxIcon.Warning);
         return (false);
         }
@@ -139,7 +139,7 @@ namespace TreNotes
     private void DisposeManaged()
       {
       if (Conv != null)
-        ((IDisposable)Conv).Dispose();
+        Conv.Dispose();
       }
 
     public string ImportXml(string Filename, NoteTypes NoteType)
@@ -294,9 +294,9 @@ namespace TreNotes
           MessageBoxButtons.OK, MessageBoxIcon.Warning);
         return (null);
         }
-      catch (NullReferenceException Null)
+      catch (NullReferenceException ExceptNull)
         {
-        MessageBox.Show((Null.Message + Null.StackTrace), Application.SafeTopLevelCaptionFormat,
+        MessageBox.Show((ExceptNull.Message + ExceptNull.StackTrace), Application.SafeTopLevelCaptionFormat,
           MessageBoxButtons.OK, MessageBoxIcon.Warning);
         return (null);
         }
