@@ -11,10 +11,8 @@ class AppRes : IDisposable
 
     public AppRes()
     {
-        Assembly Asm = null;
-        Asm = Assembly.GetExecutingAssembly();
         // The base name must match the embedded resource name, or lookups fail at run time.
-        ResMgr = new ResourceManager("TreNotes.MsgStrings", Asm);
+        ResMgr = new ResourceManager("TreNotes.MsgStrings", Assembly.GetExecutingAssembly());
     }
 
     private void CleanUp()

@@ -67,8 +67,7 @@ public class BinaryHelper
             }
             else
             {
-                DateTime dtSetTime = new DateTime(wYear, iMonth, iDay, iHour, iMinute, iSecond, iMilli);
-                Result = dtSetTime;
+                Result = new DateTime(wYear, iMonth, iDay, iHour, iMinute, iSecond, iMilli);
             }
         }
         catch (System.ArgumentOutOfRangeException)
@@ -99,10 +98,10 @@ public class BinaryHelper
     public static void WriteZeroSystemTime(BinaryWriter Writer)
     {
 
-        Writer.Write(Convert.ToInt32(0));
-        Writer.Write(Convert.ToInt32(0));
-        Writer.Write(Convert.ToInt32(0));
-        Writer.Write(Convert.ToInt32(0));
+        Writer.Write(0);
+        Writer.Write(0);
+        Writer.Write(0);
+        Writer.Write(0);
     }
 
 }

@@ -16,7 +16,7 @@ class InputCheck
         try
         {
             // A null string converts to 0 rather than throwing, so null counts as valid here.
-            double result = Convert.ToDouble(StrNum);
+            Convert.ToDouble(StrNum);
         }
         catch (OverflowException)
         {
@@ -42,7 +42,7 @@ class InputCheck
         bool valid = true;
         try
         {
-            Int32 result = Convert.ToInt32(StrNum);
+            Convert.ToInt32(StrNum);
         }
         catch (OverflowException)
         {

@@ -69,6 +69,6 @@ internal class RegTalk
 	public void CallWindow(IntPtr AWin)
 	{
 		// Tells the other copy's window to call GetData.
-		Module1.SendMessage(AWin, (uint)RegTalk.TalkMsg, 0, (int)0);
+		Module1.SendMessage(AWin, (uint)RegTalk.TalkMsg, 0, 0);
 	}
 }

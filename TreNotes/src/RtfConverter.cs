@@ -46,18 +46,14 @@ class RtfConverter : IDisposable
     /// </summary>
     public string StreamToText(MemoryStream MemSt, RichTextBoxStreamType NoteType)
     {
-        string Str;
         Ctrl.LoadFile(MemSt, NoteType);
-        Str = Ctrl.Text;
-        return Str;
+        return Ctrl.Text;
     }
 
     public string StreamToRtfText(MemoryStream MemSt, RichTextBoxStreamType NoteType)
     {
-        string Str;
         Ctrl.LoadFile(MemSt, NoteType);
-        Str = Ctrl.Rtf;
-        return Str;
+        return Ctrl.Rtf;
     }
 
     public MemoryStream ConvertStream(MemoryStream MemSt, RichTextBoxStreamType SrcType, RichTextBoxStreamType DestType)

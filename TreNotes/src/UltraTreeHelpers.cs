@@ -29,9 +29,7 @@ internal class UltraTreeHelpers
 	public UltraTreeNode GetRoot()
 	{
 		// Assumes the tree has at least one root node.
-		UltraTreeNode Node = Ctrl.Nodes[0];
-		
-		return(Node);
+		return Ctrl.Nodes[0];
 	}
 
 	public UltraTreeNode GetSelectedNode()

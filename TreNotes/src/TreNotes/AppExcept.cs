@@ -73,11 +73,9 @@ namespace TreNotes
 				logFile = new StreamWriter(logStream);
 				try
 				{
-               System.DateTime tempTime = System.DateTime.Now;
-					logFile.Write(tempTime.ToShortDateString());
+					logFile.Write(System.DateTime.Now.ToShortDateString());
 					logFile.Write(" ");
-               tempTime = System.DateTime.Now;
-               logFile.WriteLine(tempTime.ToLongTimeString());
+               logFile.WriteLine(System.DateTime.Now.ToLongTimeString());
                logFile.WriteLine("Version {0}", GetAppVersion());
 					logFile.WriteLine(e.ToString());
 				}

@@ -607,39 +607,39 @@ namespace TreNotes
 
 		private void IconUpBox_Click(object sender, System.EventArgs e)
 		{
-			int s;
+			int iSel;
 
-			s = FavIconList.SelectedIndex;
+			iSel = FavIconList.SelectedIndex;
 			// Stepping up from the first icon wraps to the last.
-			if (s == 0)
+			if (iSel == 0)
 			{
-				s = FavIconList.Items.Count - 1;
+				iSel = FavIconList.Items.Count - 1;
 				}
 			else
 			{
-				s--;
+				iSel--;
 				}
 
-			FavIconList.SelectedIndex = s;
+			FavIconList.SelectedIndex = iSel;
 			AttrIcon.Checked = true;
 			}
 
 		private void IconDownBox_Click(object sender, System.EventArgs e)
 		{
-			int s;
+			int iSel;
 
-			s = FavIconList.SelectedIndex;
+			iSel = FavIconList.SelectedIndex;
 			// Stepping down from the last icon wraps to the first.
-			if (s == FavIconList.Items.Count - 1)
+			if (iSel == FavIconList.Items.Count - 1)
 			{
-				s = 0;
+				iSel = 0;
 				}
 			else
 			{
-				s++;
+				iSel++;
 				}
 
-			FavIconList.SelectedIndex = s;
+			FavIconList.SelectedIndex = iSel;
 			AttrIcon.Checked = true;
 			}
 
@@ -712,8 +712,7 @@ namespace TreNotes
 			{
 				// This converts back from the display colour, undoing GetColourForDisplay used in
 				// Load.
-				Color dispColor = StdColours.GetColourFromDisplay(ColourBox.Colour);
-				AttrObj.TextColour = dispColor;
+				AttrObj.TextColour = StdColours.GetColourFromDisplay(ColourBox.Colour);
 				}
 
 			// Icon
@@ -727,8 +726,7 @@ namespace TreNotes
 			{
 				// The combo order None, Check Box, Progress Bar must match the switch below and
 				// the (int)StatusType cast in Load.
-				int i = StatusCombo.SelectedIndex;
-				switch (i)
+				switch (StatusCombo.SelectedIndex)
 				{
 					case 0:
 						AttrObj.StatusType = StatusDisplayType.None;
@@ -826,8 +824,7 @@ namespace TreNotes
 				// due date".
 				if (DueDate.Checked == true)
 				{
-					DateTime dt = DueDate.Value;
-					AttrObj.DueDate = dt;
+					AttrObj.DueDate = DueDate.Value;
 					}
 				else
 				{
@@ -847,8 +844,7 @@ namespace TreNotes
 			// Populate Priority
 			for (i = 1; i <= Globals.MaxPriority; i++)
 			{
-				int j = i;
-				this.PriorityCombo.Items.Add(j.ToString());
+				this.PriorityCombo.Items.Add(i.ToString());
 				}
 
 			// Populate Icons
@@ -881,10 +877,10 @@ namespace TreNotes
 				this.ColourBox.Colour = StdColours.AutoColour;
 
 				// Set default icon
-				this.FavIconList.SelectedIndex = this.FavIconList.Items.FindIcon(826);
+				this.FavIconList.SelectedIndex = this.FavIconList.Items.FindIcon(BasicItem.DefaultIcon);
 
 				// Defaults
-				this.StatusCombo.SelectedIndex = 1;
+				this.StatusCombo.SelectedIndex = (int)StatusDisplayType.CheckBox;
 				this.ShowOptions.Value = 0;
 				this.ItalicOptions.Value = 0;
 				this.BoldOptions.Value = 0;
@@ -901,13 +897,11 @@ namespace TreNotes
 				{
 					// FindStringExact returns -1 for a category not in the file's list, which
 					// leaves nothing selected.
-					int iCatVal = this.CategoryCombo.FindStringExact(DefItem.Category);
-					this.CategoryCombo.SelectedIndex = iCatVal;
+					this.CategoryCombo.SelectedIndex = this.CategoryCombo.FindStringExact(DefItem.Category);
 					}
 
 				// Colour
-				Color colourText = StdColours.GetColourForDisplay(DefItem.TextColour);
-				this.ColourBox.Colour = colourText;
+				this.ColourBox.Colour = StdColours.GetColourForDisplay(DefItem.TextColour);
 
 				// Icon
 				this.FavIconList.SelectedIndex = this.FavIconList.Items.FindIcon((int)DefItem.Icon);
@@ -965,8 +959,7 @@ namespace TreNotes
 				// cleared instead of showing a date.
 				if (DefItem.DueDate != DateTime.MinValue)
 				{
-					DateTime dt = (DateTime)DefItem.DueDate;
-					this.DueDate.Value = dt;
+					this.DueDate.Value = DefItem.DueDate;
 					}
 				else
 				{

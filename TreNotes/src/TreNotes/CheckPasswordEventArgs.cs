@@ -11,7 +11,7 @@ namespace TreNotes
         public bool CheckPassed;
         public byte[] Password;
 
-        public CheckPasswordEventArgs(bool DefAction, byte[] Pwd)
+        public CheckPasswordEventArgs(bool bDefPassed, byte[] Pwd)
         {
             CheckPassed = false;
             Password = Pwd;

@@ -69,15 +69,13 @@ namespace TreNotes {
                                 if (SelItem.IsDeleted()==false) {
                                     // Node keys come from UniqueKeyGen because keys must be unique
                                     // in the collection and link names may repeat.
-                                    int hTest = UniqueKeyGen.Next();
-                                    LinkNode = LinkView.Nodes.Add(hTest.ToString(), SelItem.Name);
+                                    LinkNode = LinkView.Nodes.Add(UniqueKeyGen.Next().ToString(), SelItem.Name);
                                     LinkNode.Override.NodeAppearance.Image = ListIcons.GetSmallIcon(Convert.ToString(SelItem.Icon));
                                     LinkNode.Tag = SelLink;
                                 }
                             }
                             else {
-                                int hTest = UniqueKeyGen.Next();
-                                LinkNode = LinkView.Nodes.Add(hTest.ToString(), SelLink.Name);
+                                LinkNode = LinkView.Nodes.Add(UniqueKeyGen.Next().ToString(), SelLink.Name);
                                 LinkNode.Tag = SelLink;
                                 // Link types with no case here, such as an item link without a
                                 // target, get no image.
@@ -100,9 +98,8 @@ namespace TreNotes {
                     }
                     break;
 				
-                // default(ItemType) is the enum's zero value. Item types with no case leave
-                // LinkView.Enabled as it was.
-                case default(ItemType):
+                // Item types with no case leave LinkView.Enabled as it was.
+                case ItemType.ItemFolder:
                 case ItemType.ViewFolder:
                     LinkView.Enabled = false;
                     break;
@@ -145,7 +142,7 @@ namespace TreNotes {
                     AItem.ClearLinks();
                     hEnum = LinkView.Nodes.GetEnumerator();
                     while (hEnum.MoveNext()) {
-                        AltNode = (UltraTreeNode)hEnum.Current;
+                        AltNode = hEnum.Current;
                         if (AltNode.Tag!=null) {
                             AItem.AddLink((LinkItem)AltNode.Tag);
                         }
@@ -217,29 +214,28 @@ namespace TreNotes {
         /// modified.
         /// </summary>
         private void OnLinksMenu(string Key) {
-            string sFilename;
+            string sSyncDir;
             OpenFileDialog hDialog = null;
-            UltraTreeNode SubNode;
-            UltraTreeNode MailTest, WebTest, PhoneTest;
+            UltraTreeNode EditNode;
+            UltraTreeNode MailNode, WebNode, NewNode;
             ItemLinkForm FormLink;
 
-            UltraTreeNode nuNode, RealNode;
+            UltraTreeNode FileNode, RealNode;
             string fileName;
             int i;
-            LinkForm FormAdd;
+            LinkForm FormPhone;
             LinkForm FormEdit;
-            LinkItem AltItem;
+            LinkItem FileLinkItem;
             DockablePaneBase LinkPane;
-            LinkForm FormLink1;
+            LinkForm FormUrl;
             DockablePaneBase LinkPane1;
-            LinkForm FormLink2;
+            LinkForm FormEmail;
             DockablePaneBase LinkPane2;
-            LinkItem PnItem;
+            LinkItem ItemLinkItem;
             DockablePaneBase LinkPane3;
             UltraTreeNode RealSibling;
             string[] FileList;
-            byte nAny;
-            UltraTreeNode SelNode, RealNode2;
+            UltraTreeNode SelNode, PrevNode;
             ViewDisplay disp3;
             AppRes LinkRes;
             ViewDisplay disp1;
@@ -254,25 +250,25 @@ namespace TreNotes {
             fileName = null;
             LinkPane3 = null;
             FileList = null;
-            PnItem = null;
-            AltItem = null;
+            ItemLinkItem = null;
+            FileLinkItem = null;
             disp2 = null;
             LinkPane2 = null;
             LinkPane1 = null;
-            FormLink2 = null;
-            FormLink1 = null;
-            nuNode = null;
+            FormEmail = null;
+            FormUrl = null;
+            FileNode = null;
             disp4 = null;
             LinkPane = null;
             FormLink = null;
             disp = null;
             disp1 = null;
-            RealNode2 = null;
-            FormAdd = null;
+            PrevNode = null;
+            FormPhone = null;
             FormEdit = null;
             LinkRes = null;
             LinkRes1 = null;
-            SubNode = null;
+            EditNode = null;
             RealSibling = null;
             SelNode = null;
             RealNode = null;
@@ -288,12 +284,12 @@ namespace TreNotes {
                 // Initialise dialog
                 hDialog = new OpenFileDialog();
                 hDialog.Multiselect = true;
-                sFilename = Configs.GetSyncDir();
+                sSyncDir = Configs.GetSyncDir();
                 // An empty sync folder falls back to the user's Personal (documents) folder.
-                if (sFilename.Length == 0) {
+                if (sSyncDir.Length == 0) {
                     hDialog.InitialDirectory = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                 } else {
-                    hDialog.InitialDirectory = sFilename;
+                    hDialog.InitialDirectory = sSyncDir;
                 }
                 hDialog.Filter = hRes.GetString("LinkFilter");
 
@@ -315,27 +311,26 @@ namespace TreNotes {
                 FileList = hDialog.FileNames;
                 for (i = 0; i < FileList.Length; i++) {
                     fileName = FileList[i];
-                    AltItem = new LinkItem();
-                    AltItem.Link = fileName;
+                    FileLinkItem = new LinkItem();
+                    FileLinkItem.Link = fileName;
                     // Files inside the sync folder show only their file name. The full path is
                     // kept in Link, and the match is case-sensitive.
-                    if (sFilename.Length > 0 && fileName.IndexOf(sFilename)!=-1) {
+                    if (sSyncDir.Length > 0 && fileName.IndexOf(sSyncDir)!=-1) {
                         fileName = Path.GetFileName(fileName);
                     }
-                    int nTest = UniqueKeyGen.Next();
-                    nuNode = LinkView.Nodes.Add(nTest.ToString(), fileName);
-                    nuNode.Override.NodeAppearance.Image = ListIcons.GetFileIcon();
-                    AltItem.Name = fileName;
-                    nuNode.Tag = AltItem;
-                    nuNode.Selected = true;
+                    FileNode = LinkView.Nodes.Add(UniqueKeyGen.Next().ToString(), fileName);
+                    FileNode.Override.NodeAppearance.Image = ListIcons.GetFileIcon();
+                    FileLinkItem.Name = fileName;
+                    FileNode.Tag = FileLinkItem;
+                    FileNode.Selected = true;
                 }
                 
                 // Refresh the link icon
                 disp4 = new ViewDisplay(AppData);
                 // True because at least one link was just added.
                 disp4.UpdateStdIcon(MainTree, hMainTree.GetSelectedNode(), true);
-                // nuNode holds the last file added, so that file becomes the active node.
-                LinkView.ActiveNode = nuNode;
+                // FileNode holds the last file added, so that file becomes the active node.
+                LinkView.ActiveNode = FileNode;
 
                 // Indicate that a change has been made, so the document needs to be saved
                 CurFile.Modified = true;
@@ -350,16 +345,15 @@ namespace TreNotes {
                 }
 
                 // Display URL dialog
-                FormLink1 = new LinkForm(LinkItem.LinkTypes.URL);
-                if (FormLink1.ShowDialog(this)==DialogResult.Cancel) break;
+                FormUrl = new LinkForm(LinkItem.LinkTypes.URL);
+                if (FormUrl.ShowDialog(this)==DialogResult.Cancel) break;
 
                 // Add new node
-                int nTest1 = UniqueKeyGen.Next();
-                WebTest = LinkView.Nodes.Add(nTest1.ToString(), FormLink1.ALink.Name);
-                WebTest.Override.NodeAppearance.Image = ListIcons.GetWebIcon();
-                WebTest.Tag = FormLink1.ALink;
-                WebTest.Selected = true;
-                LinkView.ActiveNode = WebTest;
+                WebNode = LinkView.Nodes.Add(UniqueKeyGen.Next().ToString(), FormUrl.ALink.Name);
+                WebNode.Override.NodeAppearance.Image = ListIcons.GetWebIcon();
+                WebNode.Tag = FormUrl.ALink;
+                WebNode.Selected = true;
+                LinkView.ActiveNode = WebNode;
 
                 // Indicate that a change has been made, so the document needs to be saved
                 CurFile.Modified = true;
@@ -378,16 +372,15 @@ namespace TreNotes {
                 }
 
                 // Display Email dialog
-                FormLink2 = new LinkForm(LinkItem.LinkTypes.Email);
-                if (FormLink2.ShowDialog(this)==DialogResult.Cancel) break;
+                FormEmail = new LinkForm(LinkItem.LinkTypes.Email);
+                if (FormEmail.ShowDialog(this)==DialogResult.Cancel) break;
 
                 // Add new node
-                int nTest2 = UniqueKeyGen.Next();
-                MailTest = LinkView.Nodes.Add(nTest2.ToString(), FormLink2.ALink.Name);
-                MailTest.Override.NodeAppearance.Image = ListIcons.GetEmailIcon();
-                MailTest.Tag = FormLink2.ALink;
-                MailTest.Selected = true;
-                LinkView.ActiveNode = MailTest;
+                MailNode = LinkView.Nodes.Add(UniqueKeyGen.Next().ToString(), FormEmail.ALink.Name);
+                MailNode.Override.NodeAppearance.Image = ListIcons.GetEmailIcon();
+                MailNode.Tag = FormEmail.ALink;
+                MailNode.Selected = true;
+                LinkView.ActiveNode = MailNode;
 
                 // Indicate that a change has been made, so the document needs to be saved
                 CurFile.Modified = true;
@@ -411,15 +404,14 @@ namespace TreNotes {
                         LinkPane3.Show();
                     }
 					
-                    PnItem = new LinkItem();
-                    PnItem.Name = FormLink.SelItem.Name;
-                    PnItem.ItemLink = FormLink.SelItem;
-                    int nTest3 = UniqueKeyGen.Next();
-                    PhoneTest = LinkView.Nodes.Add(nTest3.ToString(), PnItem.Name);
-                    PhoneTest.Override.NodeAppearance.Image = ListIcons.GetSmallIcon(Convert.ToString(PnItem.ItemLink.Icon), false);
-                    PhoneTest.Tag = PnItem;
-                    PhoneTest.Selected = true;
-                    LinkView.ActiveNode = PhoneTest;
+                    ItemLinkItem = new LinkItem();
+                    ItemLinkItem.Name = FormLink.SelItem.Name;
+                    ItemLinkItem.ItemLink = FormLink.SelItem;
+                    NewNode = LinkView.Nodes.Add(UniqueKeyGen.Next().ToString(), ItemLinkItem.Name);
+                    NewNode.Override.NodeAppearance.Image = ListIcons.GetSmallIcon(Convert.ToString(ItemLinkItem.ItemLink.Icon), false);
+                    NewNode.Tag = ItemLinkItem;
+                    NewNode.Selected = true;
+                    LinkView.ActiveNode = NewNode;
 					
 
                     // Refresh the link icon
@@ -440,16 +432,15 @@ namespace TreNotes {
                 }
 
                 // Display phone dialog
-                FormAdd = new LinkForm(LinkItem.LinkTypes.Phone);
-                if (FormAdd.ShowDialog(this)==DialogResult.Cancel) break;
+                FormPhone = new LinkForm(LinkItem.LinkTypes.Phone);
+                if (FormPhone.ShowDialog(this)==DialogResult.Cancel) break;
 
                 // Add new node
-                int nTest4 = UniqueKeyGen.Next();
-                PhoneTest = LinkView.Nodes.Add(nTest4.ToString(), FormAdd.ALink.Name);
-                PhoneTest.Override.NodeAppearance.Image = ListIcons.GetMobileIcon();
-                PhoneTest.Tag = FormAdd.ALink;
-                PhoneTest.Selected = true;
-                LinkView.ActiveNode = PhoneTest;
+                NewNode = LinkView.Nodes.Add(UniqueKeyGen.Next().ToString(), FormPhone.ALink.Name);
+                NewNode.Override.NodeAppearance.Image = ListIcons.GetMobileIcon();
+                NewNode.Tag = FormPhone.ALink;
+                NewNode.Selected = true;
+                LinkView.ActiveNode = NewNode;
 
                 // Indicate that a change has been made, so the document needs to be saved
                 CurFile.Modified = true;
@@ -462,16 +453,16 @@ namespace TreNotes {
             // Edit link
             case "EditLink":
                 // Edits only the first selected link.
-                SubNode = LinkView.SelectedNodes[0];
-                LinkItem AlItem = (LinkItem)SubNode.Tag;
-                if (AlItem.Type==LinkItem.LinkTypes.Item) break;
-                FormEdit = new LinkForm(AlItem.Type);
+                EditNode = LinkView.SelectedNodes[0];
+                LinkItem EditLink = (LinkItem)EditNode.Tag;
+                if (EditLink.Type==LinkItem.LinkTypes.Item) break;
+                FormEdit = new LinkForm(EditLink.Type);
                 // The form is given the existing LinkItem, so the node's Tag refers to it and only
                 // the node text needs refreshing afterwards.
-                FormEdit.ALink = AlItem;
+                FormEdit.ALink = EditLink;
                 if (FormEdit.ShowDialog(this)==DialogResult.Cancel) break;
 
-                SubNode.Text = FormEdit.ALink.Name;
+                EditNode.Text = FormEdit.ALink.Name;
 
                 // Indicate that a change has been made, so the document needs to be saved
                 AppData.CurFile.Modified = true;
@@ -485,13 +476,8 @@ namespace TreNotes {
 
                     // Refresh the link icon
                     disp2 = new ViewDisplay(AppData);
-                    if (LinkView.Nodes.Count > 0) {
-                        // The link icon stays on only while at least one link remains.
-                        nAny = 1;
-                    } else {
-                        nAny = 0;
-                    }
-                    disp2.UpdateStdIcon(MainTree, hMainTree.GetSelectedNode(), nAny != 0);
+                    // The link icon stays on only while at least one link remains.
+                    disp2.UpdateStdIcon(MainTree, hMainTree.GetSelectedNode(), LinkView.Nodes.Count > 0);
 
                     // Indicate that a change has been made, so the document needs to be saved
                     CurFile.Modified = true;
@@ -518,14 +504,14 @@ namespace TreNotes {
             case "BackLink":
                 if (LinkBackNode != null) {
                     // Back link item to restore later
-                    RealNode2 = hMainTree.GetSelectedNode();
+                    PrevNode = hMainTree.GetSelectedNode();
 
                     // Navigate to item - in navigator and tree
                     hMainTree.SelectNode(LinkBackNode);
 
                     // Swaps the current note with the back target, so pressing BackLink again
                     // returns to the note just left.
-                    LinkBackNode = RealNode2;
+                    LinkBackNode = PrevNode;
 
                     BarMgr.Tools["BackLink"].SharedProps.Enabled = true;
                 }
@@ -642,8 +628,7 @@ namespace TreNotes {
             case "Format":
                 // Display font dialog
                 hControl = new RichTextControl(NoteBox.Handle);
-                IntPtr hWnd = this.Handle;
-                hControl.ChooseFontDialog(hWnd);
+                hControl.ChooseFontDialog(this.Handle);
                 break;
 			
             // Toggle Bold
@@ -790,7 +775,6 @@ namespace TreNotes {
             ItemMgr hMgr = null;
             ItemMgr hMgr1 = null;
             int nHash;
-            DateTime RealDate;
 
             ParNode1 = null;
             ParNode = null;
@@ -891,8 +875,7 @@ namespace TreNotes {
                 if (AddNode != null) {
                     // Update due date
                     if (AItem.DueDate != DateTime.MinValue) {
-                        RealDate = AItem.DueDate;
-                        MainStat.Panels["DueDate"].Text = RealDate.ToLongDateString();
+                        MainStat.Panels["DueDate"].Text = AItem.DueDate.ToLongDateString();
                     } else {
                         MainStat.Panels["DueDate"].Text = string.Empty;
                     }
@@ -921,8 +904,7 @@ namespace TreNotes {
             hItem = (StdItem)hNode.Tag;
 
             // Update its colour
-            Color hLocalColor = ((PopupColorPickerTool)BarMgr.Tools["Colour"]).SelectedColor;
-            hItem.TextColour = hLocalColor;
+            hItem.TextColour = ((PopupColorPickerTool)BarMgr.Tools["Colour"]).SelectedColor;
             // The file is marked modified before the node is redrawn with the new colour.
             CurFile.Modified = true;
 

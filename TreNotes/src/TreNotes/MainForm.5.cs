@@ -61,15 +61,12 @@ namespace TreNotes
 		private void OnHelpMenu(string Key)
 		{
 			StringBuilder HelpName;
-			Process image = null;
-			Process frm;
-			Exception ex;
+			Process SupportProc = null;
+			Process WebProc;
 			AboutForm frmAbout = null;
 
-			frm = null;
-			ex = null;
-			image = null;
-			ex = null;
+			WebProc = null;
+			SupportProc = null;
 			HelpName = null;
 
 			if (String.CompareOrdinal(Key, "About") == 0)
@@ -83,36 +80,34 @@ namespace TreNotes
 				{
 					// Process.Start with a URL opens the default browser and may return null.
 					// Close only releases the Process object and leaves the browser open.
-					frm = Process.Start("http://www.notes-vendor.example");
+					WebProc = Process.Start("http://www.notes-vendor.example");
 				}
-				catch (Exception exp)
+				catch (Exception ex)
 				{
-					ex = exp;
 					MessageBox.Show(ex.Message, Application.SafeTopLevelCaptionFormat,
 						MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 				finally
 				{
-					if(frm != null)
-						frm.Close();
+					if(WebProc != null)
+						WebProc.Close();
 				}
 			}
 			else if (String.CompareOrdinal(Key, "SupInfo") == 0)
 			{
 				try
 				{
-					image = Process.Start("http://www.notes-vendor.example/SupportInfo.html");
+					SupportProc = Process.Start("http://www.notes-vendor.example/SupportInfo.html");
 				}
-				catch (Exception exp)
+				catch (Exception ex)
 				{
-					ex = exp;
 					MessageBox.Show(ex.Message, Application.SafeTopLevelCaptionFormat,
 						MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 				finally
 				{
-					if(image != null)
-						image.Close();
+					if(SupportProc != null)
+						SupportProc.Close();
 				}
 			}
 			else if (String.CompareOrdinal(Key, "HelpContent") == 0)
@@ -447,9 +442,9 @@ namespace TreNotes
             this.BarMgr.Tools["CopyText"].SharedProps.Enabled = (NoteBox.SelectionLength > 0);
 
 			// Paste is enabled when either the ANSI or the Unicode text format can be pasted.
-			Boolean b1 = NoteBox.CanPaste(DataFormats.GetFormat(DataFormats.Text));
-			Boolean b2 = NoteBox.CanPaste(DataFormats.GetFormat(DataFormats.UnicodeText));
-			this.BarMgr.Tools["PasteText"].SharedProps.Enabled = (b1 || b2);
+			Boolean bCanPasteText = NoteBox.CanPaste(DataFormats.GetFormat(DataFormats.Text));
+			Boolean bCanPasteUnicode = NoteBox.CanPaste(DataFormats.GetFormat(DataFormats.UnicodeText));
+			this.BarMgr.Tools["PasteText"].SharedProps.Enabled = (bCanPasteText || bCanPasteUnicode);
 
             this.BarMgr.Tools["DeleteText"].SharedProps.Enabled = (NoteBox.SelectionLength > 0);
 
@@ -647,16 +642,16 @@ namespace TreNotes
 		
 		private void BeforeAltMenu()
 		{
-			Infragistics.Win.UltraWinToolbars.StateButtonTool statebuttontool1;
+			Infragistics.Win.UltraWinToolbars.StateButtonTool OrderTool;
 			// Configs.Orders is indexed by the OtherSort value, so it needs an entry for every
 			// value.
-			statebuttontool1 = (Infragistics.Win.UltraWinToolbars.StateButtonTool) this.BarMgr.Tools[Configs.Orders[(int) this.CurFile.OtherSort]];
-			statebuttontool1.InitializeChecked(true);
+			OrderTool = (Infragistics.Win.UltraWinToolbars.StateButtonTool) this.BarMgr.Tools[Configs.Orders[this.CurFile.OtherSort]];
+			OrderTool.InitializeChecked(true);
 
-			string str = this.CurFile.OtherSortAsc ? "Ascending" : "Descending";
-			StateButtonTool tool2 =
-				(StateButtonTool) this.BarMgr.Tools[str];
-			tool2.InitializeChecked(true);
+			string SortDirKey = this.CurFile.OtherSortAsc ? "Ascending" : "Descending";
+			StateButtonTool DirTool =
+				(StateButtonTool) this.BarMgr.Tools[SortDirKey];
+			DirTool.InitializeChecked(true);
 
 			this.BarMgr.Tools["Ascending"].SharedProps.Enabled = true;
 			this.BarMgr.Tools["Descending"].SharedProps.Enabled = true;
@@ -714,11 +709,11 @@ namespace TreNotes
 			{
 				Item.Name = NameBox.Text;
 
-				ViewDisplay List = new ViewDisplay(AppData);
+				ViewDisplay Display = new ViewDisplay(AppData);
 				if (Item.GetType() == typeof(StdItem))
 					UpdateItem((StdItem)Item, ANode.Key, UpdateTypes.ViewUpdate);
 				else
-					List.UpdateFolderItem(MainTree, ANode);
+					Display.UpdateFolderItem(MainTree, ANode);
 
 				CurFile.Modified = true;
 
@@ -734,10 +729,9 @@ namespace TreNotes
 
 		private ViewType GetAltViewType()
 		{
-			ViewType Result = new ViewType();
+			ViewType Result = ViewType.DefaultView;
 
-			// Tab positions 0 to 3 map to the views. Any other index returns the enum's zero
-			// value.
+			// Tab positions 0 to 3 map to the views. Any other index returns DefaultView.
 			switch (this.AltViewTab.SelectedTab.Index)
 			{
                 case 0:
@@ -791,42 +785,42 @@ namespace TreNotes
 			this.mDragEffect = e.Effect;
 			// e.X and e.Y are screen coordinates. The caret follows the mouse, so DragDrop can
 			// take SelectionStart as the drop point.
-			Point point1 = new Point(e.X, e.Y);
-			point1 = this.NoteBox.PointToClient(point1);
-			int num1 = this.NoteBox.GetCharIndexFromPosition(point1);
+			Point DropPoint = new Point(e.X, e.Y);
+			DropPoint = this.NoteBox.PointToClient(DropPoint);
+			int iCharIndex = this.NoteBox.GetCharIndexFromPosition(DropPoint);
 			this.NoteBox.SelectionLength = 0;
-			this.NoteBox.SelectionStart = num1;
+			this.NoteBox.SelectionStart = iCharIndex;
 		}
 
 		private void NoteBox_DragDrop(object sender, DragEventArgs e)
 		{
-			object obj1 = null;
+			object DropData = null;
 			if ((e.Data.GetData(DataFormats.Text) != null) && (e.Data.GetData(DataFormats.Text).ToString() != string.Empty))
 			{
-				int num1 = this.NoteBox.SelectionStart;
+				int iDropPos = this.NoteBox.SelectionStart;
 				// A drop inside the span being dragged from this same box is ignored, so text is
 				// never moved onto itself. mDragStart of -1 means the drag did not start here.
-				if ((this.mDragStart > -1) && ((num1 >= this.mDragStart) && (num1 <= (this.mDragStart + this.mDragLen))))
+				if ((this.mDragStart > -1) && ((iDropPos >= this.mDragStart) && (iDropPos <= (this.mDragStart + this.mDragLen))))
 				{
 					return;
 				}
-				obj1 = e.Data.GetData(DataFormats.Text);
+				DropData = e.Data.GetData(DataFormats.Text);
 				try
 				{
 					if (this.AppData.CurFile.NoteType == NoteTypes.PlainText)
 					{
-						this.NoteBox.SelectedText = obj1.ToString();
+						this.NoteBox.SelectedText = DropData.ToString();
 					}
 					else
 					{
-						this.NoteBox.SelectedRtf = obj1.ToString();
+						this.NoteBox.SelectedRtf = DropData.ToString();
 					}
 				}
 				catch (ArgumentException)
 				{
 					// SelectedRtf throws ArgumentException when the dropped text is not valid RTF,
 					// so it is inserted as plain text instead.
-					this.NoteBox.SelectedText = obj1.ToString();
+					this.NoteBox.SelectedText = DropData.ToString();
 				}
 				// For a move within this box, the source text is removed after the insert. If the
 				// drop point lies before the source, the insert has pushed the source right by
@@ -834,16 +828,16 @@ namespace TreNotes
 				// drop after the source leaves its start unchanged.
 				if ((this.mDragStart > -1) && (this.mDragEffect == DragDropEffects.Move))
 				{
-					int num2;
-					if (num1 < this.mDragStart)
+					int iShift;
+					if (iDropPos < this.mDragStart)
 					{
-						num2 = this.mDragLen;
+						iShift = this.mDragLen;
 					}
 					else
 					{
-						num2 = 0;
+						iShift = 0;
 					}
-					this.NoteBox.SelectionStart = this.mDragStart + num2;
+					this.NoteBox.SelectionStart = this.mDragStart + iShift;
 					this.NoteBox.SelectionLength = this.mDragLen;
 					this.NoteBox.SelectedText =  string.Empty;
 				}

@@ -66,8 +66,6 @@ namespace TreNotes
 			Thread			thSlow = null;
 			IntPtr			hWnd;
 			UltraDesktopAlertShowWindowInfo		adsw = null;
-            Point point;
-            DateTime LastDay;
             Icon icoPage;
 
             // create thread to load slow parts in the background while displaying the UI
@@ -89,9 +87,9 @@ namespace TreNotes
 			// priority list
 			vlTmp = new ValueList(0);
 			vlTmp.MaxDropDownItems = 10;
-			// Priorities run from 1 to 20. The dropdown shows 10 at a time and scrolls for the
-			// rest.
-			for (i = 1; i <= 20; i++)
+			// Priorities run from 1 to MaxPriority (20). The dropdown shows 10 at a time and scrolls
+			// for the rest.
+			for (i = 1; i <= Globals.MaxPriority; i++)
 			{
 				vlTmp.ValueListItems.Add(i);
 			}
@@ -216,13 +214,10 @@ namespace TreNotes
                 // start that day until LastBackupClose reaches today.
                 if (Today.Day == 1)
                 {
-                    LastDay = DateTime.Today;
-
-                    if (AppData.AppConf.LastBackupClose < LastDay)
+                    if (AppData.AppConf.LastBackupClose < Today)
                     {
                         adsw = new UltraDesktopAlertShowWindowInfo("Backup Reminder", "Please make regular backup of all TreNotes files for safety purposes. Backup files to a folder or to external media for extra safety.");
-                        point = this.Location;
-                        adsw.Screen = Screen.FromPoint(point);
+                        adsw.Screen = Screen.FromPoint(this.Location);
                         adsw.ScreenPosition = ScreenPosition.BottomRight;
                         adsw.FooterText = "Options";
                         adsw.Sound = SystemSounds.Exclamation;
@@ -242,12 +237,12 @@ namespace TreNotes
 		private void MainTree_AfterCheck(object sender, NodeEventArgs e)
 		{
 			UltraTreeNode		NewSel = null;
-			StdItem				Node;
-			UltraTreeNode		Parent;
+			StdItem				SItem;
+			UltraTreeNode		ParentNode;
             int hash;
 
             // update progress
-            Node = (StdItem)e.TreeNode.Tag;
+            SItem = (StdItem)e.TreeNode.Tag;
             int nProg = 0;
 
             // A checkbox holds only two states, so checking sets progress to 100 and unchecking
@@ -261,18 +256,18 @@ namespace TreNotes
                 nProg = 0;
             }
 
-            Node.Progress = (short)nProg;
+            SItem.Progress = (short)nProg;
             // The parent is taken before UpdateItem, because the node looked up afterwards by key
             // may no longer exist.
-            Parent = e.TreeNode.Parent;
-			UpdateItem(Node, e.TreeNode.Key, UpdateTypes.ProgressUpdate);
+            ParentNode = e.TreeNode.Parent;
+			UpdateItem(SItem, e.TreeNode.Key, UpdateTypes.ProgressUpdate);
 
 			// select the new node
-			hash = Node.GetHashCode();
+			hash = SItem.GetHashCode();
 			NewSel = MainTree.GetNodeByKey(hash.ToString());
-            if ((NewSel == null) && (Parent != null))
+            if ((NewSel == null) && (ParentNode != null))
             {
-                NewSel = Parent;
+                NewSel = ParentNode;
             }
             else if (NewSel == null)
             {
@@ -289,12 +284,12 @@ namespace TreNotes
         {
             UltraTreeNode Sel = null;
             Point Pos;
-            int leftEven, leftOdd;
-            StdItem Node;
+            int iLeft, iCheckWidth;
+            StdItem SItem;
             BasicItem Item = null;
             PopupMenuTool tlPop;
 
-            Node = null;
+            SItem = null;
             Pos = new Point(0, 0);
             tlPop = null;
 
@@ -314,36 +309,36 @@ namespace TreNotes
             if (e.Button == MouseButtons.Left
                 && Item.Type == ItemType.Standard)
             {
-                Node = (StdItem)Item;
+                SItem = (StdItem)Item;
 
-                if ((Node.AutoStatus == false)
-                    && (Node.StatusType == StatusDisplayType.ProgressBar))
+                if ((SItem.AutoStatus == false)
+                    && (SItem.StatusType == StatusDisplayType.ProgressBar))
                 {
                     if (Sel.NodeStyleResolved == NodeStyle.CheckBox)
                     {
                         // A checkbox takes 16 pixels in front of the left image. For example, at
                         // level 2 with an indent of 20, the progress image starts at x = 56.
-                        leftOdd = 16;
+                        iCheckWidth = 16;
                     }
                     else
                     {
-                        leftOdd = 0;
+                        iCheckWidth = 0;
                     }
 
-                    leftEven = Sel.Level * MainTree.Indent + leftOdd;
+                    iLeft = Sel.Level * MainTree.Indent + iCheckWidth;
 
-                    int Right;
+                    int iRight;
                     
-                    Right = leftEven + MainTree.LeftImagesSize.Width;
+                    iRight = iLeft + MainTree.LeftImagesSize.Width;
 
-                    if ((e.X >= leftEven) && (e.X <= Right)
+                    if ((e.X >= iLeft) && (e.X <= iRight)
                         && (e.Y >= Sel.Bounds.Top) && (e.Y < Sel.Bounds.Bottom))
                     {
                         // pops up the list of percentages
                         tlPop = (PopupMenuTool)BarMgr.Tools["Progress"];
 
                         // calculate the pop up location
-                        Pos = new Point(leftEven, Sel.Bounds.Y + MainTree.LeftImagesSize.Height);
+                        Pos = new Point(iLeft, Sel.Bounds.Y + MainTree.LeftImagesSize.Height);
                         Pos = MainTree.PointToScreen(Pos);
 
                         // show the menu
@@ -370,7 +365,7 @@ namespace TreNotes
         private void MainTree_BeforeSelect(object sender, BeforeSelectEventArgs e)
         {
             ViewDisplay Viewer = null;
-            bool bItemChanged;
+            bool bHasLinks;
 
             // especially in large files the tree moves very slowly
             if (MainTree.SelectedNodes.Count == 0)
@@ -386,19 +381,19 @@ namespace TreNotes
             // The outgoing item's note and links are saved here, before AfterSelect loads the new
             // item's. Any link change refreshes its icon.
             SaveNote();
-            int iChanges = SaveLinks();
+            int iLinkCount = SaveLinks();
             Viewer = new ViewDisplay(AppData);
 
-            if (iChanges > 0)
+            if (iLinkCount > 0)
             {
-                bItemChanged = true;
+                bHasLinks = true;
             }
             else
             {
-                bItemChanged = false;
+                bHasLinks = false;
             }
 
-            Viewer.UpdateStdIcon(MainTree, hMainTree.GetSelectedNode(), bItemChanged);
+            Viewer.UpdateStdIcon(MainTree, hMainTree.GetSelectedNode(), bHasLinks);
         }
 
         private void MainTree_AfterSelect(object sender, SelectEventArgs e)
@@ -459,8 +454,7 @@ namespace TreNotes
                 // MinValue means no due date is set.
                 if (SItem.DueDate != DateTime.MinValue)
                 {
-                    DateTime due = SItem.DueDate;
-                    MainStat.Panels["DueDate"].Text = due.ToLongDateString();
+                    MainStat.Panels["DueDate"].Text = SItem.DueDate.ToLongDateString();
                 }
 
                 itemTime = SItem.CreatedTime;
@@ -505,10 +499,7 @@ namespace TreNotes
             // replace the restore size.
             if (this.WindowState == FormWindowState.Normal)
             {
-                Rectangle Bound;
-
-                Bound = this.DesktopBounds;
-                AppData.AppConf.WinBound = Bound;
+                AppData.AppConf.WinBound = this.DesktopBounds;
             }
 
             BarMgr.Tools["FindText"].SharedProps.Enabled = true;
@@ -583,7 +574,6 @@ namespace TreNotes
         {
             UltraTreeNode Node = null;
             PopupMenuTool mnuLink = null;
-            Point MousePos;
 
             if (e.Button != MouseButtons.Right)
             {
@@ -599,8 +589,7 @@ namespace TreNotes
             }
 
             mnuLink = (PopupMenuTool)BarMgr.Tools["Links"];
-            MousePos = Control.MousePosition;
-            mnuLink.ShowPopup(MousePos);
+            mnuLink.ShowPopup(Control.MousePosition);
         }
 
         private void MainTree_Resize(object sender, EventArgs e)
@@ -703,19 +692,19 @@ namespace TreNotes
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool bReadFile;
+            bool bCancel;
 
             // When SaveChanges returns false, closing is cancelled and the form stays open.
             if (SaveChanges() == false)
             { 
-                bReadFile = true; 
+                bCancel = true; 
             }
             else
             { 
-                bReadFile = false; 
+                bCancel = false; 
             }
 
-            e.Cancel = bReadFile;
+            e.Cancel = bCancel;
         }
 
         private void BarMgr_ToolValueChanged(object sender, ToolEventArgs e)
@@ -741,9 +730,7 @@ namespace TreNotes
                 Sel = MainTree.SelectedNodes[0];
                 Std = (StdItem)Sel.Tag;
 
-                string Text;
-                Text = ((ComboBoxTool)BarMgr.Tools["Priority"]).Text;
-                Std.Priority = Convert.ToInt16(Text);
+                Std.Priority = Convert.ToInt16(((ComboBoxTool)BarMgr.Tools["Priority"]).Text);
                 UpdateItem(Std, Sel.Key, UpdateTypes.ViewUpdate);
 
                 // update as its related to the backlink
@@ -756,11 +743,11 @@ namespace TreNotes
                 sItem = (StdItem)Node.Tag;
 
                 Color clr;
-                Color win;
+                Color DisplayColour;
 
-                win = ((PopupColorPickerTool)BarMgr.Tools["Colour"]).SelectedColor;
+                DisplayColour = ((PopupColorPickerTool)BarMgr.Tools["Colour"]).SelectedColor;
                 // The colour shown in the picker is mapped back to the colour stored on the item.
-                clr = StdColours.GetColourFromDisplay(win);
+                clr = StdColours.GetColourFromDisplay(DisplayColour);
                 sItem.TextColour = clr;
                 OnChangeColour();
             }
@@ -842,15 +829,11 @@ namespace TreNotes
             tmpNode = MainTree.GetNodeByKey(e.TreeNode.Key);
             NameBox.Tag = tmpNode;
 
-            Point Pt, NormalPt;
             Size BorderSize;
             Rectangle ItemBound;
 
             ItemBound = tmpNode.Bounds;
-            NormalPt = new Point(MainTree.Left, ItemBound.Top);
-            Pt = NormalPt;
-
-            NameBox.Location = Pt;
+            NameBox.Location = new Point(MainTree.Left, ItemBound.Top);
             BorderSize = SystemInformation.BorderSize;
             // For example, a tree 300 wide at Left 0, with a border width of 1 and a 17-pixel
             // scrollbar, gives a box 281 wide.

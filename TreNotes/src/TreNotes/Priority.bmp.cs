@@ -89,10 +89,9 @@ namespace TreNotes
 
                 sbBrush = new SolidBrush(Color.Black);
 
-                string displayedPrio = iPriority.ToString();
                 // Centred in both directions within the inner rectangle, so the number sits in the
                 // middle of the badge.
-                graphics.DrawString(displayedPrio, font, sbBrush, (RectangleF) rect, format);
+                graphics.DrawString(iPriority.ToString(), font, sbBrush, rect, format);
             }
             finally
             {

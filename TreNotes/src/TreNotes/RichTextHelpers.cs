@@ -21,14 +21,14 @@ namespace TreNotes
 		{
 			// One hundredth of an inch is 14.4 twips (1440/100); for example 100 becomes 1440,
 			// with the fraction dropped.
-			return (int)((double)x * 14.4d);
+			return (int)(x * 14.4d);
 		}
 
 		//convert twips to hundredth of an inch
 		public static int TwipsToHundredthInch(int x)
 		{
 			// Truncates toward zero: 1440 gives 100, 20 gives 1.
-			return (int)((double)x / 14.4d);
+			return (int)(x / 14.4d);
 		}
 
 		//print (or with measureOnly only lay out) the characters from charFrom up to charTo into the
@@ -82,14 +82,11 @@ namespace TreNotes
 		}
 
 		//end formatting range
-		public unsafe static void EndFormatRange(RichTextBox Ctrl)
+		public static void EndFormatRange(RichTextBox Ctrl)
 		{
-			IntPtr LocHandle;
-
-			LocHandle = Ctrl.Handle;
 			// EM_FORMATRANGE with a zero lParam frees the formatting information the control
 			// cached while printing.
-			Module1.SendMessage(LocHandle, EM_FORMATRANGE, 0, 0);
+			Module1.SendMessage(Ctrl.Handle, EM_FORMATRANGE, 0, 0);
 		}
 	}
 

@@ -89,12 +89,12 @@ namespace TreNotes
         /// </summary>
         public void AddFoundItem(StdItem AItem)
         {
-            FoundItem il        = new FoundItem();
-            il.Filename         = mCurrentFile;
-            il.IconIndex        = AItem.Icon;
-            il.Name             = AItem.Name;
-            il.FileID           = AItem.FileID;
-            AddFoundItem(il);
+            FoundItem Found        = new FoundItem();
+            Found.Filename         = mCurrentFile;
+            Found.IconIndex        = AItem.Icon;
+            Found.Name             = AItem.Name;
+            Found.FileID           = AItem.FileID;
+            AddFoundItem(Found);
         }
     }
 }

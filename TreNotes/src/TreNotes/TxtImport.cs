@@ -21,13 +21,12 @@ namespace TreNotes
 		public string ImportTextList(string Filename,NoteTypes NoteType,short DefIcon)
 		{
 			AppRes Loader = new AppRes();
-			string Result = null;
 			string TextLine;
 			StreamReader inFile = null;
 			int CurLevel = 1;
 			int LineNum = 1;
-			int EOLIndex;
-			int LevelDelta = 0;
+			int IndentEnd;
+			int LineLevel = 0;
 			StdItem NewItem = null;
 			BasicItem Root;
 			BasicItem CurItem;
@@ -76,14 +75,14 @@ namespace TreNotes
 					HoldItem = CurItem;
 					++LineNum;
 					//see how many whitespace characters there are
-					EOLIndex = 0;
-					LevelDelta = 0;
-					while(EOLIndex < TextLine.Length)
+					IndentEnd = 0;
+					LineLevel = 0;
+					while(IndentEnd < TextLine.Length)
 					{
-						if(char.IsWhiteSpace(TextLine,EOLIndex))
+						if(char.IsWhiteSpace(TextLine,IndentEnd))
 						{
-							++EOLIndex;
-							++LevelDelta;
+							++IndentEnd;
+							++LineLevel;
 						}
 						else
 						{
@@ -92,12 +91,12 @@ namespace TreNotes
 					}
 					// A line with no leading whitespace would sit at the root's own level, so it
 					// is rejected.
-					if(LevelDelta == 0)
+					if(LineLevel == 0)
 					{
 						throw new BadFormatException(string.Format(Loader.GetString("TextImpBadLine"),LineNum,TextLine));
 					}
 					//Remove the leading whitespace
-					TextLine = TextLine.Substring(LevelDelta);
+					TextLine = TextLine.Substring(LineLevel);
 					// A line of only whitespace has no name left after trimming and is rejected.
 					if(TextLine.Length==0)
 					{
@@ -112,22 +111,22 @@ namespace TreNotes
 					HoldTime = HoldTime.AddSeconds(1);
 					NewItem.CreatedTime = HoldTime;
 					HoldTime = NewItem.CreatedTime;
-					if(CurLevel==LevelDelta)
+					if(CurLevel==LineLevel)
 					{
 						//Add at the current level
 						CurParent.Add(NewItem);
 					}
-					else if(CurLevel+1==LevelDelta)
+					else if(CurLevel+1==LineLevel)
 					{
 						//push a level
 						CurParent = HoldItem;
 						CurParent.Add(NewItem);
 						++CurLevel;
 					}
-					else if(CurLevel>LevelDelta)
+					else if(CurLevel>LineLevel)
 					{
 						//Pop a level
-						while(CurLevel>LevelDelta)
+						while(CurLevel>LineLevel)
 						{
 							CurParent = CurParent.Parent;
 							--CurLevel;
@@ -166,8 +165,7 @@ namespace TreNotes
 				}
 			}
 
-			Result = AFile.FileName;
-			return Result;
+			return AFile.FileName;
 		}
 		#region Exception Class
 		protected class BadFormatException:Exception

@@ -32,7 +32,7 @@ namespace TreNotes
         /// Uses icon 0 when none is given.
         /// </summary>
         public ViewFolderItem(string ItemName)
-            : base((short)0, ItemType.ViewFolder, ItemName)
+            : base(0, ItemType.ViewFolder, ItemName)
         {
         }
 

@@ -19,22 +19,21 @@ namespace TreNotes
 		/// </summary>
 		private bool DoBranchXml(XmlTextWriter Doc,BasicItem Parent)
 		{
-			bool Result = true;
 			StdItem AItem = null;
-			MemoryStream XmlStream;
+			MemoryStream NoteStream;
 			RichTextBoxStreamType StreamType;
-			IEnumerator tempEnumerator;
-			XmlStream = null;
-			tempEnumerator = Parent.GetEnumerator();
-			while(tempEnumerator.MoveNext())
+			IEnumerator ChildEnum;
+			NoteStream = null;
+			ChildEnum = Parent.GetEnumerator();
+			while(ChildEnum.MoveNext())
 			{
-				AItem = (StdItem)tempEnumerator.Current;
+				AItem = (StdItem)ChildEnum.Current;
 				Doc.WriteStartElement("ITEM");
 				AItem.Store(Doc,XmlVersion);
 				if(AItem.GetNoteSize()>0)
 				{
-					XmlStream = AppData.CurFile.ConvertNoteForEdit(AItem.GetNote());
-					if(XmlStream!=null)
+					NoteStream = AppData.CurFile.ConvertNoteForEdit(AItem.GetNote());
+					if(NoteStream!=null)
 					{
 						Doc.WriteStartElement("NOTE");
 						// Plain-text notes are read as Unicode plain text and other notes as rich
@@ -48,7 +47,7 @@ namespace TreNotes
 						{
 							StreamType = RichTextBoxStreamType.RichText;
 						}
-						Doc.WriteCData(NoteConv.StreamToText(XmlStream,StreamType));
+						Doc.WriteCData(NoteConv.StreamToText(NoteStream,StreamType));
 						Doc.WriteEndElement();
 					}
 					else
@@ -72,7 +71,7 @@ namespace TreNotes
 				}
 				Doc.WriteEndElement();
 			}
-			return Result;
+			return true;
 		}
 
 
@@ -112,8 +111,6 @@ namespace TreNotes
 		{
 			XmlTextWriter Doc = null;
 			Encoding AEncoding = null;
-			bool Result;
-			NotSupportedException EncError = null;
 			try
 			{
 				// Setting 0 passes a null encoding, which the writer treats as UTF-8. Any other
@@ -128,16 +125,15 @@ namespace TreNotes
 					AEncoding = Encoding.GetEncoding(XmlEncoding.Types[AppData.AppConf.XmlEncoding]);
 				}
 			}
-			catch(NotSupportedException tempException)
+			catch(NotSupportedException EncErr)
 			{
-				EncError = tempException;
-				MessageBox.Show(EncError.Message,Application.SafeTopLevelCaptionFormat,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				MessageBox.Show(EncErr.Message,Application.SafeTopLevelCaptionFormat,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return false;
 			}
-			catch(ArgumentException tempException)
+			catch(ArgumentException EncErr)
 			{
 				// An encoding name the platform does not know
-				MessageBox.Show(tempException.Message,Application.SafeTopLevelCaptionFormat,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				MessageBox.Show(EncErr.Message,Application.SafeTopLevelCaptionFormat,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return false;
 			}
 
@@ -151,14 +147,11 @@ namespace TreNotes
 				Doc.WriteStartElement("ROOT");
 				Doc.WriteAttributeString("Version",XmlVersion.ToString());
 				Doc.WriteAttributeString("Name",Root.Name);
-				short temp = Root.SortKey;
-				Doc.WriteAttributeString("Sort",temp.ToString());
-				bool temp2 = Root.Ascending;
+				Doc.WriteAttributeString("Sort",Root.SortKey.ToString());
 				// Booleans are lowered to "true" or "false", the XML form, rather than .NET's
 				// "True" or "False".
-				Doc.WriteAttributeString("SortAsc",temp2.ToString().ToLower());
-				bool temp3 = Root.Expanded;
-				Doc.WriteAttributeString("Expanded",temp3.ToString().ToLower());
+				Doc.WriteAttributeString("SortAsc",Root.Ascending.ToString().ToLower());
+				Doc.WriteAttributeString("Expanded",Root.Expanded.ToString().ToLower());
 				DoBranchXml(Doc,Root);
 				Doc.WriteEndElement();
 				Doc.WriteEndDocument();
@@ -175,8 +168,7 @@ namespace TreNotes
 					NoteConv.Dispose();
 				}
 			}
-			Result = true;
-			return Result;
+			return true;
 		}
 	}
 }
