@@ -8,7 +8,7 @@ namespace TreNotes
 
 	internal partial class MainForm : Form, IMessageFilter
 	{
-		#region codeLegacy (InitializeComponent)
+		#region Windows Form Designer generated code
 		/// <summary>
 		/// Menu and toolbar tools get their captions and shortcuts from the same-key BarMgr tool.
 		/// </summary>

@@ -105,7 +105,7 @@ namespace TreNotes
             UltraTreeNode retVal = null;
 
             BasicItem item = null;
-            int bitmapTaken;
+            int maxLabelWidth;
 
             // The node key is the item's hash code as text; selection lookups and later updates
             // find the node again through this key.
@@ -125,9 +125,9 @@ namespace TreNotes
             }
             retVal.LeftImages.Add(bitmap);
 
-            // Counts are appended to the text only in view 0 and only when the folder has
+            // Counts are appended to the text only in the default view and only when the folder has
             // children.
-            if ((this.AppData.CurFile.ShowStat && AFolder.Count > 0) && this.AppData.CurFile.View == 0)
+            if ((this.AppData.CurFile.ShowStat && AFolder.Count > 0) && this.AppData.CurFile.View == ViewType.DefaultView)
             {
                 DisplayItemStats(AFolder, retVal);
             }
@@ -164,14 +164,14 @@ namespace TreNotes
                 retVal.LeftImagesAlignment = VAlign.Top;
 
                 //Calculate the size of the label
-                bitmapTaken = CalcMaxLabelWidth(Ctrl, retVal);
+                maxLabelWidth = CalcMaxLabelWidth(Ctrl, retVal);
            
                 // Clamped because a negative maximum label width cannot be used.
-                if (bitmapTaken < 0)
+                if (maxLabelWidth < 0)
                 {
-                    bitmapTaken = 0;
+                    maxLabelWidth = 0;
                 }
-                retVal.Override.MaxLabelWidth = bitmapTaken;
+                retVal.Override.MaxLabelWidth = maxLabelWidth;
             }
 
             //Add the children if we need them
@@ -337,8 +337,8 @@ namespace TreNotes
             parentNode = null;
             newNode = null;
             BranchStats stats = default(BranchStats);
-            Bitmap b2Free = null;
-            Bitmap b3Free = null;
+            Bitmap oldProgressBmp = null;
+            Bitmap oldCheckBoxBmp = null;
             if (ANode == null)
             {
                 retVal = true;
@@ -350,7 +350,7 @@ namespace TreNotes
                 if (itm.Type != ItemType.Standard)
                 {
                     //Update the item stats
-                    if (this.AppData.CurFile.ShowStat && itm.Count > 0 && this.AppData.CurFile.View == 0)
+                    if (this.AppData.CurFile.ShowStat && itm.Count > 0 && this.AppData.CurFile.View == ViewType.DefaultView)
                     {
                         this.DisplayItemStats(itm, ANode);
                     }
@@ -403,7 +403,7 @@ namespace TreNotes
                         ANode.Key = Convert.ToString(Item.GetHashCode());
 
                         //Update the item stats
-                        if (this.AppData.CurFile.ShowStat && Item.Count > 0 && this.AppData.CurFile.View == 0)
+                        if (this.AppData.CurFile.ShowStat && Item.Count > 0 && this.AppData.CurFile.View == ViewType.DefaultView)
                         {
                             this.DisplayItemStats(Item, ANode);
                         }
@@ -419,21 +419,21 @@ namespace TreNotes
                             bmp.Generate();
                             // The progress image is expected in slot 0. It is replaced in place
                             // and the old bitmap is disposed so its GDI handle is freed.
-                            b2Free = (Bitmap)ANode.LeftImages[0];
+                            oldProgressBmp = (Bitmap)ANode.LeftImages[0];
                             ANode.LeftImages[0] = bmp.ProgressBitmap;
-                            if (b2Free != null)
+                            if (oldProgressBmp != null)
                             {
-                                b2Free.Dispose();
+                                oldProgressBmp.Dispose();
                             }
                         }
                         if (Item.StatusType == StatusDisplayType.CheckBox && Item.AutoStatus)
                         {
                             // The same slot-0 swap is done for auto check boxes.
-                            b3Free = (Bitmap)ANode.LeftImages[0];
+                            oldCheckBoxBmp = (Bitmap)ANode.LeftImages[0];
                             ANode.LeftImages[0] = AppData.Icons.GetAutoCheckBox(Item.Progress);
-                            if (b3Free != null)
+                            if (oldCheckBoxBmp != null)
                             {
-                                b3Free.Dispose();
+                                oldCheckBoxBmp.Dispose();
                             }
                            
                         }
@@ -464,18 +464,14 @@ namespace TreNotes
                             if (this.AppData.AppConf.ListStyle == ListStyles.Windows7)
                             {
                                 ANode.Override.SelectedNodeAppearance.BackColor = ANode.Override.NodeAppearance.ForeColor;
-                                Color contrastColour;
-                                contrastColour = ColourHelper.ContrastColour(ANode.Override.NodeAppearance.ForeColor);
-                                ANode.Override.SelectedNodeAppearance.ForeColor = contrastColour;
+                                ANode.Override.SelectedNodeAppearance.ForeColor = ColourHelper.ContrastColour(ANode.Override.NodeAppearance.ForeColor);
                             }
                         }
 
                         // Gray for completed items is applied after the custom colour, so it wins.
                         if (Item.Progress == 100 && this.AppData.AppConf.UseGrayColour)
                         {
-                            Color grayText;
-                            grayText = SystemColors.GrayText;
-                            ANode.Override.NodeAppearance.ForeColor = grayText;
+                            ANode.Override.NodeAppearance.ForeColor = SystemColors.GrayText;
                         }
 
                         //Number to hide for the expanded state
@@ -536,7 +532,7 @@ namespace TreNotes
             int wTaken;
             IEnumerator r;
             ProgressBmp bmp = null;
-            bool hideCompleted;
+            bool bExpanded;
 
             DueDateBmp dateBmp = null;
             r = null;
@@ -551,7 +547,7 @@ namespace TreNotes
                 itemNode = new UltraTreeNode(Convert.ToString(item.GetHashCode()), item.Name);
 
                 //The item stats
-                if (this.AppData.CurFile.ShowStat && item.Count > 0 && this.AppData.CurFile.View == 0)
+                if (this.AppData.CurFile.ShowStat && item.Count > 0 && this.AppData.CurFile.View == ViewType.DefaultView)
                 {
                     this.DisplayItemStats(item, itemNode);
                 }
@@ -628,37 +624,26 @@ namespace TreNotes
                     if (this.AppData.AppConf.ListStyle == ListStyles.Windows7)
                     {
                         itemNode.Override.SelectedNodeAppearance.BackColor = itemNode.Override.NodeAppearance.ForeColor;
-                        Color contrastColour;
-                        contrastColour = ColourHelper.ContrastColour(itemNode.Override.NodeAppearance.ForeColor);
-                        itemNode.Override.SelectedNodeAppearance.ForeColor = contrastColour;
+                        itemNode.Override.SelectedNodeAppearance.ForeColor = ColourHelper.ContrastColour(itemNode.Override.NodeAppearance.ForeColor);
                     }
                 }
 
                 if (item.Progress == 100 && this.AppData.AppConf.UseGrayColour)
                 {
-                    Color grayText;
-                    grayText = SystemColors.GrayText;
-                    itemNode.Override.NodeAppearance.ForeColor = grayText;
+                    itemNode.Override.NodeAppearance.ForeColor = SystemColors.GrayText;
                 }
 
                 //Priority
                 if (this.AppData.CurFile.ShowPriority)
                 {
-                    Size tempSize;
-                    tempSize = Ctrl.RightImagesSize;
-                    itemNode.RightImages.Add(PriorityBmp.Generate(tempSize, item.Priority));
+                    itemNode.RightImages.Add(PriorityBmp.Generate(Ctrl.RightImagesSize, item.Priority));
                 }
 
                 //Due date
                 if (this.AppData.CurFile.ShowDueDate && item.DueDate != DateTime.MinValue)
                 {
                     dateBmp = new DueDateBmp();
-                    DateTime tempDate;
-                    tempDate = item.DueDate;
-                    Size tempSize;
-                    tempSize = Ctrl.RightImagesSize;
-
-                    itemNode.RightImages.Add(dateBmp.Generate(tempSize, tempDate));
+                    itemNode.RightImages.Add(dateBmp.Generate(Ctrl.RightImagesSize, item.DueDate));
                 }
 
                 // The tag must be set before any update method runs, because they all read the
@@ -734,13 +719,13 @@ namespace TreNotes
                     // as collapsed.
                     if (item.Count == stats.CountDone)
                     {
-                        hideCompleted = false;
+                        bExpanded = false;
                     }
                     else
                     {
-                        hideCompleted = item.Expanded;
+                        bExpanded = item.Expanded;
                     }
-                    itemNode.Expanded = hideCompleted;
+                    itemNode.Expanded = bExpanded;
                 }
                 else
                 {
@@ -827,7 +812,7 @@ namespace TreNotes
                     ANode.Override.NodeStyle = NodeStyle.Standard;
 
                     //The item stats
-                    if (this.AppData.CurFile.ShowStat && item.Count > 0 && this.AppData.CurFile.View == 0)
+                    if (this.AppData.CurFile.ShowStat && item.Count > 0 && this.AppData.CurFile.View == ViewType.DefaultView)
                     {
                         this.DisplayItemStats(item, ANode);
                     }
@@ -902,25 +887,19 @@ namespace TreNotes
                         if (this.AppData.AppConf.ListStyle == ListStyles.Windows7)
                         {
                             ANode.Override.SelectedNodeAppearance.BackColor = ANode.Override.NodeAppearance.ForeColor;
-                            Color contrastColour;
-                            contrastColour = ColourHelper.ContrastColour(ANode.Override.NodeAppearance.ForeColor);
-                            ANode.Override.SelectedNodeAppearance.ForeColor = contrastColour;
+                            ANode.Override.SelectedNodeAppearance.ForeColor = ColourHelper.ContrastColour(ANode.Override.NodeAppearance.ForeColor);
                         }
                     }
 
                     if (item.Progress == 100 && this.AppData.AppConf.UseGrayColour)
                     {
-                        Color grayText;
-                        grayText = SystemColors.GrayText;
-                        ANode.Override.NodeAppearance.ForeColor = grayText;
+                        ANode.Override.NodeAppearance.ForeColor = SystemColors.GrayText;
                     }
 
                     //Priority
                     if (this.AppData.CurFile.ShowPriority)
                     {
-                        Size tempSize;
-                        tempSize = Ctrl.RightImagesSize;
-                        ANode.RightImages.Add(PriorityBmp.Generate(tempSize, item.Priority));
+                        ANode.RightImages.Add(PriorityBmp.Generate(Ctrl.RightImagesSize, item.Priority));
                     }
 
 
@@ -929,12 +908,7 @@ namespace TreNotes
                     {
                         dueBitmap = new DueDateBmp();
 
-                        DateTime tempDate;
-                        tempDate = item.DueDate;
-                        Size tempSize;
-                        tempSize = Ctrl.RightImagesSize;
-
-                        ANode.RightImages.Add(dueBitmap.Generate(tempSize, tempDate));
+                        ANode.RightImages.Add(dueBitmap.Generate(Ctrl.RightImagesSize, item.DueDate));
                     }
 
                     //Set the node as multiline if necessary
@@ -944,14 +918,14 @@ namespace TreNotes
                         ANode.LeftImagesAlignment = VAlign.Top;
 
                         //Calculate the size of the label
-                        int output;
-                        output = CalcMaxLabelWidth(Ctrl, ANode);
+                        int maxLabelWidth;
+                        maxLabelWidth = CalcMaxLabelWidth(Ctrl, ANode);
                 
-                        if (output < 0)
+                        if (maxLabelWidth < 0)
                         {
-                            output = 0;
+                            maxLabelWidth = 0;
                         }
-                        ANode.Override.MaxLabelWidth = output;
+                        ANode.Override.MaxLabelWidth = maxLabelWidth;
                     }
 
                     BranchStats stats;
@@ -1273,8 +1247,6 @@ namespace TreNotes
         //Gets the parent folder in the alternative viewing mode to display the given item in
         public UltraTreeNode GetAltParentFolder(UltraTree Ctrl, StdItem AItem, TreeNodesCollection Nodes, ViewType GrpType)
         {
-            UltraTreeNode retVal;
-
             string Key = null;
             string Caption = null;
             UltraTreeNode TmpFolder = null;
@@ -1287,8 +1259,6 @@ namespace TreNotes
 
             resources = new AppRes();
 
-            short Pty;
-            short Prog;
             switch (GrpType)
             {
                 case ViewType.CategoryView:
@@ -1316,14 +1286,11 @@ namespace TreNotes
                     }
                     break;
                 case ViewType.PriorityView:
-                    Pty = Convert.ToInt16(AItem.Priority);
-                    Key = Pty.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
-                    Pty = Convert.ToInt16(AItem.Priority);
-                    Caption = resources.GetString("Priority") + " " + Pty.ToString();
+                    Key = AItem.Priority.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
+                    Caption = resources.GetString("Priority") + " " + AItem.Priority.ToString();
                     break;
                 case ViewType.ProgressView:
-                    Prog = Convert.ToInt16(AItem.Progress);
-                    Key = Prog.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
+                    Key = AItem.Progress.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
                     Caption = Key + "%";
                     break;
             }
@@ -1344,9 +1311,7 @@ namespace TreNotes
                         ViewItm.Category = AItem.Category;
                         break;
                     case ViewType.DueDateView:
-                        DateTime tempDate;
-                        tempDate = AItem.DueDate;
-                        ViewItm.DueDate = tempDate;
+                        ViewItm.DueDate = AItem.DueDate;
                         break;
                     case ViewType.PriorityView:
                         ViewItm.Priority = AItem.Priority;
@@ -1356,8 +1321,7 @@ namespace TreNotes
                 TmpFolder.Tag = ViewItm;
             }
 
-            retVal = TmpFolder;
-            return retVal;
+            return TmpFolder;
         }
 
         //Sorts the items in the alternative view
@@ -1517,12 +1481,12 @@ namespace TreNotes
         //Displays item stats for the given item that is visible on the given node
         public void DisplayItemStats(BasicItem AItem, UltraTreeNode ANode)
         {
-            StringBuilder newKey = null;
+            StringBuilder nodeText = null;
             BranchStats Stats = AItem.CalculateStats();
 
-            newKey = new StringBuilder(AItem.Name);
-            newKey.AppendFormat("[{0},{1},{2}]", Stats.CountNotStarted, Stats.CountInProgress, Stats.CountDone);
-            ANode.Text = newKey.ToString();
+            nodeText = new StringBuilder(AItem.Name);
+            nodeText.AppendFormat("[{0},{1},{2}]", Stats.CountNotStarted, Stats.CountInProgress, Stats.CountDone);
+            ANode.Text = nodeText.ToString();
         }
     }
 }
