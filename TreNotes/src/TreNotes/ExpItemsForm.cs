@@ -374,7 +374,7 @@ namespace TreNotes
 			Node.BringIntoView();
 
 			// The box starts ticked unless the configuration asks for no deletion.
-			DelAfter.Checked = (AppData.AppConf.NoDeleteAfterExport)?false:true;
+			DelAfter.Checked = !AppData.AppConf.NoDeleteAfterExport;
 
 		}
 
@@ -396,7 +396,7 @@ namespace TreNotes
 
 		private void ExportOpts_ValueChanged(object sender, System.EventArgs e)
 		{
-			ItemTree.Enabled = (ExportOpts.CheckedIndex == 3)?true:false;
+			ItemTree.Enabled = ExportOpts.CheckedIndex == 3;
 		}
 
 		private void ItemTree_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)

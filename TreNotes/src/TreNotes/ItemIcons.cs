@@ -43,12 +43,12 @@ namespace TreNotes
         /// </summary>
         public ItemIcons()
         {
-            Assembly ThisAssembly = null;
+            Assembly IconAssembly = null;
 
             // Load from .Net resource file
-            ThisAssembly = Assembly.LoadFrom(Application.StartupPath + "\\TreNotesIcon.dll" );
+            IconAssembly = Assembly.LoadFrom(Application.StartupPath + "\\TreNotesIcon.dll" );
 
-            ResMgr = new ResourceManager("TreNotesIcon.Icons", ThisAssembly);
+            ResMgr = new ResourceManager("TreNotesIcon.Icons", IconAssembly);
             // The library holds its icon total as a string resource named "Count", which is
             // converted here.
             iNumIcons = Convert.ToInt32(ResMgr.GetString("Count"));
@@ -68,9 +68,7 @@ namespace TreNotes
 
             // Throws NullReferenceException when Name is not an icon resource, because this
             // overload has no fallback to the default icon.
-            Bitmap rIcon = ReqIcon.ToBitmap();
-
-            return rIcon;
+            return ReqIcon.ToBitmap();
         }
 
         /// <summary>
@@ -308,14 +306,12 @@ namespace TreNotes
 
                     for (iGrpIndex = 0; iGrpIndex < iNumGroups; iGrpIndex++)
                     {
-                        short iResID;
+                        int iGroupId = Reader.ReadInt32();
                         int iNumInGroup = Reader.ReadInt32();
-                        int iCount2 = Reader.ReadInt32();
 
-                        for (int i = 0; i < iCount2; i++)
+                        for (int i = 0; i < iNumInGroup; i++)
                         {
-                            iResID = Reader.ReadInt16();
-                            IconOrder[iCount] = iResID;
+                            IconOrder[iCount] = Reader.ReadInt16();
                             iCount++;
 
                         }
@@ -371,20 +367,20 @@ namespace TreNotes
                 }
             }
             // Now preload the rest
-            for (int iFav = 0; iFav < IconOrder.Length; iFav++)
+            for (int iOrder = 0; iOrder < IconOrder.Length; iOrder++)
             {
                 // positioned at the next favourite?
                 // if so advance ciFav by 1
                 if ((ciFav < AppConf.FavouriteIcons.Count) &&
-                    ((Convert.ToInt16(AppConf.FavouriteIcons[ciFav]) == IconOrder[iFav])))
+                    ((Convert.ToInt16(AppConf.FavouriteIcons[ciFav]) == IconOrder[iOrder])))
                 {
                     ciFav++;
                     continue;
                 }
 
                 FavIcons.Add(new FavIconItem(
-                    GetSmallIcon(Convert.ToString( IconOrder[iFav])),
-                    IconOrder[iFav]));
+                    GetSmallIcon(Convert.ToString( IconOrder[iOrder])),
+                    IconOrder[iOrder]));
             }
         }
 

@@ -146,7 +146,6 @@ namespace TreNotes
         {
             RegTalk rt = null;
             string sFilename = null; ;
-            byte iToggle;
 
             //only one instance, so must look for the startup message
             if (m.Msg == RegTalk.TalkMsg)
@@ -172,9 +171,8 @@ namespace TreNotes
 
             if (m.Msg == WM_HOTKEYEVENT)
             {
-                // This flips Visible: visible gives 0 (hide), hidden gives 1 (show).
-                iToggle = Convert.ToByte(Visible == true ? 0 : 1);
-                Visible = Convert.ToBoolean(iToggle);
+                // This flips Visible: a visible window is hidden and a hidden one shown.
+                Visible = !Visible;
             }
 
             // Custom messages still reach the base handler.
@@ -295,7 +293,7 @@ namespace TreNotes
                         {
                             // SendMessage waits, so each copy is hidden before the next is
                             // handled.
-                            Win32.SendMessage(TN.MainWindowHandle, Convert.ToUInt32(WM_HOTKEYEVENT), 0, 0);
+                            Win32.SendMessage(TN.MainWindowHandle, WM_HOTKEYEVENT, 0, 0);
                             // Process.MainWindowHandle skips hidden windows, so these saved
                             // handles are the only way back to them.
                             WindowList.Add(TN.MainWindowHandle.ToInt32());
@@ -312,7 +310,7 @@ namespace TreNotes
                     while (PE.MoveNext())
                     {
                         // This also shows this window, since its handle is in the list.
-                        Win32.SendMessage(new IntPtr(Convert.ToInt32(PE.Current)), Convert.ToUInt32(WM_HOTKEYEVENT), 0, 0);
+                        Win32.SendMessage(new IntPtr(Convert.ToInt32(PE.Current)), WM_HOTKEYEVENT, 0, 0);
                     }
                     // A second show press finds the list null and falls through to showing only
                     // this window.
@@ -349,7 +347,7 @@ namespace TreNotes
                             // This window was already updated, so it gets no message.
                             if (TN.MainWindowHandle != Handle)
                                 //post the message so the other process won't need to respond immediately
-                                Win32.PostMessageW(TN.MainWindowHandle, Convert.ToUInt32(WM_OPTIONUPDATE), 0, 0);
+                                Win32.PostMessageW(TN.MainWindowHandle, WM_OPTIONUPDATE, 0, 0);
                         }
                     }
                     catch (InvalidOperationException)
@@ -449,21 +447,21 @@ namespace TreNotes
 
         private void SetNodeProgress(short wProgress)
         {
-            StdItem T;
-            UltraTreeNode U = null;
+            StdItem Item;
+            UltraTreeNode Node = null;
 
             if (ActiveTree == null)
                 return;
 
             // This needs at least one selected node.
-            U = ActiveTree.SelectedNodes[0];
+            Node = ActiveTree.SelectedNodes[0];
             // ActiveTree is cleared after use, so a later call does nothing until it is set again.
             ActiveTree = null;
-            T = (StdItem)U.Tag;
-            T.Progress = wProgress;
-            UpdateItem(T, U.Key, UpdateTypes.ProgressUpdate);
+            Item = (StdItem)Node.Tag;
+            Item.Progress = wProgress;
+            UpdateItem(Item, Node.Key, UpdateTypes.ProgressUpdate);
 
-            NavBar.NavigateTo(T.GetFullUniquePath(), false, false);
+            NavBar.NavigateTo(Item.GetFullUniquePath(), false, false);
         }//SetNodeProgress
 
     }

@@ -37,10 +37,8 @@ namespace TreNotes
 
 		public string GetOtherSeparatorStr(string Name)
 		{
-			string Result = null;
 			// The setting indexes OtherSeps directly, so it must lie between 0 and 5.
-			Result = Name+OtherSeps[AppData.AppConf.ExportOtherSeparator];
-			return Result;
+			return Name+OtherSeps[AppData.AppConf.ExportOtherSeparator];
 		}
 		/// <summary>
 		/// Writes each item as a path of ancestor names joined by the chosen separator, then its
@@ -49,28 +47,25 @@ namespace TreNotes
 		/// </summary>
 		private bool DoBranchNote(BasicItem Parent,string ParentName)
 		{
-			bool Result;
 			StdItem AItem = null;
 			string NoteName = null;
 			MemoryStream ANote;
 			string strNoNote;
-			string MemNote = null;
 			RichTextBoxStreamType Stype;
-			IEnumerator tempEnumerator;
+			IEnumerator ChildEnum;
 			AppRes Loader = null;
 
 			ANote = null;
-			tempEnumerator = Parent.GetEnumerator();
+			ChildEnum = Parent.GetEnumerator();
 			Loader = new AppRes();
 			strNoNote = Loader.GetString("None");
-			while(tempEnumerator.MoveNext())
+			while(ChildEnum.MoveNext())
 			{
-				AItem = (StdItem)tempEnumerator.Current;
+				AItem = (StdItem)ChildEnum.Current;
 				// Font and colour are reset before each item so that formatting left by a previous
 				// note's RTF does not carry over.
 				Doc.SelectionFont = Doc.Font;
-				Color tempColor2 = Color.Black;
-				Doc.SelectionColor = tempColor2;
+				Doc.SelectionColor = Color.Black;
 				NoteName = this.GetOtherSeparatorStr(ParentName);
 				NoteName = NoteName+AItem.Name;
 				Doc.SelectedText = NoteName;
@@ -88,8 +83,7 @@ namespace TreNotes
 						{
 							Stype = RichTextBoxStreamType.RichText;
 						}
-						MemNote = NoteConv.StreamToRtfText(ANote,Stype);
-						Doc.SelectedRtf = MemNote;
+						Doc.SelectedRtf = NoteConv.StreamToRtfText(ANote,Stype);
 					}
 				}
 				else
@@ -102,13 +96,11 @@ namespace TreNotes
 				{
 					if(!this.DoBranchNote(AItem,NoteName))
 					{
-						Result = false;
-						return Result;
+						return false;
 					}
 				}
 			}
-			Result = true;
-			return Result;
+			return true;
 		}
 
 		private CommonData AppData;
@@ -128,11 +120,11 @@ namespace TreNotes
 		private void ProcessBranch(BasicItem Parent,int iLevel)
 		{
 			BasicItem AItem = null;
-			IEnumerator tempEnumerator;
-			tempEnumerator = Parent.GetEnumerator();
-			while(tempEnumerator.MoveNext())
+			IEnumerator ChildEnum;
+			ChildEnum = Parent.GetEnumerator();
+			while(ChildEnum.MoveNext())
 			{
-				AItem = (BasicItem)tempEnumerator.Current;
+				AItem = (BasicItem)ChildEnum.Current;
 				WriteItem(AItem,iLevel);
 				if(AItem.Count>0)
 				{
@@ -148,7 +140,7 @@ namespace TreNotes
 			IEnumerator LinkEnum = null;
 			StringBuilder sbOut;
 			int i;
-			string NoteName = null;
+			string LinkText = null;
 			string sLevel = null;
 			sLevel = GetViewSeparator();
 			sbOut = new StringBuilder();
@@ -159,23 +151,21 @@ namespace TreNotes
 				sbOut.Append(sLevel);
 				i = i+1;
 			}
-			StdItem tempLinkItem = null;
+			StdItem LinkedItem = null;
 			MemoryStream MemNote;
 			RichTextBoxStreamType Stype;
 			switch(AItem.Type)
 			{
 				case ItemType.ItemFolder: 
 					Doc.SelectionFont = Doc.Font;
-					Color tempColor = Color.Black;
-					Doc.SelectionColor = tempColor;
+					Doc.SelectionColor = Color.Black;
 					sbOut.Append(AItem.Name);
 					Doc.SelectedText = sbOut.ToString();
 					Doc.SelectedText = "\n";
 					break;
 				case ItemType.Standard: 
 					Doc.SelectionFont = Doc.Font;
-					Color tempColor2 = Color.Black;
-					Doc.SelectionColor = tempColor2;
+					Doc.SelectionColor = Color.Black;
 					Doc.SelectedText = sbOut.ToString();
 					TreItem = (StdItem)AItem;
 					if(TreItem.TextColour!=BasicItem.DefaultColour)
@@ -231,23 +221,23 @@ namespace TreNotes
 									// are. Both are shown blue and underlined.
 									if(LinkEnum.Current.GetType()==typeof(StdItem))
 									{
-										tempLinkItem = (StdItem)LinkEnum.Current;
-										if(!tempLinkItem.IsDeleted())
+										LinkedItem = (StdItem)LinkEnum.Current;
+										if(!LinkedItem.IsDeleted())
 										{
 											Doc.SelectionFont = MetaFont;
                                             Doc.SelectionColor = System.Drawing.Color.Blue;
                                             
 											
-											Doc.SelectedText = tempLinkItem.Name;
+											Doc.SelectedText = LinkedItem.Name;
 											Doc.SelectedText = "\n";
 										}
 									}
 									else
 									{
-										NoteName = (string)LinkEnum.Current;
+										LinkText = (string)LinkEnum.Current;
 										Doc.SelectionFont = MetaFont;
 										Doc.SelectionColor = System.Drawing.Color.Blue;
-										Doc.SelectedText = NoteName;
+										Doc.SelectedText = LinkText;
 										Doc.SelectedText = "\n";
 									}
 								}
@@ -274,8 +264,7 @@ namespace TreNotes
 							{
 								Stype = RichTextBoxStreamType.RichText;
 							}
-							NoteName = NoteConv.StreamToRtfText(MemNote,Stype);
-							Doc.SelectedRtf = NoteName;
+							Doc.SelectedRtf = NoteConv.StreamToRtfText(MemNote,Stype);
 							Doc.SelectedText = "\n";
 						}
 					}
@@ -315,11 +304,7 @@ namespace TreNotes
 
 		public bool ToRtf(string Filename,BasicItem Root,ViewType GrpType)
 		{
-			bool Result;
-			BasicItem NewRoot = null;
-			NewRoot = TextExport.GenerateView(Root,GrpType);
-			Result = this.ToRtf(Filename,NewRoot);
-			return Result;
+			return this.ToRtf(Filename,TextExport.GenerateView(Root,GrpType));
 		}
 		/// <summary>
 		/// A hidden RichTextBox serves as the document builder. Its handle is created so that the
@@ -328,7 +313,6 @@ namespace TreNotes
 		/// </summary>
 		public bool ToRtf(string Filename,BasicItem Root)
 		{
-			bool Result;
 			RichTextSupport.RichTextControl Controller = null;
             
 			Doc = new RichTextBox();
@@ -349,8 +333,7 @@ namespace TreNotes
 				catch(IOException FileErr)
 				{
 					MessageBox.Show(FileErr.Message,Application.SafeTopLevelCaptionFormat,MessageBoxButtons.OK,MessageBoxIcon.Error);
-					Result = false;
-					return Result;
+					return false;
 				}
 			}
 			finally
@@ -364,8 +347,7 @@ namespace TreNotes
 					Doc.Dispose();
 				}
 			}
-			Result = true;
-			return Result;
+			return true;
 		}
 
 		private Font mDefFont;
@@ -375,7 +357,6 @@ namespace TreNotes
 		/// </summary>
 		public bool ExportViewNotes(string Filename,BasicItem Root)
 		{
-			bool Result;
 			
 			Doc = new RichTextBox();
 			Doc.Font = mDefFont;
@@ -392,8 +373,7 @@ namespace TreNotes
 				catch(IOException FileErr)
 				{
 					MessageBox.Show(FileErr.Message,Application.SafeTopLevelCaptionFormat,MessageBoxButtons.OK,MessageBoxIcon.Error);
-					Result = false;
-					return Result;
+					return false;
 				}
 			}
 			finally
@@ -407,8 +387,7 @@ namespace TreNotes
 					Doc.Dispose();
 				}
 			}
-			Result = true;
-			return Result;
+			return true;
 		}
 	}
 }

@@ -131,9 +131,9 @@ namespace TreNotes
 		}
 
 		private void ChgIconForm_Load(object sender, System.EventArgs e) {
-            IEnumerator IconOrdersEnum = null;
-            for (IconOrdersEnum = AppConf.FavouriteIcons.GetEnumerator(); IconOrdersEnum.MoveNext(); ) {
-                IconList.Items.Add(new Evlavik.Windows.IconControls.FavIconItem(Icons.GetSmallIcon(Convert.ToString(IconOrdersEnum.Current)), Convert.ToInt16(IconOrdersEnum.Current)));
+            IEnumerator FavEnum = null;
+            for (FavEnum = AppConf.FavouriteIcons.GetEnumerator(); FavEnum.MoveNext(); ) {
+                IconList.Items.Add(new Evlavik.Windows.IconControls.FavIconItem(Icons.GetSmallIcon(Convert.ToString(FavEnum.Current)), Convert.ToInt16(FavEnum.Current)));
             }
             // Items before this index are the favourites added above; the rest of the list starts
             // here.
